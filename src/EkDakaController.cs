@@ -33,8 +33,8 @@ public class EkDakaController : MonoBehaviour
 
     private string ScreenshotName = "screenshot.png";
 
-    private string appName;
-    private string resultCode;
+    private string appName = string.Empty;
+    private string resultCode = string.Empty;
 
     public GameObject balloon;
     // Use this for initialization
@@ -133,8 +133,8 @@ public class EkDakaController : MonoBehaviour
         }
 
         // The 1-based slot that can be claimed: earlier slots show claimed when logged, later ones
-        // show locked. Fixed at 7, this is the Sunday slot.
-        int index =  7;
+        // show locked. It is today's slot (Monday = 1).
+        int index =  currentDayIndex;
 
         bool yetMoringCount = false;
         int countNum = 0;
@@ -836,7 +836,7 @@ public class EkDakaController : MonoBehaviour
         {
             processShareStatus();
         }
-        else
+        else if (theresultStr.Contains("500_"))
         {
             appName = string.Empty;
             resultCode = string.Empty;

@@ -24,7 +24,8 @@ public partial class EkStoreController : MonoBehaviour, IStoreListener
 		Debug.Log (buystring + " " + metadata.localizedTitle);
 		if (isRestore)
 		{
-			string filename = buystring.Split('|') + ".sqlite";
+			// The product id is "xiaoxue_" and the book's file name without ".sqlite".
+			string filename = buystring.Split('_')[1] + ".sqlite";
 			string[] lessons = EkBookTitleView.getLessons(filename);
 			string lwsstring = EkBookTitleView.getLessonAndWordAndSentence(filename);
 			string[] UserDatabasePath = lwsstring.Split('_');
@@ -32,9 +33,10 @@ public partial class EkStoreController : MonoBehaviour, IStoreListener
 			
 			for (int no = 0; no < lessons.Length; no++)
 			{
-				// Each lesson key is "E", the current book and the lesson index padded to three
-				// digits, so lesson 7 gives "E" + book + "007".
-				string lls = "E" + EkPrefix.currentBook + string.Format("{0:000}", no);
+				// Each lesson key is "E", the restored book's id (the first field of
+				// getLessonAndWordAndSentence) and the lesson index padded to three digits, so
+				// lesson 7 gives "E" + book + "007".
+				string lls = "E" + UserDatabasePath[0] + string.Format("{0:000}", no);
 				// Keys are appended with a leading comma and never deduplicated, so restoring the
 				// same book twice adds its keys again.
 				level = level + "," + lls;

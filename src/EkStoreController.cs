@@ -726,6 +726,78 @@ public partial class EkStoreController : MonoBehaviour
 	static IStoreController m_StoreController;          // The Unity Purchasing system.
 	static IExtensionProvider m_StoreExtensionProvider; // The store-specific Purchasing subsystems.
 	IAppleExtensions m_AppleExtensions;
+
+	void InitializePurchasing()
+	{
+		// If we have already connected to Purchasing ...
+		if (m_StoreController != null && m_StoreExtensionProvider != null)
+		{
+			return;
+		}
+		var builder = ConfigurationBuilder.Instance(StandardPurchasingModule.Instance());
+		// Diamond packs are used up; ad removal and the books are kept, so a restore brings them back.
+		builder.AddProduct(EK_PURCHASE_TYPE_099GIFT, ProductType.Consumable);
+		builder.AddProduct(EK_PURCHASE_TYPE_099, ProductType.Consumable);
+		builder.AddProduct(EK_PURCHASE_TYPE_499, ProductType.Consumable);
+		builder.AddProduct(EK_PURCHASE_TYPE_999, ProductType.Consumable);
+		builder.AddProduct(EK_PURCHASE_TYPE_1999, ProductType.Consumable);
+		builder.AddProduct(EK_PURCHASE_TYPE_2999, ProductType.Consumable);
+		builder.AddProduct(EK_PURCHASE_TYPE_4999, ProductType.Consumable);
+		builder.AddProduct(EK_PURCHASE_TYPE_9999, ProductType.Consumable);
+		builder.AddProduct(EK_PURCHASE_TYPE_ad, ProductType.NonConsumable);
+		// The 256 books: every EK_PURCHASE_TYPE_XIAOXUE_* id.
+		foreach (System.Reflection.FieldInfo field in typeof(EkStoreController).GetFields(System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static))
+		{
+			if (field.Name.StartsWith("EK_PURCHASE_TYPE_XIAOXUE_"))
+			{
+				builder.AddProduct((string)field.GetValue(null), ProductType.NonConsumable);
+			}
+		}
+		UnityPurchasing.Initialize(this, builder);
+	}
+
+	void BuyProductID(string productId)
+	{
+		// Callers may come before OnInitialized (processPurchaseItem starts the init just before).
+		if (m_StoreController != null && m_StoreExtensionProvider != null)
+		{
+			Product product = m_StoreController.products.WithID(productId);
+			if (product != null && product.availableToPurchase)
+			{
+				Debug.Log(string.Format("Purchasing product asychronously: '{0}'", product.definition.id));
+				m_StoreController.InitiatePurchase(product);
+			}
+			else
+			{
+				Debug.Log("BuyProductID: FAIL. Not purchasing product, either is not found or is not available for purchase");
+			}
+		}
+		else
+		{
+			Debug.Log("BuyProductID FAIL. Not initialized.");
+		}
+	}
+
+	public void OnInitialized(IStoreController controller, IExtensionProvider extensions)
+	{
+		Debug.Log("OnInitialized: PASS");
+		m_StoreController = controller;
+		m_StoreExtensionProvider = extensions;
+		m_AppleExtensions = extensions.GetExtension<IAppleExtensions>();
+	}
+
+	public void OnInitializeFailed(InitializationFailureReason error)
+	{
+		Debug.Log("OnInitializeFailed InitializationFailureReason:" + error);
+	}
+
+	// Comes after the restored purchases went through ProcessPurchase; HomeInit's Update then shows restoreAllBook.
+	void OnTransactionsRestored(bool result)
+	{
+		Debug.Log("RestorePurchases continuing: " + result);
+		isRestore = false;
+		EkPrefix.isRestoreBtn = true;
+	}
 	#endregion
 
 

@@ -519,10 +519,10 @@ public class Gameover : MonoBehaviour {
     public void getTime()
     {
         float currentleveltime = EkPrefix.currentleveltime;
-        int minute = Mathf.FloorToInt(currentleveltime / 60);
-        // Seconds are rounded and minutes floored. A time of 125.6 gives 2 and 6, but 59.6 gives 0
-        // minutes and 60 seconds.
-        int second = Mathf.RoundToInt(currentleveltime - minute * 60);
+        int minute = Mathf.RoundToInt(currentleveltime) / 60;
+        // The time is rounded to whole seconds first. A time of 125.6 gives 2 and 6, and 59.6 gives
+        // 1 minute and 0 seconds.
+        int second = Mathf.RoundToInt(currentleveltime) % 60;
 
         string spString = minute.ToString();
         string ssString = second.ToString();
@@ -1094,7 +1094,7 @@ public class Gameover : MonoBehaviour {
         {
             processShareStatus();
         }
-        else
+        else if (theresultStr.Contains("500_"))
         {
             appName = string.Empty;
             resultCode = string.Empty;

@@ -98,9 +98,9 @@ public class HomeInit : MonoBehaviour
 
 	private string ScreenshotName = "screenshot.png";
 
-    private string appName;
+    private string appName = string.Empty;
 
-    private string resultCode;
+    private string resultCode = string.Empty;
 
     public GameObject facebookadpanel;
 
@@ -2350,6 +2350,8 @@ public class HomeInit : MonoBehaviour
 		Sprite iconSprite = Resources.Load(plusStr, typeof(Sprite)) as Sprite;
 		iconImage.sprite = iconSprite;
 
+		PlayerPrefs.SetString ("favoritewords", favoriteOK);
+
 		if (newwordList != null) {
 			int sumOfFavorite = getFavoriteSum ();
 			if (sumOfFavorite >= 5) {
@@ -2358,8 +2360,6 @@ public class HomeInit : MonoBehaviour
 				playnewword.SetActive (false);
 			}
 		}
-
-		PlayerPrefs.SetString ("favoritewords", favoriteOK);
 	}
 
 	/// <summary>
@@ -3126,7 +3126,7 @@ public class HomeInit : MonoBehaviour
 			}
 			break;
 		case 7:
-			if (appName.ToLower().Contains ("linkin")) {
+			if (appName.ToLower().Contains ("linkedin")) {
 				isShareSeccess = true;
 			}
 			break;
@@ -3186,7 +3186,7 @@ public class HomeInit : MonoBehaviour
 
 		if (resultCode.CompareTo ("-1") == 0) {
 			processShareStatus();
-		} else {
+		} else if (theresultStr.Contains("500_")) {
 			appName = string.Empty;
 			resultCode = string.Empty;
 		}
@@ -3359,8 +3359,8 @@ public class HomeInit : MonoBehaviour
 			diffH = newDate.Hour - System.DateTime.Now.Hour;
 			diffM = newDate.Minute - System.DateTime.Now.Minute;
 		} else {
-			diffH = System.DateTime.Now.Hour - newDate.Hour;
-			diffM = System.DateTime.Now.Minute - newDate.Minute;
+			diffH = newDate.Hour - System.DateTime.Now.Hour + 24;
+			diffM = newDate.Minute - System.DateTime.Now.Minute;
 		}
 
 		ptime = diffH * 3600 + diffM * 60;

@@ -970,7 +970,7 @@ public class browserInit : MonoBehaviour
 				
 				bool tmpCheckContainsBool = tmpa.Contains("|");
 				if(tmpCheckContainsBool){
-					tmpa = tmpa.Replace(tmpCompact,tmpPrompt);
+					tmpTitle = tmpa.Replace(tmpCompact,tmpPrompt);
 				}
                 
                 tmpContentStr = tmpc + "\n";

@@ -951,7 +951,7 @@ public class startInit : MonoBehaviour {
 		string prompt = anewWordStr + "||" + anewMeaning;
 		if(aselectwordmeaning.Length>0)
 		{
-			prompt="##"+aselectword+"||"+aselectwordmeaning;
+			prompt=prompt + "##"+aselectword+"||"+aselectwordmeaning;
 		}
 		string wordStr = anewWordStr;
 		string atmp = randomWordOrMean (aselectword,aselectword, 10, string.Empty,amp3,aselectwordmeaning,aselectwordmeaning, 3, 1,string.Empty,0);
@@ -3307,8 +3307,8 @@ public class startInit : MonoBehaviour {
 		tmp.transform.SetParent(parentCanvas.transform, false);
 	}
 	/// <summary>
-	/// The lesson title is the third "_" part of the lesson name at parentLevel, so the name needs
-	/// at least two "_".
+	/// From the lesson menu (WORD_PAGE) the lesson title is the third "_" part of the lesson name at
+	/// parentLevel, so the name needs at least two "_"; other pages show the category only.
 	/// </summary>
 	public void resetTitle()
 	{
@@ -3318,6 +3318,10 @@ public class startInit : MonoBehaviour {
 		string enCategory = EkPrefix.getBookCategory (category);
 		if (subcategory.Length > 0) {
 			enCategory = enCategory+" - "+subcategory;
+		}
+		titleText.text = enCategory;
+		if (EkPrefix.currentMenuPage != EkPrefix.WORD_PAGE) {
+			return;
 		}
 		int ss = EkPrefix.parentLevel;
 		string[] ss1 = EkBookTitleView.getLessons (EkPrefix.currentSqliteName);
@@ -4497,8 +4501,8 @@ public class startInit : MonoBehaviour {
 	/// </summary>
 	public void showPanel()
 	{
-		refreshTitle2 ();
 		if (firstObject == null) {
+			refreshTitle2 ();
 			GameObject child = Instantiate (paneltext) as GameObject;	
 			child.transform.SetParent(panelBox.transform, false);
 			return;
@@ -4527,6 +4531,7 @@ public class startInit : MonoBehaviour {
 			rightAnswer = strArray [0];
 			wrongAnswer = strArray [1];
 		}
+		refreshTitle2 ();
 	}
 
 	/// <summary>

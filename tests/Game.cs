@@ -1,0 +1,34 @@
+// Test helpers: each test starts the game afresh (new PlayerPrefs folder) through the start's own code.
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public static class Game {
+	/// <summary>Starts the game on fresh PlayerPrefs, with the given keys set first, and runs the first frames.</summary>
+	public static void start(params string[] prefs) {
+		string dir = Path.Combine(Path.GetTempPath(), "ekgame-test-" + Guid.NewGuid().ToString("N"));
+		Directory.CreateDirectory(dir);
+		Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", dir);
+		Environment.SetEnvironmentVariable("UNITY_REACHABILITY", null);
+		for (int i = 0; i + 1 < prefs.Length; i += 2) PlayerPrefs.SetString(prefs[i], prefs[i + 1]);
+		Scenes.start();
+		frames(2);
+	}
+
+	public static void frames(int n) { Engine.frames(n); }
+	public static void run(string command) { Commands.run(command); }
+	public static void click(string handler, string arg = null) { Commands.click(handler, arg); }
+	/// <summary>Clicks, then runs frames enough for a scene change or a closing animation.</summary>
+	public static void go(string handler, string arg = null, int n = 10) { click(handler, arg); frames(n); }
+	public static string scene { get { return Engine.currentScene; } }
+	public static string show() { return Commands.show(); }
+	public static GameObject find(string name) { return Engine.find(name); }
+	public static string text(string name) { return Engine.held<Text>(find(name)).text; }
+	public static string pref(string key) { return PlayerPrefs.GetString(key); }
+	public static T controller<T>() { return Engine.findAll<T>().First(); }
+}
