@@ -1,7 +1,11 @@
 // Test helpers: each test starts the game afresh (new PlayerPrefs folder) through the start's own code.
 using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Runtime.CompilerServices;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -16,8 +20,30 @@ public static class Game {
 		Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", dir);
 		Environment.SetEnvironmentVariable("UNITY_REACHABILITY", null);
 		for (int i = 0; i + 1 < prefs.Length; i += 2) PlayerPrefs.SetString(prefs[i], prefs[i + 1]);
+		relaunch();
+	}
+
+	static Dictionary<FieldInfo, object> launchState;
+
+	/// <summary>A new launch on the same PlayerPrefs: the game's static state starts as in a new process.</summary>
+	public static void relaunch() {
+		if (launchState == null) {
+			launchState = new Dictionary<FieldInfo, object>();
+			foreach (Type t in typeof(EkPrefix).Assembly.GetTypes().Where(t => !t.IsGenericTypeDefinition)) {
+				RuntimeHelpers.RunClassConstructor(t.TypeHandle);
+				foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+					if (!f.IsLiteral && !f.IsInitOnly) launchState[f] = copy(f.GetValue(null));
+			}
+		}
+		foreach (KeyValuePair<FieldInfo, object> field in launchState) field.Key.SetValue(null, copy(field.Value));
 		Scenes.start();
 		frames(2);
+	}
+
+	static object copy(object value) {
+		if (value is Array) return ((Array)value).Clone();
+		if (value is ICollection) return Activator.CreateInstance(value.GetType(), value);
+		return value;
 	}
 
 	public static void frames(int n) { Engine.frames(n); }

@@ -17,11 +17,15 @@ public class StoreTests {
 	public void musicButtonTurnsTheMusicOffAndOn() {
 		Game.start();
 		int plays = AudioSource.played.Count(c => c == "menuClip");
+		AudioSource music = EkMusicController.Music.GetComponent<AudioSource>();
+		Assert.True(music.isPlaying);
 		Game.click("musicButton");
 		Assert.Equal("2", Game.pref("appmusic"));
+		Assert.False(music.isPlaying);
 		Assert.Equal(plays, AudioSource.played.Count(c => c == "menuClip"));
 		Game.click("musicButton");
 		Assert.Equal("1", Game.pref("appmusic"));
+		Assert.True(music.isPlaying);
 		Assert.Equal(plays + 1, AudioSource.played.Count(c => c == "menuClip"));
 	}
 

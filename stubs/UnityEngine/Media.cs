@@ -59,6 +59,7 @@ namespace UnityEngine
 
 		public AudioClip clip;
 		public bool loop;
+		public bool isPlaying { get; private set; }
 
 		// With no clip Unity plays nothing.
 		public void Play()
@@ -66,12 +67,14 @@ namespace UnityEngine
 			if (clip == null) {
 				return;
 			}
+			isPlaying = true;
 			played.Add(clip.name);
 			Debug.Log("AudioSource.Play(" + clip.name + (loop ? ", loop" : "") + ")");
 		}
 
 		public void Stop()
 		{
+			isPlaying = false;
 			Debug.Log("AudioSource.Stop()");
 		}
 
