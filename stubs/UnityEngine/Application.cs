@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: Application, Screen and Debug. Paths and reachability come from
+// Stand-in for the Unity engine: Application, Screen and Debug. Paths, reachability and platform come from
 // environment variables; opening URLs and screenshots are recorded, not performed.
 using System;
 using System.Collections.Generic;
@@ -54,7 +54,8 @@ namespace UnityEngine
 			get { return Environment.GetEnvironmentVariable("UNITY_REACHABILITY") == "none" ? NetworkReachability.NotReachable : NetworkReachability.ReachableViaLocalAreaNetwork; }
 		}
 
-		public static RuntimePlatform platform { get { return RuntimePlatform.Android; } }
+		// UNITY_PLATFORM (e.g. IPhonePlayer) picks the platform; Android when unset.
+		public static RuntimePlatform platform { get { RuntimePlatform p; return Enum.TryParse(Environment.GetEnvironmentVariable("UNITY_PLATFORM"), out p) ? p : RuntimePlatform.Android; } }
 
 		public static string productName { get { return "ekgame"; } }
 
