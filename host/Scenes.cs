@@ -41,11 +41,13 @@ public static class Scenes {
 		Engine.reset();
 		Engine.sceneBuilder = build;
 		Engine.build(() => {
-			GameObject keep = new GameObject("EkController");
-			foreach (Type t in new[] { typeof(AudioSource), typeof(EkSoundController), typeof(EkMusicController), typeof(EkSqliteController), typeof(EkGoogleAD) })
+			foreach (Type t in new[] { typeof(EkSoundController), typeof(EkMusicController), typeof(EkSqliteController), typeof(EkGoogleAD) }) {
+				GameObject keep = new GameObject(t.Name);
+				keep.AddComponent<AudioSource>();
 				keep.AddComponent(t);
-			fill(keep, keep);
-			UnityEngine.Object.DontDestroyOnLoad(keep);
+				fill(keep, keep);
+				UnityEngine.Object.DontDestroyOnLoad(keep);
+			}
 		});
 		Engine.loadScene("HomeScene");
 	}

@@ -21,8 +21,7 @@ public class HomeTests {
 		DateTime.ParseExact(Game.pref("anotherreview"), "yyyy_MM", CultureInfo.InvariantCulture);
 		PlayerPrefs.SetString("purchasegold", "2");
 		PlayerPrefs.SetString("lessonbookname", "Book 2");
-		Scenes.start();
-		Game.frames(2);
+		Game.relaunch();
 		Assert.Equal("2", Game.text("goldText"));
 		Assert.Equal("Book 2", Game.text("learnbook"));
 		Assert.Null(clip("lawBox"));
