@@ -12,7 +12,7 @@ public static class Program {
 	public static int Main(string[] args) {
 		Scenes.start();
 		Engine.frames(2);
-		Console.WriteLine("Scene " + Engine.currentScene + ". Commands: click HANDLER [ARG], press OBJECT, type OBJECT TEXT, frames N, show, quit");
+		Console.WriteLine("Scene " + Engine.currentScene + ". Commands: click HANDLER [ARG], press OBJECT, type OBJECT TEXT, frames N, fall OBJECT WORD, show, quit");
 		string line;
 		while ((line = Console.ReadLine()) != null) {
 			if (line.Trim() == "quit") break;
@@ -33,9 +33,17 @@ public static class Commands {
 			case "press": ((Button)component(arg, typeof(Button))).onClick.Invoke(); return "";
 			case "type": ((InputField)component(words[1], typeof(InputField))).text = words.Length > 2 ? words[2] : ""; return "";
 			case "frames": Engine.frames(int.Parse(arg)); return "";
+			case "fall": fall(words[1], words[2]); return "";
 			case "show": return show();
 			default: return "unknown command: " + words[0] + "\n";
 		}
+	}
+
+	/// <summary>The physics' part: a falling word (an object tagged "removeitem") hits OBJECT.</summary>
+	static void fall(string objectName, string word) {
+		GameObject item = new GameObject(word);
+		item.tag = "removeitem";
+		Engine.find(objectName).SendMessage("OnCollisionEnter2D", new Collision2D { gameObject = item });
 	}
 
 	static Component component(string objectName, Type type) {
