@@ -943,8 +943,8 @@ public class startInit : MonoBehaviour {
 	}
 	/// <summary>
 	/// The question is the compact word with aselectword blanked. Choices are drawn as words with
-	/// type 10 passed. When a select-word meaning exists, the prompt is replaced, not extended,
-	/// with "##word||meaning".
+	/// type 10 passed. When a select-word meaning exists, the prompt is extended with
+	/// "##word||meaning".
 	/// </summary>
 	public void processGuessSentenceWord(string aWord,string anewWordStr,int aType,string amp3,string aSeperate,string atoSeperate,string ameaning,string anewMeaning,string aselectword,string aselectwordmeaning,string aFavorite,int theIndex)
 	{
