@@ -150,6 +150,7 @@ public class StartSceneTests {
 		EkPrefix.currentLessonOrLevelArray = new System.Collections.Generic.List<WordData.ZTOEFWORD> { row };
 		EkPrefix.currentMenuPage = EkPrefix.PAGE201;
 		EkPrefix.parentLevel = EkPrefix.PAGE201;
+		EkPrefix.currentLevel = "E5756201";
 		EkPrefix.startBackIndex = 2;
 		SceneManager.LoadScene("StartScene");
 		Game.frames(2);
