@@ -34,9 +34,10 @@ public class EkSqliteController : MonoBehaviour {
 		return querySqlite (sqliteName, "SELECT * FROM ZTOEFWORD ORDER BY ZWORDID");
 	}
 
+	/// <summary>The letters file holds only letter rows, so its rows are all of it.</summary>
 	public List<WordData.ZTOEFWORD> InitSqliteAlphabet(string sqliteName)
 	{
-		return querySqlite (sqliteName, "SELECT * FROM ZTOEFWORD ORDER BY ZWORDID");
+		return InitSqliteAllData (sqliteName);
 	}
 
 	public List<WordData.ZTOEFWORD> InitSqliteNewWord(string sqliteName, string wordid)
