@@ -85,8 +85,11 @@ public static class Scenes {
 	/// <summary>A blank placeholder named after the field, shared by the fields of that name in the scene.</summary>
 	static UnityEngine.Object placeholder(string field, Type type, GameObject owner, GameObject under) {
 		if (field == "parentCanvas" && type == typeof(GameObject)) return under;
-		if (!typeof(Component).IsAssignableFrom(type) && type != typeof(GameObject))
-			return (UnityEngine.Object)Activator.CreateInstance(type, true).also(o => ((UnityEngine.Object)o).name = field);
+		if (!typeof(Component).IsAssignableFrom(type) && type != typeof(GameObject)) {
+			UnityEngine.Object asset = (UnityEngine.Object)Activator.CreateInstance(type, true);
+			asset.name = field;
+			return asset;
+		}
 		Type carried;
 		GameObject go;
 		if (prefabs.TryGetValue(field, out carried)) {
@@ -97,6 +100,4 @@ public static class Scenes {
 		} else go = objectNamed(field, under);
 		return type == typeof(GameObject) ? (UnityEngine.Object)go : go.GetComponent(type);
 	}
-
-	static object also(this object o, Action<object> a) { a(o); return o; }
 }

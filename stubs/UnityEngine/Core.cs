@@ -363,7 +363,6 @@ namespace UnityEngine {
 			object w = c.waitingOn;
 			if (w is WaitForSeconds) return Time.time < c.resumeAt;
 			if (w is Coroutine) return !((Coroutine)w).finished;
-			if (w is WWW) return !((WWW)w).isDone;
 			return false;
 		}
 
