@@ -311,7 +311,7 @@ public class AlphabetInit : MonoBehaviour
 		string url ="http://media.example/" + mp3Str;
 		// The cache name is the URL's hash plus the extension. LoadWebMP3File and LoadLocalMP3
 		// must build the same name, or cached files are never found.
-		string localFile = Application.persistentDataPath + "/" + url.GetHashCode() + mp3Type;
+		string localFile = Application.persistentDataPath + "/" + EkPrefix.getUrlHash(url) + mp3Type;
 		if (!File.Exists (localFile)) {
 			StartCoroutine(LoadWebMP3File(mp3Str,audioObject)); 
 		}else{
@@ -354,7 +354,7 @@ public class AlphabetInit : MonoBehaviour
 		} 
 		byte[] bs = www.bytes;
 		// The file is written before playback, so later taps go through LoadLocalMP3.
-		File.WriteAllBytes(Application.persistentDataPath + "/" + url.GetHashCode()+mp3Type, bs);
+		File.WriteAllBytes(Application.persistentDataPath + "/" + EkPrefix.getUrlHash(url)+mp3Type, bs);
 		// A null audioObject means preload only.
 		if (audioObject !=null) {
 			AudioClip ac = www.GetAudioClip();
@@ -367,7 +367,7 @@ public class AlphabetInit : MonoBehaviour
 		string[] strArr = mp3Str.Split(new char[]{'.'});
 		string mp3Type = "."+strArr[1];
 		string url ="http://media.example/" + mp3Str;
-		string filePath = "file:///" + Application.persistentDataPath + "/" + url.GetHashCode() + mp3Type;
+		string filePath = "file:///" + Application.persistentDataPath + "/" + EkPrefix.getUrlHash(url) + mp3Type;
 		WWW www = new WWW (filePath);
 		yield return www;
 		if (audioObject !=null) {

@@ -129,7 +129,8 @@ public static class EkPrefix
 			"anotherreview", now.Year+"_"+string.Format("{0:00}", now.Month),
 			"newversion2", "0",
 			"sharemode", "=",
-			"qudaoban", "guo_nei_ban",
+			// The China channel pays through the Alipay bridge, which exists on Android only.
+			"qudaoban", Application.platform == RuntimePlatform.Android ? "guo_nei_ban" : "guo_wai_ban",
 		};
 		for (int i = 0; i < keyValues.Length; i += 2) {
 			if (PlayerPrefs.GetString(keyValues[i]).Length == 0) {
@@ -156,6 +157,18 @@ public static class EkPrefix
 		currentLanguageValues["Rate_0"] = "喜欢我们吗？给我们评个分吧！";
 		currentLanguageValues["Removead_1"] = "购买3000宝石及以上的礼包即可永久去除广告，获取更好服务！";
 		currentLanguageValues["Zip_1"] = "资源解压完成！";
+	}
+
+	/// <summary>
+	/// The number that names a URL's file in the media cache: the same on every launch, which
+	/// string.GetHashCode is not on .NET.
+	/// </summary>
+	public static int getUrlHash(string url){
+		int hash = 0;
+		foreach (char c in url) {
+			hash = hash * 31 + c;
+		}
+		return hash;
 	}
 
 	/// <summary>

@@ -2413,7 +2413,7 @@ public class HomeInit : MonoBehaviour
 		//process downloaded file path
 		string fileUrl = "http://media.example/" + mp3Str;
 
-		string localFilePath = Application.persistentDataPath + "/" + fileUrl.GetHashCode () + mp3Type;
+		string localFilePath = Application.persistentDataPath + "/" + EkPrefix.getUrlHash(fileUrl) + mp3Type;
 
 		//has download file.play
 		if (!File.Exists (localFilePath)) {
@@ -2473,10 +2473,10 @@ public class HomeInit : MonoBehaviour
 		byte[] audioData = www.bytes;
 		// Saves the downloaded bytes to the same path processMP3 checks, so later plays read
 		// locally.
-		File.WriteAllBytes(Application.persistentDataPath + "/" + fileUrl.GetHashCode () + mp3Type, audioData);
+		File.WriteAllBytes(Application.persistentDataPath + "/" + EkPrefix.getUrlHash(fileUrl) + mp3Type, audioData);
 
 		if (audioObject != null) {
-			string localPath1 = "downloadfile/" + fileUrl.GetHashCode ();
+			string localPath1 = "downloadfile/" + EkPrefix.getUrlHash(fileUrl);
 			AudioClip audioClip = www.GetAudioClip();
 			AudioSource audioSource = audioObject.GetComponent<AudioSource>();
 			audioSource.PlayOneShot(audioClip);
@@ -2494,12 +2494,12 @@ public class HomeInit : MonoBehaviour
 		//process downloaded file path
 		string fileUrl = "http://media.example/" + mp3Str;
 
-		string filePath = "file:///"+Application.persistentDataPath+"/"+fileUrl.GetHashCode() + mp3Type;
+		string filePath = "file:///"+Application.persistentDataPath+"/"+EkPrefix.getUrlHash(fileUrl) + mp3Type;
 		WWW www = new WWW(filePath);
 		yield return www;
 
 		if (audioObject != null) {
-			string localPath1 = "downloadfile/" + fileUrl.GetHashCode ();
+			string localPath1 = "downloadfile/" + EkPrefix.getUrlHash(fileUrl);
 			AudioClip audioClip = www.GetAudioClip();
 			AudioSource audioSource = audioObject.GetComponent<AudioSource>();
 			audioSource.PlayOneShot(audioClip);
@@ -2519,7 +2519,7 @@ public class HomeInit : MonoBehaviour
 		//process downloaded file path
 		string fileUrl = "http://media.example/" + imageStr;
 
-		string localFilePath = Application.persistentDataPath + "/" + fileUrl.GetHashCode ();
+		string localFilePath = Application.persistentDataPath + "/" + EkPrefix.getUrlHash(fileUrl);
 
 		//has download file.play
 		if (!File.Exists (localFilePath)) {
@@ -2566,7 +2566,7 @@ public class HomeInit : MonoBehaviour
 		Texture2D image = www.texture;
 		byte [] pngData = image.EncodeToPNG();
 		// Stored as PNG regardless of the source format.
-		File.WriteAllBytes(Application.persistentDataPath + "/" + url.GetHashCode (), pngData);
+		File.WriteAllBytes(Application.persistentDataPath + "/" + EkPrefix.getUrlHash(url), pngData);
 
 		if (picObject != null) {
 			Sprite imageSprite = Sprite.Create (www.texture, new Rect (0, 0, www.texture.width, www.texture.height), new Vector2 (0.5f, 0.5f));
@@ -2579,7 +2579,7 @@ public class HomeInit : MonoBehaviour
 
 	private IEnumerator LoadLocalImage(string url, GameObject picObject)
 	{
-		string filePath = "file:///"+Application.persistentDataPath+"/"+url.GetHashCode();
+		string filePath = "file:///"+Application.persistentDataPath+"/"+EkPrefix.getUrlHash(url);
 		WWW www = new WWW(filePath);
 
 		yield return www;

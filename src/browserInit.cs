@@ -1273,7 +1273,7 @@ public class browserInit : MonoBehaviour
 
         // Cached files are named by the hash code of the full URL plus the extension. Whether a
         // cache hit is found therefore depends on that hash value staying the same between runs.
-        if (!System.IO.File.Exists(Application.persistentDataPath + "/" + url.GetHashCode() + tmpMP3Type))
+        if (!System.IO.File.Exists(Application.persistentDataPath + "/" + EkPrefix.getUrlHash(url) + tmpMP3Type))
         {
 
             StartCoroutine(LoadWebMP3File(mp3Str, audioObject));
@@ -1336,13 +1336,13 @@ public class browserInit : MonoBehaviour
 
         // The downloaded bytes are written before playback, so later calls use LoadLocalMP3
         // instead of the network.
-        File.WriteAllBytes(Application.persistentDataPath + "/" + url.GetHashCode() + tmpMP3Type, audioData);
+        File.WriteAllBytes(Application.persistentDataPath + "/" + EkPrefix.getUrlHash(url) + tmpMP3Type, audioData);
 
         // With a null audioObject, as in the preload pass, the file is only cached and nothing is
         // played.
         if (audioObject != null)
         {
-            string filePath = "downloadfile/" + url.GetHashCode();
+            string filePath = "downloadfile/" + EkPrefix.getUrlHash(url);
 
             AudioClip audio = www.GetAudioClip();
 
@@ -1361,14 +1361,14 @@ public class browserInit : MonoBehaviour
 
         string url = "http://media.example/" + mp3Str;
 
-        string filePath = "file:///" + Application.persistentDataPath + "/" + url.GetHashCode() + tmpMP3Type;
+        string filePath = "file:///" + Application.persistentDataPath + "/" + EkPrefix.getUrlHash(url) + tmpMP3Type;
 
         WWW www = new WWW(filePath);
         yield return www;
 
         if (audioObject != null)
         {
-            string sourcesUrl = "downloadfile/" + url.GetHashCode();
+            string sourcesUrl = "downloadfile/" + EkPrefix.getUrlHash(url);
 
             AudioClip audio = www.GetAudioClip();
 
@@ -1389,7 +1389,7 @@ public class browserInit : MonoBehaviour
 
         // Images are cached under the URL's hash code with no extension. They are stored as PNG
         // whatever their source format, because the texture is re-encoded before saving.
-        if (!System.IO.File.Exists(Application.persistentDataPath + "/" + picUrl.GetHashCode()))
+        if (!System.IO.File.Exists(Application.persistentDataPath + "/" + EkPrefix.getUrlHash(picUrl)))
         {
 
             StartCoroutine(LoadWebImageFile(picUrl, picObject));
@@ -1444,7 +1444,7 @@ public class browserInit : MonoBehaviour
         Texture2D image = www.texture;
         byte[] pngData = image.EncodeToPNG();
 
-        File.WriteAllBytes(Application.persistentDataPath + "/" + url.GetHashCode(), pngData);
+        File.WriteAllBytes(Application.persistentDataPath + "/" + EkPrefix.getUrlHash(url), pngData);
 
         if (picObject != null)
         {
@@ -1457,7 +1457,7 @@ public class browserInit : MonoBehaviour
     private IEnumerator LoadLocalImage(string url, GameObject picObject)
     {
 
-        string filePath = "file:///" + Application.persistentDataPath + "/" + url.GetHashCode();
+        string filePath = "file:///" + Application.persistentDataPath + "/" + EkPrefix.getUrlHash(url);
 
         WWW www = new WWW(filePath);
         yield return www;

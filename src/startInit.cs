@@ -279,7 +279,7 @@ public class startInit : MonoBehaviour {
 			return;
 		}
 		string urlString = "http://media.wordgame.example/" + imageStr;
-		if (!File.Exists (Application.persistentDataPath + "/"+ urlString.GetHashCode ())) {
+		if (!File.Exists (Application.persistentDataPath + "/"+ EkPrefix.getUrlHash(urlString))) {
 			StartCoroutine (LoadWebImageFile (urlString,picObject));
 		} else {
 			StartCoroutine (LoadLocalImage (urlString,picObject));
@@ -306,7 +306,7 @@ public class startInit : MonoBehaviour {
 		}
 		Texture2D image2 = www.texture;
 		byte[] pngData = image2.EncodeToPNG();
-		File.WriteAllBytes (Application.persistentDataPath + "/" + url.GetHashCode (), pngData);
+		File.WriteAllBytes (Application.persistentDataPath + "/" + EkPrefix.getUrlHash(url), pngData);
 		if (picObject != null) {
 			Rect rect = new Rect (0, 0, www.texture.width, www.texture.height); 
 			Vector2 pivot = new Vector2 (0.5f, 0.5f); 
@@ -317,7 +317,7 @@ public class startInit : MonoBehaviour {
 		}
 	}
 	private IEnumerator LoadLocalImage(string url,GameObject picObject) {
-		string filePath = "file:///" + Application.persistentDataPath + "/" + url.GetHashCode ();
+		string filePath = "file:///" + Application.persistentDataPath + "/" + EkPrefix.getUrlHash(url);
 		WWW www = new WWW (filePath);
 		yield return www;
 		if (picObject != null) {
@@ -350,7 +350,7 @@ public class startInit : MonoBehaviour {
 		string[] btnComponts = mp3Str.Split (new char[]{ '.' });
 		string mp3Type = "." + btnComponts [1];
 		string urlString = "http://media.wordgame.example/" + mp3Str;
-		if (!File.Exists (Application.persistentDataPath + "/" + urlString.GetHashCode () + mp3Type)) {
+		if (!File.Exists (Application.persistentDataPath + "/" + EkPrefix.getUrlHash(urlString) + mp3Type)) {
 			StartCoroutine (LoadWebMP3File (mp3Str,audioObject,isplay));
 		} else {
 			StartCoroutine (LoadLocalMP3 (mp3Str,audioObject,isplay));
@@ -388,7 +388,7 @@ public class startInit : MonoBehaviour {
 		}
 
 		byte[] audioData= www.bytes;
-		File.WriteAllBytes (Application.persistentDataPath + "/" + url.GetHashCode ()+mp3Type, audioData);
+		File.WriteAllBytes (Application.persistentDataPath + "/" + EkPrefix.getUrlHash(url)+mp3Type, audioData);
 		if (audioObject != null&&isplay) {
 			AudioClip audioClip = www.GetAudioClip();
 			AudioSource ourAudio=audioObject.GetComponent<AudioSource>();
@@ -399,7 +399,7 @@ public class startInit : MonoBehaviour {
 		string[] btnComponts = mp3Str.Split (new char[]{ '.' });
 		string mp3Type = "." + btnComponts [1];
 		string url = "http://media.wordgame.example/" + mp3Str;
-		string filePath = "file:///" + Application.persistentDataPath + "/" + url.GetHashCode ()+mp3Type;
+		string filePath = "file:///" + Application.persistentDataPath + "/" + EkPrefix.getUrlHash(url)+mp3Type;
 		WWW www = new WWW (filePath);
 		yield return www;
 		if (audioObject != null&&isplay) {

@@ -155,10 +155,10 @@ public class HomeTests {
 	[Theory]
 	[InlineData("IPhonePlayer", "已经恢复购买了，恢复如下:\n无。")]
 	[InlineData(null, "")]
-	public void restorePurchasesShowsResultBoxOnApple(string platform, string shown) {
+	public void restorePurchasesShowsResultBoxOnAppleFromAFirstStart(string platform, string shown) {
 		Environment.SetEnvironmentVariable("UNITY_PLATFORM", platform);
 		try {
-			Game.start("qudaoban", "guo_wai_ban");
+			Game.start();
 			Game.go("EkStoreController.restoreAllPurchase");
 			UnityEngine.UI.Text text = Engine.held<UnityEngine.UI.Text>(Game.find("restoreText"));
 			Assert.Equal(shown, text == null ? "" : text.text);

@@ -129,18 +129,25 @@ public class MenuTests {
 	}
 
 	[Fact]
-	public void letterSoundIsDownloadedOnceThenPlayedFromTheCache() {
+	public void letterSoundIsDownloadedOnceThenPlayedFromTheCacheInTheNextLaunchOffline() {
 		Game.start();
 		Game.go("AlphabetScene", null, 2);
 		string letter = "ek_alphabet_2017EM_01.mp3";
-		string cache = Path.Combine(Application.persistentDataPath, ("http://media.example/" + letter).GetHashCode() + ".mp3");
+		// The cache name is a number made from the URL, the same in every process.
+		string cache = Path.Combine(Application.persistentDataPath, "1685555522.mp3");
 		AudioSource.played.Clear();
 		press(letter);
 		Game.frames(5);
 		Assert.True(File.Exists(cache));
+		Assert.Contains("http://media.example/" + letter, AudioSource.played);
+		Game.relaunch();
+		System.Environment.SetEnvironmentVariable("UNITY_REACHABILITY", "none");
+		Game.go("AlphabetScene", null, 2);
+		AudioSource.played.Clear();
 		press(letter);
 		Game.frames(5);
-		Assert.Equal(new[] { "http://media.example/" + letter, "file:///" + cache }, AudioSource.played.Where(p => p.Contains(letter) || p.StartsWith("file:")));
+		System.Environment.SetEnvironmentVariable("UNITY_REACHABILITY", null);
+		Assert.Equal(new[] { "file:///" + cache }, AudioSource.played.Where(p => p.StartsWith("file:")));
 	}
 
 	[Fact]
