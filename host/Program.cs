@@ -12,11 +12,13 @@ public static class Program {
 	public static int Main(string[] args) {
 		Scenes.start();
 		Engine.frames(2);
-		Console.WriteLine("Scene " + Engine.currentScene + ". Commands: click HANDLER [ARG], press OBJECT, type OBJECT TEXT, frames N, fall OBJECT WORD, show, quit");
+		Console.WriteLine("Scene " + Engine.currentScene + ". Commands: click HANDLER [ARG], press OBJECT, type OBJECT TEXT, frames N, fall OBJECT WORD, share APP, show, quit");
 		string line;
 		while ((line = Console.ReadLine()) != null) {
 			if (line.Trim() == "quit") break;
-			try { Console.Write(Commands.run(line)); } catch (Exception e) { Console.WriteLine("error: " + e); }
+			try { Console.Write(Commands.run(line)); }
+			catch (ArgumentException e) { Console.WriteLine(e.Message); }
+			catch (Exception e) { Console.WriteLine("error: " + e); }
 		}
 		return 0;
 	}
@@ -34,6 +36,7 @@ public static class Commands {
 			case "type": ((InputField)component(words[1], typeof(InputField))).text = words.Length > 2 ? words[2] : ""; return "";
 			case "frames": Engine.frames(int.Parse(arg)); return "";
 			case "fall": fall(words[1], words[2]); return "";
+			case "share": return AndroidJavaClass.answerShare(arg) ? "" : "no share was asked for\n";
 			case "show": return show();
 			default: return "unknown command: " + words[0] + "\n";
 		}
@@ -53,29 +56,31 @@ public static class Commands {
 	}
 
 	/// <summary>
-	/// Calls a public handler (or Behaviour.handler where two share a name) of a behaviour in the scene;
-	/// a string handler is the native side's and not offered.
+	/// Calls a handler that a button of the scene calls (Behaviour.handler where two share a name), with
+	/// an object the scene holds, a number or true/false; without ARG an optional parameter takes its default.
 	/// </summary>
 	public static void click(string handler, string arg) {
 		string owner = handler.Contains('.') ? handler.Split('.')[0] : null;
 		handler = handler.Split('.').Last();
+		string[] names;
 		foreach (MonoBehaviour b in Engine.findAll<MonoBehaviour>()) {
 			if (b.transform.root != Scenes.root.transform || (owner != null && b.GetType().Name != owner)) continue;
+			if (!Scenes.buttons.TryGetValue(b.GetType(), out names) || !names.Contains(handler)) continue;
 			MethodInfo m = b.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly)
-				.FirstOrDefault(x => x.Name == handler && x.GetParameters().Length == (arg == null ? 0 : 1)
-					&& (arg == null || x.GetParameters()[0].ParameterType != typeof(string)));
+				.FirstOrDefault(x => x.Name == handler && (arg == null ? x.GetParameters().All(p => p.IsOptional)
+					: x.GetParameters().Length == 1 && x.GetParameters()[0].ParameterType != typeof(string)));
 			if (m == null) continue;
-			object[] values = arg == null ? new object[0] : new[] { value(m.GetParameters()[0].ParameterType, arg) };
+			object[] values = arg == null ? m.GetParameters().Select(p => p.DefaultValue).ToArray() : new[] { value(m.GetParameters()[0].ParameterType, arg) };
 			Engine.send(b, handler, values);
 			return;
 		}
-		throw new ArgumentException("no handler " + handler + (arg == null ? "()" : "(" + arg + ")") + " in " + Engine.currentScene);
+		throw new ArgumentException("no button of " + Engine.currentScene + " calls " + handler + (arg == null ? "()" : "(" + arg + ")"));
 	}
 
 	static object value(Type type, string arg) {
 		if (type == typeof(GameObject)) {
 			GameObject go = Engine.find(arg);
-			if (go == null) { go = new GameObject(arg); go.transform.SetParent(Scenes.root.transform, false); }
+			if (go == null) throw new ArgumentException("no object " + arg + " in " + Engine.currentScene);
 			return go;
 		}
 		if (type == typeof(bool)) return bool.Parse(arg);

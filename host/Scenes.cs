@@ -24,6 +24,36 @@ public static class Scenes {
 		{ "BookScene", new (string, Type)[0] },
 	};
 
+	/// <summary>
+	/// The handlers that the scenes' own buttons call on each behaviour, the only ones click reaches:
+	/// public methods that nothing in src calls, taking nothing, the button itself or a number. What
+	/// the code wires with AddListener is pressed; what pays and the native side's callbacks are not buttons.
+	/// </summary>
+	public static readonly Dictionary<Type, string[]> buttons = new Dictionary<Type, string[]> {
+		{ typeof(HomeInit), new[] { "showNewVersion", "lawButtonClick", "showVideoBox", "MenuLessonScene", "MenuLevelScene", "AlphabetScene",
+			"BookScene", "DakaScene", "HowtoplayScene", "learnPopUp", "learnPopOut", "popWordPart", "popSentencesPart", "shareButton",
+			"rateButton", "searchButton", "textValueChange", "newwordButton", "resetAllFavoriteButton", "playNewWordButton",
+			"detailAudioButton", "detailFavoriteButton", "detailCloseButtonClick", "timeButton", "musicButton", "closeClick" } },
+		{ typeof(EkStoreController), new[] { "showStore", "hiddenStore", "buyRemoveAD", "restoreAllPurchase", "adButton", "leaderboardButton" } },
+		{ typeof(LessonDataLoad), new[] { "backButton", "musicButton", "unlockAllLesson", "unlockCurrentLesson", "purchaseCloseClick" } },
+		{ typeof(wordAndSentenceInit), new[] { "backButton", "musicButton", "unlockAllLesson", "unlockCurrentLesson", "purchaseCloseClick" } },
+		{ typeof(AlphabetInit), new[] { "backButton", "playButton", "musicButton" } },
+		{ typeof(startInit), new[] { "backButton", "musicButton", "modeOrPurchaseButton", "wordModeClick", "sentenceModeClick", "alphabetModeClick",
+			"allmodeCloseButton", "playButton", "browserButton", "knowButton", "yincangButton", "learnAgainButton" } },
+		{ typeof(popAgain), new[] { "closeClick" } },
+		{ typeof(mainInit), new[] { "answerClick" } },
+		{ typeof(Gameover), new[] { "processShare", "closeClick", "restartButton", "browserButton", "menuAndHomeButton" } },
+		{ typeof(browserInit), new[] { "backButton", "musicButton", "detailAudioButton", "detailFavoriteButton", "detailCloseButtonClick" } },
+		{ typeof(EkDakaController), new[] { "backButton", "musicButton" } },
+	};
+
+	/// <summary>The buttons inside a box that the code finds by name: box, child name prefix, first and last number.</summary>
+	static readonly (string box, string child, int first, int last)[] boxButtons = {
+		("Store", "diamond_", 1, 9), ("sharebox", "share_", 1, 8), ("timemodebox", "time_", 0, 9), ("starbox", "gameoverstar", 1, 3),
+		("levelstarbox", "star_", 1, 3), ("wordmodebox", "selectmode_", 1, 16), ("sentencemodebox", "selectmode_", 1, 8),
+		("alphabetmodebox", "selectmode_", 1, 8),
+	};
+
 	/// <summary>The project behaviour a prefab field carries.</summary>
 	static readonly Dictionary<string, Type> prefabs = new Dictionary<string, Type> { { "balloon", typeof(EkBalloon) } };
 
@@ -64,6 +94,10 @@ public static class Scenes {
 		}
 		foreach (MonoBehaviour b in Engine.findAll<MonoBehaviour>().Where(b => b.transform.root == root.transform).ToList())
 			fill(b.gameObject, root, b);
+		foreach (var box in boxButtons)
+			foreach (Transform t in root.transform)
+				if (t.gameObject.name == box.box)
+					for (int i = box.first; i <= box.last; i++) objectNamed(box.child + i, t.gameObject);
 	}
 
 	static GameObject objectNamed(string name, GameObject parent) {

@@ -46,6 +46,16 @@ public static class Game {
 		return value;
 	}
 
+	public const string unit1 = "0_Unit 1_School things_1";
+
+	/// <summary>Unit 1 bought as a new player buys it: 9 diamonds, 50 for the notice, 59 for the lesson. Ends in MenuLessonScene.</summary>
+	public static void buyUnit1() {
+		click("lawButtonClick");
+		go("MenuLessonScene");
+		run("press " + unit1);
+		go("unlockCurrentLesson");
+	}
+
 	public static void frames(int n) { Engine.frames(n); }
 	public static void run(string command) { Commands.run(command); }
 	public static void click(string handler, string arg = null) { Commands.click(handler, arg); }

@@ -82,8 +82,27 @@ public class HomeTests {
 		Assert.Equal(page, EkPrefix.currentMenuPage);
 	}
 
+	// The share sheet's reply through the start: the channel's own app pays 99 once and marks it used;
+	// another app pays 30, the same app again 9; with no share asked for nothing is paid.
+	[Fact]
+	public void theShareSheetsReplyPaysTheChannelThenOtherApps() {
+		Game.start();
+		Assert.Equal("no share was asked for\n", Commands.run("share com.tencent.mm"));
+		Game.go("shareButton");
+		foreach (var (button, app, gold) in new[] { ("share_5", "com.tencent.mm", "108"), ("share_1", "com.example.notes", "138"), ("share_1", "com.example.notes", "147") }) {
+			Game.run("press " + button);
+			Game.frames(10);
+			Game.run("share " + app);
+			Game.frames(10);
+			Assert.Equal(gold, Game.pref("purchasegold"));
+		}
+		Assert.Equal("=5", Game.pref("sharemode"));
+		Assert.Equal("homeshare/home_share_unselect_4@2x", Game.find("share_5").GetComponent<UnityEngine.UI.Image>().sprite.name);
+		Assert.Equal("no share was asked for\n", Commands.run("share com.tencent.mm"));
+		Assert.Equal("147", Game.pref("purchasegold"));
+	}
+
 	[Theory]
-	[InlineData("share_5", false, "=5", "108", "appName_com.tencent.mm", "500_-1")]
 	[InlineData("share_7", false, "=7", "108", "appName_com.linkedin.android", "500_-1")]
 	[InlineData("share_1", false, "=", "39", "appName_com.whatsapp", "500_-1")]
 	[InlineData("share_5", false, "=", "9", "appName_com.tencent.mm", "500_0")]
@@ -92,7 +111,8 @@ public class HomeTests {
 		Game.start();
 		Game.go("shareButton");
 		int calls = AndroidJavaClass.calls.Count;
-		Game.go("shareButtonClick", button);
+		Game.run("press " + button);
+		Game.frames(10);
 		Assert.Contains("shareAPP", AndroidJavaClass.calls.Skip(calls).Single());
 		HomeInit home = Game.controller<HomeInit>();
 		foreach (string reply in new[] { reply1, reply2 }) {
@@ -114,7 +134,7 @@ public class HomeTests {
 		Assert.Equal(shown ? "Poptop" : null, clip("ratebox"));
 		Assert.Equal(shown ? today("yyyy_MM_dd") : before, Game.pref("nextrate"));
 		Assert.Equal(sharemode, Game.pref("sharemode"));
-		Game.click("shareButtonClick", "share_8");
+		Game.run("press share_8");
 		Assert.Equal("", Application.openedUrls.Last());
 		Assert.Equal(sharemode + "8", Game.pref("sharemode"));
 		Assert.Equal("9", Game.pref("purchasegold"));
@@ -128,7 +148,7 @@ public class HomeTests {
 			EkPrefix.LETTER_TIME[2] = DateTime.Now.AddHours(-1).ToString("HH:mm");
 			Game.start();
 			Game.go("timeButton");
-			foreach (string slot in new[] { "time_2", "time_5", "time_9", "time_5" }) Game.click("HomeInit.timeButtonClick", slot);
+			foreach (string slot in new[] { "time_2", "time_5", "time_9", "time_5" }) Game.run("press " + slot);
 			Game.click("HomeInit.closeClick", "timemodebox");
 			Assert.Equal("29", Game.pref("timemode"));
 			Assert.Equal("timemode/time_unselect_5@2x", Game.find("time_5").GetComponent<UnityEngine.UI.Image>().sprite.name);
@@ -139,6 +159,9 @@ public class HomeTests {
 				Assert.InRange(n.delay - (due - DateTime.Now).TotalSeconds, -2, 61);
 				Assert.Equal(86400, n.repeat);
 			}
+			Game.relaunch();
+			Game.go("timeButton");
+			Assert.Equal("timemode/time_select_9@2x", Game.find("time_9").GetComponent<UnityEngine.UI.Image>().sprite.name);
 		} finally { EkPrefix.LETTER_TIME = saved; }
 	}
 

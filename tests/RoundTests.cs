@@ -7,12 +7,11 @@ using UnityEngine.UI;
 using Xunit;
 
 public class RoundTests {
-	const string lesson = "0_Unit 1_School things_1";
-
 	static void toStart(params string[] prefs) {
 		Game.start(prefs);
-		Game.go("MenuLessonScene");
-		Game.go("buttonClick", lesson);
+		Game.buyUnit1();
+		Game.run("press " + Game.unit1);
+		Game.frames(10);
 	}
 
 	/// <summary>StartScene's play button, run up to the frame MainScene starts.</summary>
@@ -121,9 +120,6 @@ public class RoundTests {
 		int before = gold();
 		AudioSource.played.Clear();
 		loadGameOver(success, page, time);
-		foreach (string n in new[] { "gameoverstar1", "gameoverstar2", "gameoverstar3" })
-			new GameObject(n).transform.SetParent(Game.find("starbox").transform, false);
-		Game.click("getStar");
 		Assert.Equal(image, sprite(Game.find("successAndFailed")));
 		Assert.Equal(stars, string.Join(" ", Game.find("starbox").transform.Cast<Transform>().Select(t => sprite(t.gameObject).Split('_').Last().Replace("@2x", ""))));
 		Assert.Equal(level, string.Join(" ", row("levelbox").Select(n => n.Replace("gameover_", ""))));
@@ -357,7 +353,7 @@ public class RoundTests {
 		Assert.Equal(today == 7 ? "dakaimage/daka_unlock" : null, sprite(button(8)));
 		if (today != 7) item(8).name = "daka_baoshi|" + label(7) + "|99|8";
 		int before = gold();
-		Game.click("dakaButtonClick", item(8).name);
+		if (today == 7) press(button(8)); else Game.controller<EkDakaController>().dakaButtonClick(item(8));
 		Game.frames(5);
 		Assert.Equal(before + 99, gold());
 		Assert.Equal("," + label(7), Game.pref("dakaquanqinjiang"));

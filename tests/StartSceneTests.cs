@@ -9,12 +9,14 @@ using Xunit;
 public class StartSceneTests {
 	const string category = "人教PEP版 - 三年级";
 
-	/// <summary>Opens StartScene as the player does from the given menu (HomeScene first).</summary>
-	static void open(string from) {
+	/// <summary>Opens StartScene as the player does from the given menu (HomeScene first), with these prefs set before.</summary>
+	static void open(string from, params string[] kv) {
+		if (from == "lesson") Game.buyUnit1();
+		prefs(kv);
 		switch (from) {
 		case "lesson":
-			Game.go("MenuLessonScene");
-			Game.go("buttonClick", "0_Unit 1_School things_1");
+			Game.run("press " + Game.unit1);
+			Game.frames(10);
 			break;
 		case "level":
 			PlayerPrefs.SetString("purchaseLevel", ",E5716201");
@@ -45,8 +47,7 @@ public class StartSceneTests {
 	[InlineData("favourites", category, 105, "HomeScene")]
 	public void opens_from_each_menu_and_back_returns_there(string from, string title, int mode, string back) {
 		Game.start();
-		prefs("purchasegold", "42", "gamewordmodel", "105", "gamealphabetmodel", "303");
-		open(from);
+		open(from, "purchasegold", "42", "gamewordmodel", "105", "gamealphabetmodel", "303");
 		Assert.Equal("StartScene", Game.scene);
 		Assert.Equal(title, Game.text("title1"));
 		Assert.Equal("42", Game.text("goldText"));
@@ -60,8 +61,7 @@ public class StartSceneTests {
 	[Fact]
 	public void word_cards_play_flip_know_hide_and_learn_again() {
 		Game.start();
-		prefs("playerwordinfo", "{\"pen\":\"5|1|0\",\"pencil\":\"3|2|0\"}");
-		open("lesson");
+		open("lesson", "playerwordinfo", "{\"pen\":\"5|1|0\",\"pencil\":\"3|2|0\"}");
 		Assert.Contains("准确率：<color='#ff0000'>2</color> / <color='#00ff00'>3</color>", Game.text("title2"));
 		AudioSource.played.Clear();
 		Game.run("press mp3/pencil.mp3");
@@ -78,8 +78,8 @@ public class StartSceneTests {
 		Assert.True(Game.find("yincangButton").transform.GetChild(0).gameObject.activeSelf);
 		Assert.True(EkPrefix.isStartPop);
 
-		Game.click("learnAgainButton", "learnagain");
-		Assert.False(Game.find("learnagain").activeSelf);
+		Game.click("learnAgainButton", "popagain");
+		Assert.False(Game.find("yincangButton").transform.GetChild(0).gameObject.activeSelf);
 		Assert.Contains("准确率：<color='#ff0000'>2</color> / <color='#00ff00'>3</color>", Game.text("title2"));
 		Game.go("backButton");
 		Assert.Contains("\"pen\":\"5|1|1\"", Game.pref("playerwordinfo"));
@@ -89,8 +89,7 @@ public class StartSceneTests {
 	[Fact]
 	public void mode_chooser_selects_an_owned_mode() {
 		Game.start();
-		prefs("buymodel", ",101,105,201,301", "purchasegold", "30");
-		open("lesson");
+		open("lesson", "buymodel", ",101,105,201,301", "purchasegold", "30");
 		Game.go("modeOrPurchaseButton");
 		Assert.True(Game.find("wordmodebox").activeSelf);
 		Game.go("wordModeClick", "5");
@@ -108,8 +107,7 @@ public class StartSceneTests {
 	[InlineData("19", false, "19")]
 	public void buying_a_mode_needs_20_diamonds_else_the_store_opens(string gold, bool bought, string left) {
 		Game.start();
-		prefs("purchasegold", gold);
-		open("lesson");
+		open("lesson", "purchasegold", gold);
 		Game.go("modeOrPurchaseButton");
 		Game.go("wordModeClick", "3", 20);
 		Assert.Equal(bought, Game.pref("buymodel").Contains(",103"));
@@ -126,8 +124,7 @@ public class StartSceneTests {
 	[InlineData("alphabet", "gamealphabetmodel", "306", 306, 1)]
 	public void play_builds_the_rounds_questions_for_the_mode(string from, string key, string value, int mode, int passes) {
 		Game.start();
-		prefs(key, value);
-		open(from);
+		open(from, key, value);
 		int cards = EkPrefix.currentLessonOrLevelArray.Count;
 		Game.go("playButton", null, 20);
 		Assert.Equal("MainScene", Game.scene);

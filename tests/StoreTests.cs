@@ -63,10 +63,11 @@ public class StoreTests {
 		int before = gold();
 		Game.go("showStore");
 		Assert.True(Game.find("Store").activeSelf);
-		Game.click("storeItemButtonClick", "diamond_4");
+		Game.run("press diamond_4");
 		Game.run("press accept");
 		Game.frames(10);
 		Assert.Equal("com.belnonor.zhifubao.Ekzhifubao.showAlipayActivity(YOUR_ALIPAY_APP_ID,YOUR_ALIPAY_PRIVATE_KEY,1200个宝石,12)", AndroidJavaClass.calls.Last());
+		Assert.Equal("支付失败，请稍后再试。", Game.find("network(Clone)").transform.GetChild(0).GetComponent<UnityEngine.UI.Text>().text);
 		Assert.Equal(before, gold());
 	}
 
@@ -74,7 +75,7 @@ public class StoreTests {
 	public void otherChannelPackGoesThroughIapUnpaidAndADeliveryPays() {
 		Game.start("qudaoban", "apple");
 		int before = gold();
-		Game.click("storeItemButtonClick", "diamond_4");
+		Game.run("press diamond_4");
 		Assert.Equal("language499", UnityPurchasing.purchases.Last());
 		Assert.Equal(before, gold());
 		deliver("language499");
@@ -111,15 +112,15 @@ public class StoreTests {
 	}
 
 	[Theory]
-	[InlineData("guo_nei_ban", "storeItemButtonClick", "diamond_4")]
-	[InlineData("apple", "storeItemButtonClick", "diamond_4")]
-	[InlineData("apple", "adButton", null)]
-	public void offlinePressShowsTheNetworkNoticeAndSpendsNothing(string channel, string handler, string arg) {
+	[InlineData("guo_nei_ban", "press diamond_4")]
+	[InlineData("apple", "press diamond_4")]
+	[InlineData("apple", "click adButton")]
+	public void offlinePressShowsTheNetworkNoticeAndSpendsNothing(string channel, string command) {
 		Game.start("qudaoban", channel);
 		Game.frames(20);
 		Environment.SetEnvironmentVariable("UNITY_REACHABILITY", "none");
 		int before = gold(), calls = AndroidJavaClass.calls.Count, buys = UnityPurchasing.purchases.Count, ads = Advertisement.shown.Count;
-		Game.click(handler, arg);
+		Game.run(command);
 		if (Game.find("accept") != null) Game.run("press accept");
 		Game.frames(10);
 		Assert.NotNull(Game.find("network(Clone)"));

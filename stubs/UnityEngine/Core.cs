@@ -282,6 +282,7 @@ namespace UnityEngine {
 		public static void reset() {
 			objects.Clear(); behaviours.Clear(); coroutines.Clear(); destroyQueue.Clear();
 			pendingScene = null; currentScene = null; Time.time = 0; Time.frameCount = 0;
+			AndroidJavaClass.sharesAsked = 0;
 		}
 
 		/// <summary>Loads a scene now: the old scene's objects go, the builder places the new ones, then Awake and OnEnable run.</summary>
