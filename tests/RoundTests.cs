@@ -144,10 +144,8 @@ public class RoundTests {
 		Game.frames(3);
 		Assert.Contains(AndroidJavaClass.calls, c => c.Contains("shareAPP") && c.Contains("本次通关分享获得" + coin + "宝石"));
 		int before = gold();
-		Gameover over = Game.controller<Gameover>();
-		over.receiverShare("appName_com.tencent.mm");
-		over.receiverShare("500_-1");
-		over.receiverShare("500_-1");
+		Game.run("share com.tencent.mm");
+		Game.controller<Gameover>().receiverShare("500_-1");
 		Assert.Equal(before + coin, gold());
 		Assert.Equal(DateTime.Now.ToString("yyyyMMdd"), Game.pref("firstshare"));
 		Game.click("closeClick", "shareBox");
@@ -334,8 +332,7 @@ public class RoundTests {
 		if (image == "daka_weixin") {
 			Assert.Equal(before, gold());
 			Assert.Contains(AndroidJavaClass.calls, c => c.Contains("shareAPP") && c.Contains("签到获得20宝石"));
-			Game.controller<EkDakaController>().receiverShare("appName_com.tencent.mm");
-			Game.controller<EkDakaController>().receiverShare("500_-1");
+			Game.run("share com.tencent.mm");
 			Game.frames(2);
 		}
 		Assert.Equal(before + 20, gold());
