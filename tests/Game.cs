@@ -67,4 +67,17 @@ public static class Game {
 	public static string text(string name) { return Engine.held<Text>(find(name)).text; }
 	public static string pref(string key) { return PlayerPrefs.GetString(key); }
 	public static T controller<T>() { return Engine.findAll<T>().First(); }
+	public static int gold() { return int.Parse(pref("purchasegold")); }
+	public static string sprite(GameObject go) { Image i = Engine.held<Image>(go); return i == null || i.sprite == null ? null : i.sprite.name; }
+
+	/// <summary>The sprites a box shows, left to right, without folder and "@2x".</summary>
+	public static IEnumerable<string> row(string box) {
+		return find(box).transform.Cast<Transform>().OrderBy(t => t.localPosition.x)
+			.Select(t => sprite(t.gameObject)).Where(s => s != null).Select(s => s.Split('/').Last().Replace("@2x", ""));
+	}
+
+	/// <summary>The digits (and ':') a box shows with sprites, left to right.</summary>
+	public static string digits(string box) {
+		return string.Concat(row(box).Select(s => s.Contains("middle") ? ":" : s.Substring(s.Length - 1)));
+	}
 }

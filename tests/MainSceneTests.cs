@@ -38,15 +38,9 @@ public class MainSceneTests {
 		return dic != null && dic.ContainsKey(word) ? dic[word].ToString() : null;
 	}
 
-	static int gold() { return int.Parse(Game.pref("purchasegold")); }
-
-	static string sprite(GameObject go) { Image i = Engine.held<Image>(go); return i == null || i.sprite == null ? null : i.sprite.name; }
-
-	/// <summary>The digits a box shows with sprites, left to right.</summary>
-	static string digits(string box) {
-		return string.Concat(Game.find(box).transform.Cast<Transform>().OrderBy(t => t.localPosition.x)
-			.Select(t => sprite(t.gameObject)).Where(s => s != null).Select(s => s.Replace("@2x", "").Last()));
-	}
+	static int gold() { return Game.gold(); }
+	static string sprite(GameObject go) { return Game.sprite(go); }
+	static string digits(string box) { return Game.digits(box); }
 
 	/// <summary>GameOverScene's board after a won round.</summary>
 	static void assertWon(int score, string stars, int goldBefore) {

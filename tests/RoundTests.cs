@@ -60,22 +60,13 @@ public class RoundTests {
 	static GameObject button(int k) { return item(k).transform.Find("dakabtn").gameObject; }
 	static void press(GameObject go) { go.GetComponent<Button>().onClick.Invoke(); }
 
-	static string sprite(GameObject go) { Image i = Engine.held<Image>(go); return i == null || i.sprite == null ? null : i.sprite.name; }
-
-	/// <summary>The digits (and ':') a box shows with sprites, left to right.</summary>
-	static string digits(string box) {
-		return string.Concat(row(box).Select(s => s.Contains("middle") ? ":" : s.Substring(s.Length - 1)));
-	}
-
-	/// <summary>The sprites a box shows, left to right, without folder and "@2x".</summary>
-	static IEnumerable<string> row(string box) {
-		return Game.find(box).transform.Cast<Transform>().OrderBy(t => t.localPosition.x)
-			.Select(t => sprite(t.gameObject)).Where(s => s != null).Select(s => s.Split('/').Last().Replace("@2x", ""));
-	}
+	static string sprite(GameObject go) { return Game.sprite(go); }
+	static string digits(string box) { return Game.digits(box); }
+	static IEnumerable<string> row(string box) { return Game.row(box); }
 
 	static string shown(string name) { Text t = Engine.held<Text>(Game.find(name)); return t == null ? "" : t.text; }
 
-	static int gold() { return int.Parse(Game.pref("purchasegold")); }
+	static int gold() { return Game.gold(); }
 
 	static string record(string word) {
 		var dic = MiniJSON.Json.Deserialize(Game.pref("playerwordinfo")) as Dictionary<string, object>;

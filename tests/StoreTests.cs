@@ -7,7 +7,7 @@ using UnityEngine.Purchasing;
 using Xunit;
 
 public class StoreTests {
-	static int gold() { return int.Parse(Game.pref("purchasegold")); }
+	static int gold() { return Game.gold(); }
 
 	static void deliver(string id) {
 		EkStoreController.storeController.ProcessPurchase(new PurchaseEventArgs(new Product(new ProductDefinition(id, ProductType.NonConsumable), new ProductMetadata(id + " title"))));
