@@ -175,15 +175,16 @@ public class mainInit : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// The player picks tile or option number index. Pairs: two picks in a row with the same key
-	/// remove both and record the word right; different keys record the first tile's word wrong and
-	/// both stay. Questions: the pick is right when it is the answer's next piece (the whole answer
-	/// for an option list); the last piece records the word right and the next question comes; a
-	/// wrong pick records it wrong and the question stays. Each right record adds 1 to the score;
-	/// the board cleared or the last question answered wins the round.
+	/// The player picks tile or option number index. Pairs: two picks in a row with the same key and
+	/// different texts (a word and its meaning) remove both and record the word right; different keys
+	/// or the same text record the first tile's word wrong and both stay. Questions: the pick is right
+	/// when it is the answer's next piece (the whole answer for an option list); the last piece
+	/// records the word right and the next question comes; a wrong pick records it wrong and the
+	/// question stays. Each right record adds 1 to the score; the board cleared or the last question
+	/// answered wins the round.
 	/// </summary>
 	public void answerClick (int index) {
-		if (tileList [index] == null || index == firstPick) {
+		if (index < 0 || index >= tileList.Count || tileList [index] == null || index == firstPick) {
 			Debug.Log ("answerClick:" + index + " is picked already or removed");
 			return;
 		}
@@ -195,7 +196,7 @@ public class mainInit : MonoBehaviour {
 			}
 			int first = firstPick;
 			firstPick = -1;
-			if (keyList [first] != keyList [index]) {
+			if (keyList [first] != keyList [index] || tileList [first] == tileList [index]) {
 				processPlayerWord (false, wordList [first]);
 				wrongCount++;
 				showStep ();

@@ -57,11 +57,12 @@ public class MainSceneTests {
 
 	/// <summary>
 	/// The round: Unit 1 bought with the first 59 diamonds and played in the default mode
-	/// 101. Each pair is matched; one wrong match on the way costs a star and is recorded (a tile
-	/// picked twice is not a pair).
+	/// 101. Each word is matched with its meaning; two wrong matches on the way (another word's tile,
+	/// then the word's own text twice) cost two stars and are recorded. A tile picked twice, or a
+	/// number that is no tile, is not a pick.
 	/// </summary>
 	[Fact]
-	public void aMatchRoundIsWonWithTwoStarsAfterOneWrongMatch() {
+	public void aMatchRoundIsWonWithOneStarAfterAWrongPairAndTheSameTextTwice() {
 		Game.start();
 		openLesson();
 		play();
@@ -73,20 +74,24 @@ public class MainSceneTests {
 		string first = tiles[0][3].Split(new[] { "=$=" }, StringSplitOptions.None)[2];
 		pick(0);
 		pick(0);
+		pick(99);
 		pick(tiles.FindIndex(t => t[2] != tiles[0][2]));
 		Assert.Equal("0|1|0", record(first));
+		pick(0);
+		pick(tiles.FindLastIndex(t => t[0] == tiles[0][0]));
+		Assert.Equal("0|2|0", record(first));
 		Assert.Equal(0, EkPrefix.currentscore);
 		bool[] removed = new bool[tiles.Count];
 		for (int i = 0; i < tiles.Count; i++) {
 			if (removed[i]) continue;
-			int j = Enumerable.Range(i + 1, tiles.Count - i - 1).First(k => !removed[k] && tiles[k][2] == tiles[i][2]);
+			int j = Enumerable.Range(i + 1, tiles.Count - i - 1).First(k => !removed[k] && tiles[k][2] == tiles[i][2] && tiles[k][0] != tiles[i][0]);
 			removed[i] = removed[j] = true;
 			pick(i);
 			pick(j);
 		}
 		// Each word is two pairs (StartScene puts the lesson in twice).
-		Assert.Equal("2|1|0", record(first));
-		assertWon(tiles.Count / 2, "ok ok failed", 0);
+		Assert.Equal("2|2|0", record(first));
+		assertWon(tiles.Count / 2, "ok failed failed", 0);
 	}
 
 	/// <summary>
