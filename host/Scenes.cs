@@ -47,8 +47,38 @@ public static class Scenes {
 		{ typeof(EkDakaController), new[] { "backButton", "musicButton" } },
 	};
 
+	/// <summary>
+	/// The boxes the code shows with SetActive(true), by the behaviour that shows them, with the handlers
+	/// of the buttons inside (the box the code shows before them, or that they or their close hide): each
+	/// box starts closed, and its handlers work only while it is open.
+	/// </summary>
+	public static readonly Dictionary<Type, (string box, string[] handlers)[]> boxes = new Dictionary<Type, (string, string[])[]> {
+		{ typeof(HomeInit), new[] { ("lawBox", new[] { "lawButtonClick", "closeClick" }), ("vidoeBox", new[] { "closeClick" }),
+			("helpbox", new[] { "closeClick" }), ("learnMenu", new[] { "learnPopOut", "popWordPart", "popSentencesPart" }),
+			("sharebox", new[] { "closeClick" }), ("searchbox", new[] { "textValueChange", "closeClick" }), ("newwordbox", new[] { "closeClick" }),
+			("newwordbox/allfavorite", new[] { "resetAllFavoriteButton" }), ("newwordbox/playnewword", new[] { "playNewWordButton" }),
+			("timemodebox", new[] { "closeClick" }), ("detailbox", new[] { "detailAudioButton", "detailFavoriteButton", "detailCloseButtonClick" }),
+			("ratebox", new[] { "rateButton", "closeClick" }), ("restoreBox", new[] { "closeClick" }) } },
+		{ typeof(EkStoreController), new[] { ("Store", new[] { "hiddenStore" }) } },
+		{ typeof(LessonDataLoad), new[] { ("purchasebox", new[] { "unlockAllLesson", "unlockCurrentLesson", "purchaseCloseClick" }) } },
+		{ typeof(wordAndSentenceInit), new[] { ("purchasebox", new[] { "unlockAllLesson", "unlockCurrentLesson", "purchaseCloseClick" }) } },
+		{ typeof(startInit), new[] { ("wordmodebox", new[] { "wordModeClick", "allmodeCloseButton" }),
+			("sentencemodebox", new[] { "sentenceModeClick", "allmodeCloseButton" }), ("alphabetmodebox", new[] { "alphabetModeClick", "allmodeCloseButton" }),
+			("knowButton/popagain", new[] { "learnAgainButton" }), ("yincangButton/popagain", new[] { "learnAgainButton" }) } },
+		{ typeof(Gameover), new[] { ("shareBox", new[] { "processShare", "closeClick" }) } },
+		{ typeof(browserInit), new[] { ("detailbox", new[] { "detailAudioButton", "detailFavoriteButton", "detailCloseButtonClick" }) } },
+	};
+
+	/// <summary>The fields whose objects sit in a box, with their box.</summary>
+	static readonly Dictionary<string, string> inBox = new Dictionary<string, string> {
+		{ "lawacceptButton", "lawBox" }, { "advidoeText", "vidoeBox" }, { "rateContent", "ratebox" }, { "restoreText", "restoreBox" },
+		{ "searchText", "searchbox" }, { "placeholder", "searchbox" }, { "allfavorite", "newwordbox" }, { "playnewword", "newwordbox" },
+		{ "detailaudio", "detailbox" }, { "detailfavorite", "detailbox" }, { "purchaseText", "purchasebox" },
+		{ "unlockthelesson", "purchasebox" }, { "unlockalllesson", "purchasebox" }, { "shareText", "shareBox" },
+	};
+
 	/// <summary>The buttons inside a box that the code finds by name: box, child name prefix, first and last number.</summary>
-	static readonly (string box, string child, int first, int last)[] boxButtons = {
+	public static readonly (string box, string child, int first, int last)[] boxButtons = {
 		("Store", "diamond_", 1, 9), ("sharebox", "share_", 1, 8), ("timemodebox", "time_", 0, 9), ("starbox", "gameoverstar", 1, 3),
 		("levelstarbox", "star_", 1, 3), ("wordmodebox", "selectmode_", 1, 16), ("sentencemodebox", "selectmode_", 1, 8),
 		("alphabetmodebox", "selectmode_", 1, 8),
@@ -56,9 +86,6 @@ public static class Scenes {
 
 	/// <summary>The project behaviour a prefab field carries.</summary>
 	static readonly Dictionary<string, Type> prefabs = new Dictionary<string, Type> { { "balloon", typeof(EkBalloon) } };
-
-	/// <summary>Objects a popup is shown by: hidden until the code shows them.</summary>
-	static readonly HashSet<string> hidden = new HashSet<string> { "knowButton/popagain", "yincangButton/popagain" };
 
 	public static GameObject root { get; private set; }
 
@@ -88,8 +115,7 @@ public static class Scenes {
 		foreach (var entry in table[scene]) {
 			GameObject holder = root;
 			if (entry.holder == "") holder = objectNamed(scene + "Controller", root);
-			else foreach (string part in entry.holder.Split('/')) holder = objectNamed(part, holder);
-			if (hidden.Contains(entry.holder)) holder.SetActive(false);
+			else holder = path(entry.holder);
 			holder.AddComponent(entry.behaviour);
 		}
 		foreach (MonoBehaviour b in Engine.findAll<MonoBehaviour>().Where(b => b.transform.root == root.transform).ToList())
@@ -98,6 +124,26 @@ public static class Scenes {
 			foreach (Transform t in root.transform)
 				if (t.gameObject.name == box.box)
 					for (int i = box.first; i <= box.last; i++) objectNamed(box.child + i, t.gameObject);
+		foreach (GameObject box in sceneBoxes()) box.SetActive(false);
+	}
+
+	/// <summary>The boxes a behaviour shows, with the handlers inside each.</summary>
+	public static IEnumerable<(GameObject box, string[] handlers)> boxesOf(Type behaviour) {
+		(string box, string[] handlers)[] entries;
+		if (!boxes.TryGetValue(behaviour, out entries)) yield break;
+		foreach (var entry in entries) yield return (path(entry.box), entry.handlers);
+	}
+
+	/// <summary>Every box of the scene, closed or open.</summary>
+	public static IEnumerable<GameObject> sceneBoxes() {
+		return table[Engine.currentScene].SelectMany(entry => boxesOf(entry.behaviour)).Select(entry => entry.box).Distinct();
+	}
+
+	/// <summary>The object at a path of names under the scene's root.</summary>
+	static GameObject path(string names) {
+		GameObject go = root;
+		foreach (string part in names.Split('/')) go = objectNamed(part, go);
+		return go;
 	}
 
 	static GameObject objectNamed(string name, GameObject parent) {
@@ -125,13 +171,14 @@ public static class Scenes {
 			return asset;
 		}
 		Type carried;
+		string box;
 		GameObject go;
 		if (prefabs.TryGetValue(field, out carried)) {
 			go = new GameObject(field);
 			Engine.makeAsset(go);
 			go.AddComponent(carried);
 			fill(go, under);
-		} else go = objectNamed(field, under);
+		} else go = objectNamed(field, inBox.TryGetValue(field, out box) ? objectNamed(box, under) : under);
 		return type == typeof(GameObject) ? (UnityEngine.Object)go : go.GetComponent(type);
 	}
 }

@@ -15,6 +15,7 @@ public class HomeTests {
 		Assert.Equal("人教PEP版 - 三年级", Game.text("learncategory"));
 		Assert.Equal("三年级上册 (三年级起点)", Game.text("learnbook"));
 		Assert.Equal("Poptop", clip("lawBox"));
+		Assert.Contains("  lawBox (open)\n", Game.show());
 		Assert.Equal("9", Game.text("goldText"));
 		foreach (string key in new[] { "purchasegold", "appmusic", "appgif", "newversion2" }) int.Parse(Game.pref(key));
 		DateTime.ParseExact(Game.pref("nextrate"), "yyyy_MM_dd", CultureInfo.InvariantCulture);
@@ -25,6 +26,7 @@ public class HomeTests {
 		Assert.Equal("2", Game.text("goldText"));
 		Assert.Equal("Book 2", Game.text("learnbook"));
 		Assert.Null(clip("lawBox"));
+		Assert.DoesNotContain("lawBox", Game.show());
 	}
 
 	[Theory]
@@ -98,6 +100,7 @@ public class HomeTests {
 		}
 		Assert.Equal("=5", Game.pref("sharemode"));
 		Assert.Equal("homeshare/home_share_unselect_4@2x", Game.find("share_5").GetComponent<UnityEngine.UI.Image>().sprite.name);
+		Assert.Throws<ArgumentException>(() => Game.run("press share_5"));
 		Assert.Equal("no share was asked for\n", Commands.run("share com.tencent.mm"));
 		Assert.Equal("147", Game.pref("purchasegold"));
 	}
@@ -134,6 +137,7 @@ public class HomeTests {
 		Assert.Equal(shown ? "Poptop" : null, clip("ratebox"));
 		Assert.Equal(shown ? today("yyyy_MM_dd") : before, Game.pref("nextrate"));
 		Assert.Equal(sharemode, Game.pref("sharemode"));
+		Game.go("shareButton");
 		Game.run("press share_8");
 		Assert.Equal("", Application.openedUrls.Last());
 		Assert.Equal(sharemode + "8", Game.pref("sharemode"));

@@ -119,6 +119,7 @@ public class MenuTests {
 		press("close");
 		Game.frames(10);
 		Assert.False(panel.activeSelf);
+		Game.go("learnPopUp");
 		Game.go("popWordPart");
 		press("wordPart_3");
 		Game.frames(10);

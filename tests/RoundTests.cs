@@ -214,14 +214,16 @@ public class RoundTests {
 		Assert.Contains("[单词例句]</color>\nI have a pen.\n我有一支钢笔。", content);
 	}
 
+	/// <summary>The title and the content row both bear the audio path: the title's label, named through it, plays the word; the row opens the detail too.</summary>
 	[Fact]
 	public void aWordIsHeardFromItsTitleAndItsContent() {
 		toBrowser();
-		foreach (GameObject row in new[] { titleRow("pen"), contentRow(0) }) {
+		foreach (string name in new[] { "mp3/pen.mp3/Text", "mp3/pen.mp3" }) {
 			AudioSource.played.Clear();
-			press(row);
+			Game.run("press " + name);
 			Game.frames(10);
 			Assert.Single(AudioSource.played, c => c.EndsWith(".mp3"));
+			Assert.Equal(name == "mp3/pen.mp3", Game.controller<browserInit>().detailbox.activeSelf);
 		}
 	}
 
@@ -318,7 +320,8 @@ public class RoundTests {
 		toDaka(image);
 		int before = gold();
 		AndroidJavaClass.calls.Clear();
-		press(button(today));
+		Assert.Contains("  " + item(today).name + "/dakabtn [dakaimage/daka_unlock]", Game.show());
+		Game.run("press " + item(today).name + "/dakabtn");
 		Game.frames(5);
 		if (image == "daka_weixin") {
 			Assert.Equal(before, gold());
@@ -341,7 +344,7 @@ public class RoundTests {
 		Assert.Equal(today == 7 ? "dakaimage/daka_unlock" : null, sprite(button(8)));
 		if (today != 7) item(8).name = "daka_baoshi|" + label(7) + "|99|8";
 		int before = gold();
-		if (today == 7) press(button(8)); else Game.controller<EkDakaController>().dakaButtonClick(item(8));
+		if (today == 7) Game.run("press " + item(8).name + "/dakabtn"); else Game.controller<EkDakaController>().dakaButtonClick(item(8));
 		Game.frames(5);
 		Assert.Equal(before + 99, gold());
 		Assert.Equal("," + label(7), Game.pref("dakaquanqinjiang"));

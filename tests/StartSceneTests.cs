@@ -20,6 +20,7 @@ public class StartSceneTests {
 			break;
 		case "level":
 			PlayerPrefs.SetString("purchaseLevel", ",E5716201");
+			Game.go("learnPopUp");
 			Game.go("popWordPart");
 			Game.run("press button_1");
 			Game.frames(10);
@@ -29,7 +30,8 @@ public class StartSceneTests {
 			Game.go("AlphabetInit.playButton");
 			break;
 		case "favourites":
-			PlayerPrefs.SetString("favoritewords", "|elementaryrjpepthreeek31.sqlite=$=1=$=pen|elementaryrjpepthreeek31.sqlite=$=2=$=pencil");
+			PlayerPrefs.SetString("favoritewords", string.Concat(new[] { "pen", "pencil", "ruler", "eraser", "crayon" }.Select((w, i) => "|elementaryrjpepthreeek31.sqlite=$=" + (i + 1) + "=$=" + w)));
+			Game.click("newwordButton");
 			Game.go("playNewWordButton");
 			break;
 		}
@@ -90,8 +92,11 @@ public class StartSceneTests {
 	public void mode_chooser_selects_an_owned_mode() {
 		Game.start();
 		open("lesson", "buymodel", ",101,105,201,301", "purchasegold", "30");
+		Assert.Throws<ArgumentException>(() => Game.click("wordModeClick", "5"));
 		Game.go("modeOrPurchaseButton");
 		Assert.True(Game.find("wordmodebox").activeSelf);
+		Assert.Throws<ArgumentException>(() => Game.click("wordModeClick", "17"));
+		Assert.Equal(101, EkPrefix.currentMode);
 		Game.go("wordModeClick", "5");
 		Assert.Equal(105, EkPrefix.currentMode);
 		Assert.Equal("105", Game.pref("gamewordmodel"));

@@ -9,6 +9,23 @@ using Xunit;
 public class StoreTests {
 	static int gold() { return Game.gold(); }
 
+	/// <summary>
+	/// The store as a player opens it: its button on the China channel; elsewhere that button does
+	/// nothing, and StartScene's mode chooser opens it when a mode costs more diamonds than there are.
+	/// </summary>
+	static void openStore() {
+		if (Game.pref("qudaoban") == "guo_nei_ban") {
+			Game.go("showStore");
+			return;
+		}
+		Game.buyUnit1();
+		Game.run("press " + Game.unit1);
+		Game.frames(5);
+		Game.go("modeOrPurchaseButton");
+		Game.go("wordModeClick", "5", 20);
+		Assert.True(Game.find("Store").activeSelf);
+	}
+
 	static void deliver(string id) {
 		EkStoreController.storeController.ProcessPurchase(new PurchaseEventArgs(new Product(new ProductDefinition(id, ProductType.NonConsumable), new ProductMetadata(id + " title"))));
 	}
@@ -74,6 +91,9 @@ public class StoreTests {
 	[Fact]
 	public void otherChannelPackGoesThroughIapUnpaidAndADeliveryPays() {
 		Game.start("qudaoban", "apple");
+		Game.go("showStore");
+		Assert.False(Game.find("Store").activeSelf);
+		openStore();
 		int before = gold();
 		Game.run("press diamond_4");
 		Assert.Equal("language499", UnityPurchasing.purchases.Last());
@@ -118,6 +138,7 @@ public class StoreTests {
 	public void offlinePressShowsTheNetworkNoticeAndSpendsNothing(string channel, string command) {
 		Game.start("qudaoban", channel);
 		Game.frames(20);
+		if (command.StartsWith("press")) openStore();
 		Environment.SetEnvironmentVariable("UNITY_REACHABILITY", "none");
 		int before = gold(), calls = AndroidJavaClass.calls.Count, buys = UnityPurchasing.purchases.Count, ads = Advertisement.shown.Count;
 		Game.run(command);
