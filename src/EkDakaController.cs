@@ -115,10 +115,10 @@ public class EkDakaController : MonoBehaviour
         bool yetMorning = false;
 
         string moringSaveStr = string.Empty;
-        // A saved layout is reused only while it contains today's date. The saved list always
-        // holds a full Monday-to-Sunday week, so the layout stays fixed for the week and is
-        // reshuffled on the next Monday.
-        if (moringStr.Length > 0 && moringStr.Contains(currentDateStr))
+        // A saved layout is reused only while it contains today's date with its year. The saved
+        // list always holds a full Monday-to-Sunday week, so the layout stays fixed for the week
+        // and is reshuffled on the next Monday.
+        if (moringStr.Length > 0 && moringStr.Contains(currentTime.Year + currentDateStr))
         {
             yetMorning = true;
             string[] morninglist = moringStr.Split('|');
@@ -141,13 +141,16 @@ public class EkDakaController : MonoBehaviour
         for (int i = 0; i < 7; i++) {
 
             string dateIndexStr = morningMap[i + 1];
+            // The layout and the logs key each date with its year, so the same day of another
+            // year matches nothing.
+            string yearDateStr = currentTime.AddDays(i + 1 - currentDayIndex).Year + dateIndexStr;
 
             string imageName = string.Empty;
             if (yetMorning)
             {
                 // The saved list must hold every date of the current week; a missing date throws
                 // KeyNotFoundException.
-                imageName = moringDict[dateIndexStr];
+                imageName = moringDict[yearDateStr];
             }
             else {
                 // The draw is without replacement. The list has exactly seven names for seven
@@ -159,10 +162,10 @@ public class EkDakaController : MonoBehaviour
 
                 if (moringSaveStr.Length > 0)
                 {
-                    moringSaveStr = moringSaveStr + "|" + dateIndexStr + "=" + imageName;
+                    moringSaveStr = moringSaveStr + "|" + yearDateStr + "=" + imageName;
                 }
                 else {
-                    moringSaveStr = dateIndexStr + "=" + imageName;
+                    moringSaveStr = yearDateStr + "=" + imageName;
                 }
             }
 
@@ -184,7 +187,7 @@ public class EkDakaController : MonoBehaviour
             currObject.name = imageName;
             // The log is one comma-joined string searched by substring. The brackets around each
             // date keep "(3月1日)" from matching inside "(3月11日)".
-            if (i < index - 1 && adCount.Contains(dateIndexStr))
+            if (i < index - 1 && adCount.Contains(yearDateStr))
             {
                 countNum++;
                 string dakaUnlockImagePath = "dakaimage/"+ "daka_yet";
@@ -202,7 +205,7 @@ public class EkDakaController : MonoBehaviour
             if (i == index - 1)
             {
                 string dakaUnlockImagePath = "dakaimage/" + "daka_unlock";
-                if (adCount.Contains(dateIndexStr))
+                if (adCount.Contains(yearDateStr))
                 {
                    
                     countNum++;
@@ -274,7 +277,7 @@ public class EkDakaController : MonoBehaviour
             {
                 string unlockSuper = PlayerPrefs.GetString("dakaquanqinjiang");
                 string dakaUnlockImagePath = "dakaimage/" + "daka_unlock";
-                if (unlockSuper.Contains(giftDateStr))
+                if (unlockSuper.Contains(currentTime.Year + giftDateStr))
                 {
                     dakaUnlockImagePath = "dakaimage/" + "daka_yet";
                 }
@@ -318,12 +321,12 @@ public class EkDakaController : MonoBehaviour
             // seven daily slots.
             if (currentPP != 8)
             {
-                adShowString = adShowString + "," + paras[1];
+                adShowString = adShowString + "," + DateTime.Now.Year + paras[1];
                 PlayerPrefs.SetString("dakalog", adShowString);
             }
             else
             {
-                superShowString = superShowString + "," + paras[1];
+                superShowString = superShowString + "," + DateTime.Now.Year + paras[1];
                 PlayerPrefs.SetString("dakaquanqinjiang", superShowString);
             }
 
@@ -799,7 +802,7 @@ public class EkDakaController : MonoBehaviour
 
             string[] parasArry = EkPrefix.currentDakaStr.Split('|');
 
-            dakalog = dakalog + "," + parasArry[1];
+            dakalog = dakalog + "," + DateTime.Now.Year + parasArry[1];
             PlayerPrefs.SetString("dakalog", dakalog);
 
             int gold = int.Parse(parasArry[2]);

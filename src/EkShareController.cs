@@ -18,5 +18,7 @@ public class EkShareController {
 			jc.CallStatic ("shareAPP",title,imagePath,url, content,request);
             
         }
+        jc.Dispose();
+        testJc.Dispose();
     }
 }

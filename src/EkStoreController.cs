@@ -41,7 +41,6 @@ public partial class EkStoreController : MonoBehaviour
     {
 		EkPrefix.openGoogle = false;
 		WWW www = new WWW("https://www.facebook.com/rsrc.php/v3/yb/r/1yW3P0Jzi86.png");  
-		         yield return www;  
 		         float timer = 0.0f;  
 		         bool failed = false;  
 		         while (!www.isDone)  

@@ -390,7 +390,6 @@ public class HomeInit : MonoBehaviour
 		EkPrefix.openGoogle = false;
 		WWW www = new WWW("https://www.facebook.com/rsrc.php/v3/yb/r/1yW3P0Jzi86.png");
 
-		yield return www;
 
 
 		float timer = 0;
@@ -1578,7 +1577,7 @@ public class HomeInit : MonoBehaviour
 				conRectTransform.sizeDelta = new Vector2 (0, Mathf.Abs(offset));
 				conRectTransform.localPosition = new Vector3 (0f, offset / 2f, 0f);
 			} else {
-				offset = tmpOldHeight;
+				offset = -tmpOldHeight;
 				conRectTransform.sizeDelta = new Vector2 (0, Mathf.Abs(offset));
 				conRectTransform.localPosition = new Vector3 (0f, offset / 2f, 0f);
 			}
@@ -1653,8 +1652,9 @@ public class HomeInit : MonoBehaviour
 
 			int dpWord = eWord.ZWORDID;
 			// The favourite key "sqlite=$=id=$=word" must match the format stored in
-			// "favoritewords" for checkFavorite to find it.
-			string faStr = EkPrefix.currentSqliteName +"=$="+dpWord+"=$="+word;
+			// "favoritewords" for checkFavorite to find it; a favourites row keeps its stored key,
+			// whose book may not be the current one.
+			string faStr = detailType == DETAIL_TYPE_SEARCH ? EkPrefix.currentSqliteName +"=$="+dpWord+"=$="+word : favoriteOKList[index];
 
 			if(meaning.Contains("|")){
 				meaning = meaning.Replace("|", " ");
@@ -1830,7 +1830,7 @@ public class HomeInit : MonoBehaviour
 			conRectTransform.sizeDelta = new Vector2 (0, Mathf.Abs(offset));
 			conRectTransform.localPosition = new Vector3 (0f, offset / 2f, 0f);
 		} else {
-			offset = tmpOldHeight;
+			offset = -tmpOldHeight;
 			conRectTransform.sizeDelta = new Vector2 (0, Mathf.Abs(offset));
 			conRectTransform.localPosition = new Vector3 (0f, offset / 2f, 0f);
 		}
@@ -2134,7 +2134,7 @@ public class HomeInit : MonoBehaviour
 				conRectTransform.sizeDelta = new Vector2 (0, Mathf.Abs(offset));
 				conRectTransform.localPosition = new Vector3 (0f, offset / 2f, 0f);
 			} else {
-				offset = tmpOldHeight;
+				offset = -tmpOldHeight;
 				conRectTransform.sizeDelta = new Vector2 (0, Mathf.Abs(offset));
 				conRectTransform.localPosition = new Vector3 (0f, offset / 2f, 0f);
 			}
@@ -2441,7 +2441,6 @@ public class HomeInit : MonoBehaviour
 
 		WWW www = new WWW(fileUrl);
 
-		yield return www;
 
 
 		float timer = 0;
@@ -2536,7 +2535,6 @@ public class HomeInit : MonoBehaviour
         }
 
 		WWW www = new WWW(url);
-		yield return www;
 
 		float timer = 0;
 		bool failed = false;

@@ -48,10 +48,12 @@ public class RoundTests {
 	static int today { get { return ((int)DateTime.Now.DayOfWeek + 6) % 7 + 1; } }
 	/// <summary>The check-in label of this week's day k (Monday = 1).</summary>
 	static string label(int k) { DateTime d = DateTime.Now.AddDays(k - today); return "(" + d.Month + "月" + d.Day + "日)"; }
+	/// <summary>Day k as the check-in layout and logs key it: the year, then the label.</summary>
+	static string logged(int k) { return DateTime.Now.AddDays(k - today).Year + label(k); }
 
 	/// <summary>DakaScene from HomeScene, this week's slots all showing <paramref name="image"/>.</summary>
 	static void toDaka(string image, params string[] prefs) {
-		Game.start(new[] { "dakalist", string.Join("|", Enumerable.Range(1, 7).Select(k => label(k) + "=" + image)) }.Concat(prefs).ToArray());
+		Game.start(new[] { "dakalist", string.Join("|", Enumerable.Range(1, 7).Select(k => logged(k) + "=" + image)) }.Concat(prefs).ToArray());
 		Game.go("DakaScene");
 		Assert.Equal("DakaScene", Game.scene);
 	}
@@ -301,7 +303,7 @@ public class RoundTests {
 	/// <summary>This week's board: days before today claimed when logged, today claimable, later days locked.</summary>
 	[Fact]
 	public void theCheckInBoardOffersToday() {
-		toDaka("daka_baoshi", "dakalog", string.Concat(Enumerable.Range(1, today - 1).Select(k => "," + label(k))));
+		toDaka("daka_baoshi", "dakalog", string.Concat(Enumerable.Range(1, today - 1).Select(k => "," + logged(k))));
 		for (int k = 1; k <= 7; k++) {
 			Assert.Equal(label(k), item(k).transform.Find("riqi").GetComponent<Text>().text);
 			Assert.Equal("20", item(k).transform.Find("coin").GetComponent<Text>().text);
@@ -310,6 +312,18 @@ public class RoundTests {
 		Assert.Equal("daka_baoshi|" + label(today) + "|20|" + today, item(today).name);
 		Assert.Equal(label(7), item(8).transform.Find("riqi").GetComponent<Text>().text);
 		Assert.Equal("99", item(8).transform.Find("coin").GetComponent<Text>().text);
+	}
+
+	/// <summary>Last year's claim of today's date and last year's layout of its week count nothing now.</summary>
+	[Fact]
+	public void lastYearsClaimAndLayoutOfTodaysDateCountNothing() {
+		DateTime ago = DateTime.Now.AddYears(-1);
+		string week = string.Join("|", Enumerable.Range(1, 7).Select(k => ago.AddDays(k - ((int)ago.DayOfWeek + 6) % 7 - 1))
+			.Select(d => d.Year + "(" + d.Month + "月" + d.Day + "日)=daka_baoshi"));
+		Game.start("dakalist", week, "dakalog", "," + ago.Year + label(today));
+		Game.go("DakaScene");
+		Assert.Equal("DakaScene", Game.scene);
+		Assert.Equal("dakaimage/daka_unlock", sprite(button(today)));
 	}
 
 	/// <summary>Claiming today: a gem slot pays at once, a share slot after a WeChat reply; either way the day is logged and shown claimed.</summary>
@@ -330,7 +344,7 @@ public class RoundTests {
 			Game.frames(2);
 		}
 		Assert.Equal(before + 20, gold());
-		Assert.Equal("," + label(today), Game.pref("dakalog"));
+		Assert.Equal("," + logged(today), Game.pref("dakalog"));
 		Assert.Equal("dakaimage/daka_yet", sprite(button(today)));
 		press(button(today));
 		Assert.Equal(before + 20, gold());
@@ -339,7 +353,7 @@ public class RoundTests {
 	/// <summary>A full week logged: the eighth item pays 99 once (three pops of 33), logged apart from the days; it is offered on Sunday only.</summary>
 	[Fact]
 	public void theFullWeekBonusPaysNinetyNine() {
-		string week = string.Concat(Enumerable.Range(1, 7).Select(k => "," + label(k)));
+		string week = string.Concat(Enumerable.Range(1, 7).Select(k => "," + logged(k)));
 		toDaka("daka_baoshi", "dakalog", week);
 		Assert.Equal(today == 7 ? "dakaimage/daka_unlock" : null, sprite(button(8)));
 		if (today != 7) item(8).name = "daka_baoshi|" + label(7) + "|99|8";
@@ -347,7 +361,7 @@ public class RoundTests {
 		if (today == 7) Game.run("press " + item(8).name + "/dakabtn"); else Game.controller<EkDakaController>().dakaButtonClick(item(8));
 		Game.frames(5);
 		Assert.Equal(before + 99, gold());
-		Assert.Equal("," + label(7), Game.pref("dakaquanqinjiang"));
+		Assert.Equal("," + logged(7), Game.pref("dakaquanqinjiang"));
 		Assert.Equal(week, Game.pref("dakalog"));
 		Assert.Equal(3, Engine.sceneObjects.Count(o => sprite(o) == "diamonds/pop_p33@2x"));
 		if (today == 7) Assert.Equal("dakaimage/daka_yet", sprite(button(8)));

@@ -107,7 +107,7 @@ public class SearchFavouriteTests {
 		Assert.Equal(picture == null ? 2 : 3, parts.Length);
 		Assert.Equal(title, parts[parts.Length - 2].GetComponent<Text>().text);
 		Assert.Contains(part, parts[parts.Length - 1].GetComponent<Text>().text);
-		Assert.Equal("http://media.example/" + mp3, AudioSource.played.Last());
+		Assert.Equal("file:///" + Application.persistentDataPath + "/" + EkPrefix.getUrlHash("http://media.example/" + mp3) + ".mp3", AudioSource.played.Last());
 		Game.click("detailAudioButton");
 		Game.frames(2);
 		Assert.StartsWith("file://", AudioSource.played.Last());
@@ -117,6 +117,23 @@ public class SearchFavouriteTests {
 		Game.go("detailCloseButtonClick");
 		Assert.False(home.detailbox.activeSelf);
 		Assert.True(home.searchbox.activeSelf);
+	}
+
+	// A favourite saved under another book keeps its key in the detail; a list shorter than its box
+	// sits at the box's top, as an empty one does.
+	[Fact]
+	public void FavouriteOfAnotherBookKeepsItsKeyAndAShortListSitsAtTheTop() {
+		start(Five);
+		EkPrefix.currentSqliteName = "toefwords2.sqlite";
+		home.newwordcontainer.name = "100_5000";
+		Game.click("newwordButton");
+		Assert.Equal(-2500f, home.newwordcontainer.transform.localPosition.y);
+		Game.run("press mp3/pen.mp3");
+		Game.frames(15);
+		Assert.Equal(S + "=$=1=$=pen", home.detailfavorite.name);
+		Assert.Equal("browser/favorite_select@2x", home.detailfavorite.GetComponent<Image>().sprite.name);
+		Game.click("detailFavoriteButton");
+		Assert.Equal(Five.Replace("|" + S + "=$=1=$=pen", ""), Game.pref("favoritewords"));
 	}
 
 	// Issue 6: the first tap downloads and caches the audio, the second plays the cached file.

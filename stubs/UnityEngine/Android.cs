@@ -7,13 +7,18 @@ using System.Linq;
 
 namespace UnityEngine
 {
-	public class AndroidJavaObject
+	public class AndroidJavaObject : System.IDisposable
 	{
 		protected string className;
 
 		public AndroidJavaObject(string className, params object[] args)
 		{
 			this.className = className;
+		}
+
+		// Releases the Java reference; nothing is held here.
+		public void Dispose()
+		{
 		}
 	}
 
