@@ -330,7 +330,6 @@ public class AlphabetInit : MonoBehaviour
 		string mp3Type = "."+strArr[1];
 		string url ="http://media.example/" + mp3Str;
 		WWW www = new WWW(url); 
-		yield return www;
 		
 		float timer = 0;
 		bool failed = false;

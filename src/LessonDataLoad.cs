@@ -623,7 +623,7 @@ public class LessonDataLoad : MonoBehaviour
         {
             float tmpIndent = tmpSHeight;
 
-            anchorPosY = tmpIndent;
+            anchorPosY = -tmpIndent;
             tmpContainerRectTransform.sizeDelta = new Vector2(0, Mathf.Abs(anchorPosY));
             tmpContainerRectTransform.localPosition = new Vector3(0f, anchorPosY / 2, 0f);
         }

@@ -684,7 +684,7 @@ public class browserInit : MonoBehaviour
 			rt.sizeDelta = new Vector2(0, Mathf.Abs(tmpb));
 			container.transform.localPosition = new Vector3(0,tmpb/2,0);
 		}else{
-			tmpb = containerHeight;
+			tmpb = -containerHeight;
 			rt.sizeDelta = new Vector2(0, Mathf.Abs(tmpb));
 			container.transform.localPosition = new Vector3(0,tmpb/2,0);
 		}
@@ -697,9 +697,9 @@ public class browserInit : MonoBehaviour
 		
 		string[] listArr = favoriteString.Split(new char[]{'|'});
 		foreach (string item in listArr){
-			// A substring match: the first stored favourite containing "<id>=$=<word>" wins, and
-			// the raw key is returned when none matches.
-			if(item.Contains(oldStr)){
+			// The first stored favourite ending in "=$=<id>=$=<word>" wins, and the raw key is
+			// returned when none matches.
+			if(item.EndsWith("=$=" + oldStr)){
 				tmpResultStr = item;
 				break;
 			}
@@ -1097,7 +1097,7 @@ public class browserInit : MonoBehaviour
         }
         else
         {
-            tmpsizeDeltaY = containerHeight;
+            tmpsizeDeltaY = -containerHeight;
             rt.sizeDelta = new Vector2(0, Mathf.Abs(tmpsizeDeltaY));
             detailcontainer.transform.localPosition = new Vector3(0, tmpsizeDeltaY / 2, 0);
         }
@@ -1300,9 +1300,7 @@ public class browserInit : MonoBehaviour
         string url = "http://media.example/" + mp3Str;
 
         WWW www = new WWW(url);
-        // Yielding a WWW resumes only when it has finished, so the 20-second timeout loop below
-        // finds it already done.
-        yield return www;
+        // The loop below polls the request frame by frame and abandons it after 20 seconds.
 
         float timer = 0;
         bool failed = false;
@@ -1411,7 +1409,6 @@ public class browserInit : MonoBehaviour
         }
 
         WWW www = new WWW(url);
-        yield return www;
 
         float timer = 0;
         bool failed = false;

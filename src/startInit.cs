@@ -364,7 +364,6 @@ public class startInit : MonoBehaviour {
 		string mp3Type = "." + btnComponts [1];
 		string url = "http://media.wordgame.example/" + mp3Str;
 		WWW www = new WWW(url);
-		yield return www;
 		float timer = 0.0f; 
 		bool failed = false; 
 		// Waits up to 20 seconds of frame time before giving up and disposing the request.
@@ -1036,7 +1035,7 @@ public class startInit : MonoBehaviour {
 			// is missing. The sentence picked by getmode is cleared, so the example builders pick
 			// a fresh one from the final word.
 			if (isSample) {
-				aMode = checkSimpleMode (aword, a2, anum, amp3, aimage, theMode);
+				aMode = checkSimpleMode (aword, a2, anum, amp3, aimage, compact, theMode);
 				currentSentenceString=string.Empty;
 			}
 			EkPrefix.compareDictionary.Add (i, aMode);
@@ -1288,10 +1287,10 @@ public class startInit : MonoBehaviour {
 	}
 	/// <summary>
 	/// Keeps the player's chosen mode unless the word lacks what it needs. Picture modes fall back
-	/// to 105 (or 112 for spelling), listen modes to 105 (or 112), and listen sentence modes to
-	/// 201.
+	/// to 105 (or 112 for spelling), listen modes to 105 (or 112), and listen sentence modes and
+	/// 205 without a compact form to 201.
 	/// </summary>
-	public int checkSimpleMode(string aword,string anewword,int atype,string theMP3,string theImage,int theMode)
+	public int checkSimpleMode(string aword,string anewword,int atype,string theMP3,string theImage,string acompact,int theMode)
 	{
 		int aMode = theMode;
 		if (atype == 10) {
@@ -1331,6 +1330,9 @@ public class startInit : MonoBehaviour {
 				} else {
 					aMode = 201;
 				}
+			}
+			if (theMode == 205 && acompact.Length <= 0) {
+				aMode = 201;
 			}
 		}
 		return aMode;
@@ -1502,6 +1504,7 @@ public class startInit : MonoBehaviour {
 					string aMeans=string.Empty;
 					if (ameaningArray.Length > 0) {
 						string meanStr = ameaningArray [0];
+						aMeans=meanStr;
 						if(meanStr.Contains("=#="))
 						{
 							string[] aMean=meanStr.Split(new string[]{"=#="},StringSplitOptions.None);
@@ -2184,12 +2187,11 @@ public class startInit : MonoBehaviour {
 						}
 					}
 				} else {
-					bool isSelected = false;
+					bool isSelected = nm1.CompareTo(anewMeaning) == 0;
 					for (int j = 0; j < strArray.Count; j++) {
 						string d = strArray [j];
 						// A candidate meaning is skipped if it repeats a listed one or equals the
-						// correct meaning. The second test runs only while the list is non-empty,
-						// so the first pick is never checked against anewMeaning.
+						// correct meaning.
 						if (d.CompareTo (nm1) == 0 || nm1.CompareTo(anewMeaning) == 0) {
 							isSelected = true;
 							break;
@@ -3031,6 +3033,11 @@ public class startInit : MonoBehaviour {
 		{
 			List<int> aArray=switchArray(EkPrefix.ALL_ALPHABET_MODES);
 			aArray.Remove(304);
+			if(aImage.Length<=0)
+			{
+				aArray.Remove(305);
+				aArray.Remove(303);
+			}
 			int random=UnityEngine.Random.Range(0,aArray.Count);
 			aMode=aArray[random];
 		}
@@ -3533,6 +3540,7 @@ public class startInit : MonoBehaviour {
 		starConRect.anchorMax = new Vector2(0.5f, 0.5f);
 		starConRect2.anchorMin = new Vector2(0.5f, 0.5f);
 		starConRect2.anchorMax = new Vector2(0.5f, 0.5f);
+		refreshCurrentTitle (firstStr, lastStr);
 	}
 
 	/// <summary>

@@ -246,7 +246,7 @@ public class wordAndSentenceInit : MonoBehaviour
 			if( moding > 0 ){
 				sec+=1;
 			}
-			if(section==sec){
+			if(section==sec && moding > 0){
 				alip=moding;
 			}
 		}else{
@@ -332,7 +332,7 @@ public class wordAndSentenceInit : MonoBehaviour
             ContainerRect.sizeDelta = new Vector2(0, Mathf.Abs(picy));
             ContainerRect.localPosition = new Vector3(0,(picy/2),0);   
         }else{  
-            picy=container_Height;
+            picy=-container_Height;
             ContainerRect.sizeDelta = new Vector2(0, Mathf.Abs(picy));
              ContainerRect.localPosition = new Vector3(0,(picy/2),0);                           
         }

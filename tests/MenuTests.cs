@@ -102,10 +102,13 @@ public class MenuTests {
 		Assert.Equal(new[] { 6, 7, 8, 9, 10 }, rows());
 	}
 
-	[Fact]
-	public void partChooserPanelOpensThePartsLevels() {
+	// A last part of a count that 99 divides keeps 99 levels.
+	[Theory]
+	[InlineData("57_250_0", 3, 52)]
+	[InlineData("57_198_0", 2, 99)]
+	public void partChooserPanelOpensThePartsLevels(string wordsentence, int part, int last) {
 		Game.start();
-		PlayerPrefs.SetString("lessonwordsentence", "57_250_0");
+		PlayerPrefs.SetString("lessonwordsentence", wordsentence);
 		Game.go("learnPopUp");
 		Game.go("popWordPart");
 		GameObject panel = Game.find("wordPart");
@@ -115,18 +118,18 @@ public class MenuTests {
 		Assert.Equal("generalimage/menu_word_title@2x", sprite("title"));
 		Assert.Equal(panel.transform, Game.find("close").transform.parent);
 		Assert.Equal(panel.transform, Game.find("title").transform.parent);
-		Assert.Equal("menuwordpart/menu_word_part_3@2x", sprite("wordPart_3"));
+		Assert.Equal("menuwordpart/menu_word_part_" + part + "@2x", sprite("wordPart_" + part));
 		press("close");
 		Game.frames(10);
 		Assert.False(panel.activeSelf);
 		Game.go("learnPopUp");
 		Game.go("popWordPart");
-		press("wordPart_3");
+		press("wordPart_" + part);
 		Game.frames(10);
 		Assert.Equal("MenuLevelScene", Game.scene);
-		Assert.Equal(164, EkPrefix.parentLevel);
-		Assert.NotNull(Game.find("button_52"));
-		Assert.Null(Game.find("button_53"));
+		Assert.Equal(161 + part, EkPrefix.parentLevel);
+		Assert.NotNull(Game.find("button_" + last));
+		Assert.Null(Game.find("button_" + (last + 1)));
 	}
 
 	[Fact]

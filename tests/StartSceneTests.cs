@@ -138,18 +138,21 @@ public class StartSceneTests {
 		Assert.Equal(passes * cards, EkPrefix.wordDictionary.Count);
 	}
 
-	// Issue 11.3: a mode-205 question keeps the sentence in its prompt, then adds the word.
+	// Issue 11.3: a mode-205 question keeps the sentence in its prompt, then adds the word; a
+	// sentence with no word to blank falls back to 201.
 	[Fact]
 	public void sentence_word_round_prompt_keeps_its_sentence() {
 		Game.start();
 		prefs("gamesentencemodel", "205");
 		// What the sentence-level menu sets on opening a level (the sample book has no sentence
-		// levels): a sentence row whose stored prompt is its word's meaning.
+		// levels): a sentence row whose stored prompt is its word's meaning, and one with no compact form.
 		WordData.ZTOEFWORD row = EkSqliteController.sqliteController.InitSqliteNewWord(EkPrefix.currentSqliteName, "31")[0];
 		string[] parts = row.ZWORDSSAMPLEEN.Split(new[] { "=$=" }, StringSplitOptions.None);
 		parts[2] = "n. 尺子";
 		row.ZWORDSSAMPLEEN = string.Join("=$=", parts);
-		EkPrefix.currentLessonOrLevelArray = new System.Collections.Generic.List<WordData.ZTOEFWORD> { row };
+		WordData.ZTOEFWORD plain = EkSqliteController.sqliteController.InitSqliteNewWord(EkPrefix.currentSqliteName, "32")[0];
+		plain.ZWORDSSAMPLEEN = plain.ZWORDSSAMPLEEN.Replace("=$=book=$=", "=$==$=");
+		EkPrefix.currentLessonOrLevelArray = new System.Collections.Generic.List<WordData.ZTOEFWORD> { row, plain };
 		EkPrefix.currentMenuPage = EkPrefix.PAGE201;
 		EkPrefix.parentLevel = EkPrefix.PAGE201;
 		EkPrefix.currentLevel = "E5756201";
@@ -157,9 +160,10 @@ public class StartSceneTests {
 		SceneManager.LoadScene("StartScene");
 		Game.frames(2);
 		Game.go("playButton", null, 20);
-		Assert.Equal(2, EkPrefix.wordDictionary.Count);
-		Assert.All(EkPrefix.wordDictionary.Values, q =>
-			Assert.Equal("I have a ruler.||我有一把尺子。##ruler||n. 尺子", q.Split(new[] { "|==|" }, StringSplitOptions.None)[5]));
+		Assert.Equal(4, EkPrefix.wordDictionary.Count);
+		Assert.Equal(new[] { 201, 201, 205, 205 }, EkPrefix.compareDictionary.Values.OrderBy(m => m));
+		Assert.All(EkPrefix.wordDictionary.Where(q => EkPrefix.compareDictionary[q.Key] == 205), q =>
+			Assert.Equal("I have a ruler.||我有一把尺子。##ruler||n. 尺子", q.Value.Split(new[] { "|==|" }, StringSplitOptions.None)[5]));
 	}
 
 	// Job 28: the word book opens from the cards and comes back to them.

@@ -80,10 +80,11 @@ namespace WELREVIO
             panelImage.SetNativeSize();
             this.Parent(parent, panelObject);
             RectTransform panelRT = panelObject.GetComponent<RectTransform>();
-            // Doubles as 1.5 times the native sprite size, read after SetNativeSize; a 400×300
+            // Scale times the native sprite size, read after SetNativeSize; at 1.5 a 400×300
             // sprite becomes a 600×450 panel.
-            Vector2 scal = new Vector2(panelRT.rect.width * 1.5f, panelRT.rect.height * 1.5f);
+            Vector2 scal = new Vector2(panelRT.rect.width * scale, panelRT.rect.height * scale);
             panelObject.transform.localPosition = new Vector3(0, 0, 0);
+            panelObject.transform.localScale = new Vector3(1, 1, 1);
             panelRT.sizeDelta = scal;
             panelRT.anchorMin = new Vector2(0.5f, 0.5f);
             panelRT.anchorMax = new Vector2(0.5f, 0.5f);
@@ -129,8 +130,9 @@ namespace WELREVIO
             panelImage.SetNativeSize();
             this.Parent(parent, panelObject);
             RectTransform panelRT = panelObject.GetComponent<RectTransform>();
-            Vector2 scal = new Vector2(panelRT.rect.width * 1.5f, panelRT.rect.height * 1.5f);
+            Vector2 scal = new Vector2(panelRT.rect.width * scale, panelRT.rect.height * scale);
             panelObject.transform.localPosition = new Vector3(0, 0, 0);
+            panelObject.transform.localScale = new Vector3(1, 1, 1);
             panelRT.sizeDelta = scal;
             panelRT.anchorMin = new Vector2(0.5f, 0.5f);
             panelRT.anchorMax = new Vector2(0.5f, 0.5f);
