@@ -47,9 +47,10 @@ public class RoundTests {
 
 	static int today { get { return ((int)DateTime.Now.DayOfWeek + 6) % 7 + 1; } }
 	/// <summary>The check-in label of this week's day k (Monday = 1).</summary>
-	static string label(int k) { DateTime d = DateTime.Now.AddDays(k - today); return "(" + d.Month + "月" + d.Day + "日)"; }
+	static string label(int k) { return label(DateTime.Now.AddDays(k - today)); }
+	static string label(DateTime d) { return "(" + d.Month + "月" + d.Day + "日)"; }
 	/// <summary>Day k as the check-in layout and logs key it: the year, then the label.</summary>
-	static string logged(int k) { return DateTime.Now.AddDays(k - today).Year + label(k); }
+	static string logged(int k) { DateTime d = DateTime.Now.AddDays(k - today); return d.Year + label(d); }
 
 	/// <summary>DakaScene from HomeScene, this week's slots all showing <paramref name="image"/>.</summary>
 	static void toDaka(string image, params string[] prefs) {
@@ -319,7 +320,7 @@ public class RoundTests {
 	public void lastYearsClaimAndLayoutOfTodaysDateCountNothing() {
 		DateTime ago = DateTime.Now.AddYears(-1);
 		string week = string.Join("|", Enumerable.Range(1, 7).Select(k => ago.AddDays(k - ((int)ago.DayOfWeek + 6) % 7 - 1))
-			.Select(d => d.Year + "(" + d.Month + "月" + d.Day + "日)=daka_baoshi"));
+			.Select(d => d.Year + label(d) + "=daka_baoshi"));
 		Game.start("dakalist", week, "dakalog", "," + ago.Year + label(today));
 		Game.go("DakaScene");
 		Assert.Equal("DakaScene", Game.scene);
