@@ -56,7 +56,7 @@ public class MainSceneTests {
 	}
 
 	/// <summary>
-	/// The round: Unit 1 bought with the first 59 diamonds and played in the default mode
+	/// README's sample round: Unit 1 bought with the first 59 diamonds and played in the default mode
 	/// 101. Each word is matched with its meaning; two wrong matches on the way (another word's tile,
 	/// then the word's own text twice) cost two stars and are recorded. A tile picked twice, or a
 	/// number that is no tile, is not a pick.

@@ -1,4 +1,4 @@
-// HomeScene word search, favourites book and word detail (jobs 5-7), issues 6 and 11.5.
+// HomeScene word search, favourites book and word detail.
 using System.IO;
 using System.Linq;
 using UnityEngine;
@@ -82,9 +82,9 @@ public class SearchFavouriteTests {
 		Assert.False(home.playnewword.activeSelf);
 	}
 
-	// Issue 11.5: the play button follows the count just saved, so the fifth star shows it.
+	// The play button follows the count just saved, so the fifth star shows it.
 	[Fact]
-	public void Issue11_5_FifthStarInOpenListShowsPlayButton() {
+	public void FifthStarInOpenListShowsPlayButton() {
 		start(Five);
 		Game.click("newwordButton");
 		Game.run("press " + S + "=$=1=$=pen");
@@ -136,9 +136,9 @@ public class SearchFavouriteTests {
 		Assert.Equal(Five.Replace("|" + S + "=$=1=$=pen", ""), Game.pref("favoritewords"));
 	}
 
-	// Issue 6: the first tap downloads and caches the audio, the second plays the cached file.
+	// The first tap downloads and caches the audio, the second plays the cached file.
 	[Fact]
-	public void Issue6_WordAudioIsCachedThenPlayedFromFile() {
+	public void WordAudioIsCachedThenPlayedFromFile() {
 		search("eraser");
 		Button title = home.container.transform.GetChild(0).GetComponent<Button>();
 		title.onClick.Invoke();

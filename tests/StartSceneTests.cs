@@ -41,7 +41,7 @@ public class StartSceneTests {
 		for (int i = 0; i < kv.Length; i += 2) PlayerPrefs.SetString(kv[i], kv[i + 1]);
 	}
 
-	// Jobs 24 and 28 (issue 11.1): title, diamonds and mode from each menu; back returns to that menu.
+	// Title, diamonds and mode from each menu; back returns to that menu.
 	[Theory]
 	[InlineData("lesson", category + "\n（School things）", 105, "MenuLessonScene")]
 	[InlineData("level", category, 105, "MenuLevelScene")]
@@ -58,7 +58,7 @@ public class StartSceneTests {
 		Assert.Equal(back, Game.scene);
 	}
 
-	// Job 25 (issue 11.2): cards in most-missed order; picture and word play the audio, the word flips to
+	// Cards in most-missed order; picture and word play the audio, the word flips to
 	// the meaning; know shows the next card's counts; hide drops the card, pops up and is saved; learn again.
 	[Fact]
 	public void word_cards_play_flip_know_hide_and_learn_again() {
@@ -87,7 +87,7 @@ public class StartSceneTests {
 		Assert.Contains("\"pen\":\"5|1|1\"", Game.pref("playerwordinfo"));
 	}
 
-	// Job 26: the chooser opens the word modes; an owned mode is selected and kept; close hides the box.
+	// The chooser opens the word modes; an owned mode is selected and kept; close hides the box.
 	[Fact]
 	public void mode_chooser_selects_an_owned_mode() {
 		Game.start();
@@ -105,7 +105,7 @@ public class StartSceneTests {
 		Assert.False(Game.find("wordmodebox").activeSelf);
 	}
 
-	// Job 26 rule: a mode not owned costs 20 diamonds and is owned but not selected; with 19 the
+	// A mode not owned costs 20 diamonds and is owned but not selected; with 19 the
 	// store opens and nothing is spent.
 	[Theory]
 	[InlineData("20", true, "0")]
@@ -122,7 +122,7 @@ public class StartSceneTests {
 		Assert.Equal(!bought, Game.find("Store").GetComponent<Animation>().clip?.name == "Poptop");
 	}
 
-	// Job 27: play builds the questions in the chosen mode (two passes over a lesson, one over the
+	// Play builds the questions in the chosen mode (two passes over a lesson, one over the
 	// letters), then MainScene opens.
 	[Theory]
 	[InlineData("lesson", "gamewordmodel", "105", 105, 2)]
@@ -138,7 +138,7 @@ public class StartSceneTests {
 		Assert.Equal(passes * cards, EkPrefix.wordDictionary.Count);
 	}
 
-	// Issue 11.3: a mode-205 question keeps the sentence in its prompt, then adds the word; a
+	// A mode-205 question keeps the sentence in its prompt, then adds the word; a
 	// sentence with no word to blank falls back to 201.
 	[Fact]
 	public void sentence_word_round_prompt_keeps_its_sentence() {
@@ -166,7 +166,7 @@ public class StartSceneTests {
 			Assert.Equal("I have a ruler.||我有一把尺子。##ruler||n. 尺子", q.Value.Split(new[] { "|==|" }, StringSplitOptions.None)[5]));
 	}
 
-	// Job 28: the word book opens from the cards and comes back to them.
+	// The word book opens from the cards and comes back to them.
 	[Fact]
 	public void word_book_opens_and_returns_to_the_cards() {
 		Game.start();

@@ -1,4 +1,4 @@
-// Jobs 12-14: music on/off, diamonds and the balloon, the store (Alipay, IAP, rewarded ad, remove ads).
+// Music on/off, diamonds and the balloon, the store (Alipay, IAP, rewarded ad, remove ads).
 using System;
 using System.Linq;
 using UnityEngine;
