@@ -77,7 +77,7 @@ public class AlphabetInit : MonoBehaviour
 	public void  playButton(){
 		EkSoundController.Sound.mainClick();
 		
-		EkPrefix.currentMenuPage = 75;
+		EkPrefix.currentMenuPage = EkPrefix.ALPHABET_PAGE;
 		EkPrefix.startBackIndex = 3;
 		// With page 75 this gives "E7501".
 		string level = "E"+EkPrefix.currentMenuPage + string.Format("{0:00}", 1);

@@ -61,7 +61,7 @@ public static class EkPrefix
 	public static string[] SENTENCE_MEANING_LETTER = new string[]{"，","。","！","？","；","：","、","“","”",",",".","!","?",";",":"};
 
 	// "HH:mm" of the reminder slots time_0..time_9.
-	public static string[] LETTER_TIME = new string[]{"07:00","08:00","09:00","10:00","12:00","15:00","17:00","18:00","19:00","20:00"};
+	public static string[] REMINDER_TIMES = new string[]{"07:00","08:00","09:00","10:00","12:00","15:00","17:00","18:00","19:00","20:00"};
 
 	public static Dictionary<string, string> currentLanguageValues = new Dictionary<string, string>();
 
@@ -86,7 +86,7 @@ public static class EkPrefix
 	public static string restoreAllBook = string.Empty;
 	public static string unzipFile = string.Empty;
 
-	public static bool isLanuch = true;
+	public static bool isLaunch = true;
 	public static bool isBalloon;
 	public static bool openGoogle;
 	public static bool adover;

@@ -342,16 +342,16 @@ public class EkWordManager {
 		
 	}
 	
-	public static string getSyball(WordData.ZTOEFWORD listWord)
+	public static string getSyllable(WordData.ZTOEFWORD listWord)
 	{
-		string syballStr = SqliteInit.descrypt (listWord.ZWORDSSAMPLECN);
+		string syllableStr = SqliteInit.descrypt (listWord.ZWORDSSAMPLECN);
 
-		string[] arr = syballStr.Split(new string[]{"#=#"},StringSplitOptions.None);
+		string[] arr = syllableStr.Split(new string[]{"#=#"},StringSplitOptions.None);
 		
 		
-		string syball = arr[4];
+		string syllable = arr[4];
 		
-		return syball;
+		return syllable;
 	}
 	
 	public static string getBranch(WordData.ZTOEFWORD listWord)

@@ -283,7 +283,7 @@ public class Gameover : MonoBehaviour {
     {
         string resourceImagePath = "generalimage/menu@2x";
 
-        if (EkPrefix.currentMenuPage == 76)
+        if (EkPrefix.currentMenuPage == EkPrefix.BROWSER_PAGE)
         {
             resourceImagePath = "generalimage/home@2x";
         }
@@ -365,12 +365,12 @@ public class Gameover : MonoBehaviour {
 
         // Menu pages 75 and 76 show only a title image. subLevel is forced to 0 so the method
         // returns before any digits are built.
-        if (EkPrefix.currentMenuPage == 75)
+        if (EkPrefix.currentMenuPage == EkPrefix.ALPHABET_PAGE)
         {
             levelImage = "generalimage/gameover_level_alphabet@2x";
             subLevel = 0;
         }
-        if (EkPrefix.currentMenuPage == 76)
+        if (EkPrefix.currentMenuPage == EkPrefix.BROWSER_PAGE)
         {
             levelImage = "generalimage/gameover_level_newwords@2x";
             subLevel = 0;
@@ -725,15 +725,15 @@ public class Gameover : MonoBehaviour {
         EkSoundController.Sound.mainClick();
         // Returns to the menu that matches currentMenuPage. Every value other than 1, 75 and 76
         // goes to MenuLevelScene.
-        if (EkPrefix.currentMenuPage == 1)
+        if (EkPrefix.currentMenuPage == EkPrefix.WORD_PAGE)
         {
             SceneManager.LoadScene("MenuLessonScene");
         }
-        else if (EkPrefix.currentMenuPage == 76)
+        else if (EkPrefix.currentMenuPage == EkPrefix.BROWSER_PAGE)
         {
             SceneManager.LoadScene("HomeScene");
         }
-        else if (EkPrefix.currentMenuPage == 75)
+        else if (EkPrefix.currentMenuPage == EkPrefix.ALPHABET_PAGE)
         {
             SceneManager.LoadScene("AlphabetScene");
         }

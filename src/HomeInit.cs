@@ -596,7 +596,7 @@ public class HomeInit : MonoBehaviour
 	public void MenuLessonScene(){
 		//sound
 		EkSoundController.Sound.mainClick();
-        EkPrefix.currentMenuPage = 1;
+        EkPrefix.currentMenuPage = EkPrefix.WORD_PAGE;
 
 		SceneManager.LoadScene("MenuLessonScene");
 	}
@@ -610,7 +610,7 @@ public class HomeInit : MonoBehaviour
 	public void AlphabetScene(){
 		//sound
 		EkSoundController.Sound.mainClick();
-        EkPrefix.currentMenuPage = 75;
+        EkPrefix.currentMenuPage = EkPrefix.ALPHABET_PAGE;
 
 		SceneManager.LoadScene("AlphabetScene");
 	}
@@ -768,8 +768,8 @@ public class HomeInit : MonoBehaviour
         Debug.Log("wordPartClick tmpStr"+tmpStr);
         int level = int.Parse(tmpStr) - 1;
 
-        EkPrefix.parentLevel = 162 + level;
-        EkPrefix.currentMenuPage = 162;
+        EkPrefix.parentLevel = EkPrefix.PAGE101 + level;
+        EkPrefix.currentMenuPage = EkPrefix.PAGE101;
         MenuLevelScene();
     }
 
@@ -890,8 +890,8 @@ public class HomeInit : MonoBehaviour
         Debug.Log("sentencePartClick tmpStr"+tmpStr);
         int level = int.Parse(tmpStr) - 1;
 
-        EkPrefix.parentLevel = 562 + level;
-        EkPrefix.currentMenuPage = 562;
+        EkPrefix.parentLevel = EkPrefix.PAGE201 + level;
+        EkPrefix.currentMenuPage = EkPrefix.PAGE201;
         MenuLevelScene();
     }
 
@@ -992,8 +992,8 @@ public class HomeInit : MonoBehaviour
             if(count >= 100){
                 createWordPop(count);
             } else {
-                EkPrefix.parentLevel = 162;
-                EkPrefix.currentMenuPage = 162;
+                EkPrefix.parentLevel = EkPrefix.PAGE101;
+                EkPrefix.currentMenuPage = EkPrefix.PAGE101;
                 MenuLevelScene();
             }
         } else if (index == 2) {
@@ -1002,8 +1002,8 @@ public class HomeInit : MonoBehaviour
             if(count >= 100){
                 createSentencePop(count);
             } else {
-                EkPrefix.parentLevel = 562;
-                EkPrefix.currentMenuPage = 562;
+                EkPrefix.parentLevel = EkPrefix.PAGE201;
+                EkPrefix.currentMenuPage = EkPrefix.PAGE201;
                 MenuLevelScene();
             }        
 
@@ -1310,9 +1310,9 @@ public class HomeInit : MonoBehaviour
 
             //start play.
             EkPrefix.currentLessonOrLevelArray = lessonOrLevelArray;
-            EkPrefix.currentMenuPage = 76;
-            EkPrefix.parentLevel = 76;
-            string starttempLevel = "E" + 76 + "01";
+            EkPrefix.currentMenuPage = EkPrefix.BROWSER_PAGE;
+            EkPrefix.parentLevel = EkPrefix.BROWSER_PAGE;
+            string starttempLevel = "E" + EkPrefix.BROWSER_PAGE + "01";
             EkPrefix.currentLevel = starttempLevel;
 
             EkPrefix.startBackIndex = -1;
@@ -1683,9 +1683,9 @@ public class HomeInit : MonoBehaviour
 			}
 
 
-			string syball = EkWordManager.getSyball(eWord);
-			if(syball.Length > 0){
-				meaning = meaning + "\n\n<color=#e63e31>[音节划分]</color>\n" + syball;
+			string syllable = EkWordManager.getSyllable(eWord);
+			if(syllable.Length > 0){
+				meaning = meaning + "\n\n<color=#e63e31>[音节划分]</color>\n" + syllable;
 			}
 
 			string wordvariant = EkWordManager.getWordVariant(eWord);
@@ -2612,11 +2612,11 @@ public class HomeInit : MonoBehaviour
 	{
 		Debug.Log("Start");
 
-		if (EkPrefix.isLanuch) {
+		if (EkPrefix.isLaunch) {
 			playMusic();
 
 			StartCoroutine(hasAd());
-			EkPrefix.isLanuch = false;
+			EkPrefix.isLaunch = false;
 
 		}
 
@@ -3234,7 +3234,7 @@ public class HomeInit : MonoBehaviour
 
 	/// <summary>
 	/// Builds a reminder from a random word of the current book for the time slot
-	/// EkPrefix.LETTER_TIME[index], given as "HH:mm".
+	/// EkPrefix.REMINDER_TIMES[index], given as "HH:mm".
 	/// </summary>
 	public void buildNoteOfLetter(int index){
 
@@ -3288,7 +3288,7 @@ public class HomeInit : MonoBehaviour
 
 		string messageStr = messagehead + " \n-> " + messagetail;
 
-		string HOUR_MINUTES_SECONDS = EkPrefix.LETTER_TIME[index];
+		string HOUR_MINUTES_SECONDS = EkPrefix.REMINDER_TIMES[index];
 
 		string[] timeStr1 = HOUR_MINUTES_SECONDS.Split (new char[] {':'});
 

@@ -183,7 +183,7 @@ public class browserInit : MonoBehaviour
 		if(tmpIsSpeBool){
 			tmpHeight = 5;
 		}
-        if (EkPrefix.currentMenuPage == 75)
+        if (EkPrefix.currentMenuPage == EkPrefix.ALPHABET_PAGE)
         {
             tmpTitleSpriteName = "generalimage/start_titlelevel_alphabet@2x";
 			tmpScale = 1.0f;	
@@ -196,7 +196,7 @@ public class browserInit : MonoBehaviour
             tmpSubLevel = 0;
         }
 
-		if(EkPrefix.currentMenuPage == 76){
+		if(EkPrefix.currentMenuPage == EkPrefix.BROWSER_PAGE){
 			tmpTitleSpriteName = "generalimage/start_titlelevel_newwords@2x";
 			tmpScale = 0.95f;	
 			tmpHeight = 5;
@@ -421,7 +421,7 @@ public class browserInit : MonoBehaviour
 			// the full stored favourite entry, whichever database it came from.
 			string paixuString = tmpWordID + "=$=" + tmpa;
 			
-			if(EkPrefix.currentMenuPage == 75){
+			if(EkPrefix.currentMenuPage == EkPrefix.ALPHABET_PAGE){
 				
 				string tmpMP3Str = SqliteInit.descrypt(item.ZMP3);
 				
@@ -598,7 +598,7 @@ public class browserInit : MonoBehaviour
             // A 10-unit gap separates one word block from the next.
             tmpb -= 10;
 			
-			if(EkPrefix.currentMenuPage == 76 ){
+			if(EkPrefix.currentMenuPage == EkPrefix.BROWSER_PAGE ){
 				tmpFavoriteStr = this.getWordFavorite(paixuString);
 			}
 
@@ -610,7 +610,7 @@ public class browserInit : MonoBehaviour
 			
 			GameObject yincangChildObject = yincangObject.transform.GetChild(0).gameObject;
 			
-			if(EkPrefix.currentMenuPage == 75){
+			if(EkPrefix.currentMenuPage == EkPrefix.ALPHABET_PAGE){
 				yincangObject.SetActive(false);
 				childObject.SetActive(false);
 			}else{
@@ -828,11 +828,11 @@ public class browserInit : MonoBehaviour
 			string tmpFavoriteStr = EkPrefix.currentSqliteName + "=$=" + tmpWordID + "=$=" + tmpa;
 
 
-			if(EkPrefix.currentMenuPage == 76 ){
+			if(EkPrefix.currentMenuPage == EkPrefix.BROWSER_PAGE ){
 				tmpFavoriteStr = this.getWordFavorite(tmpWordID + "=$=" + tmpa);
 			}			
 			
-            if (EkPrefix.currentMenuPage == 75)
+            if (EkPrefix.currentMenuPage == EkPrefix.ALPHABET_PAGE)
             {
                 detailfavorite.SetActive(false);
             }
@@ -848,7 +848,7 @@ public class browserInit : MonoBehaviour
             
             bool tmpIsContainBool = true;
             
-            if(EkPrefix.currentMenuPage == 75){
+            if(EkPrefix.currentMenuPage == EkPrefix.ALPHABET_PAGE){
                 
                 
                 string tmpMP3Str = SqliteInit.descrypt(item.ZMP3);
@@ -927,10 +927,10 @@ public class browserInit : MonoBehaviour
                     tmpc = itemArr[0];
                 }
 				
-                string tmpSyball = EkWordManager.getSyball(item);
-                if (tmpSyball.Length > 0)
+                string tmpSyllable = EkWordManager.getSyllable(item);
+                if (tmpSyllable.Length > 0)
                 {
-                    tmpc = tmpc + "\n\n<color=#e63e31>[音节划分]</color>\n" + tmpSyball;
+                    tmpc = tmpc + "\n\n<color=#e63e31>[音节划分]</color>\n" + tmpSyllable;
                 }
 
 				string tmpWordVariant = EkWordManager.getWordVariant(item);

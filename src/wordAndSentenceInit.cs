@@ -76,7 +76,7 @@ public class wordAndSentenceInit : MonoBehaviour
         string titleStr;
         titleStr="generalimage/level_title_1@2x";
         // Only menu page 162 uses title 1. Every other page uses title 2.
-        if( EkPrefix.currentMenuPage != 162 ){
+        if( EkPrefix.currentMenuPage != EkPrefix.PAGE101 ){
             titleStr="generalimage/level_title_2@2x";
         }
         Image titleWord=title.GetComponent<Image>();
@@ -226,12 +226,12 @@ public class wordAndSentenceInit : MonoBehaviour
 		// Index 1 of the '_'-separated value is used, except on page 562, which reads index 2. The
 		// value needs at least three parts there.
 		string lessonCount=datalist[1];
-        if( EkPrefix.currentMenuPage == 562 ){
+        if( EkPrefix.currentMenuPage == EkPrefix.PAGE201 ){
             lessonCount=datalist[2];
             // Section is one-based here. parentLevel 562 is section 1.
-            section = EkPrefix.parentLevel - 562 +1;
+            section = EkPrefix.parentLevel - EkPrefix.PAGE201 +1;
         }else{
-            section=EkPrefix.parentLevel-162+1;
+            section=EkPrefix.parentLevel-EkPrefix.PAGE101+1;
         }
 
 		int numofLesson=Int32.Parse(lessonCount);
@@ -391,11 +391,11 @@ public class wordAndSentenceInit : MonoBehaviour
         int parentIndex = 1;
         int section=0; 
         int table = 10; 
-        if( EkPrefix.currentMenuPage == 562 ){
-            section = EkPrefix.parentLevel - 562;
+        if( EkPrefix.currentMenuPage == EkPrefix.PAGE201 ){
+            section = EkPrefix.parentLevel - EkPrefix.PAGE201;
             table = 11; 
         }else{
-            section = EkPrefix.parentLevel - 162;
+            section = EkPrefix.parentLevel - EkPrefix.PAGE101;
         }
 
         // Here section is zero-based, while createWordOrSentenceScroll uses a one-based one. On

@@ -146,10 +146,10 @@ public class HomeTests {
 
 	[Fact]
 	public void closingReminderBoxSchedulesEachChosenSlotAtItsTime() {
-		string[] saved = EkPrefix.LETTER_TIME;
-		EkPrefix.LETTER_TIME = (string[])saved.Clone();
+		string[] saved = EkPrefix.REMINDER_TIMES;
+		EkPrefix.REMINDER_TIMES = (string[])saved.Clone();
 		try {
-			EkPrefix.LETTER_TIME[2] = DateTime.Now.AddHours(-1).ToString("HH:mm");
+			EkPrefix.REMINDER_TIMES[2] = DateTime.Now.AddHours(-1).ToString("HH:mm");
 			Game.start();
 			Game.go("timeButton");
 			foreach (string slot in new[] { "time_2", "time_5", "time_9", "time_5" }) Game.run("press " + slot);
@@ -158,7 +158,7 @@ public class HomeTests {
 			Assert.Equal("timemode/time_unselect_5@2x", Game.find("time_5").GetComponent<UnityEngine.UI.Image>().sprite.name);
 			Assert.Equal(new[] { 2, 9 }, AndroidLocalNotification.scheduled.Select(n => n.id));
 			foreach (var n in AndroidLocalNotification.scheduled) {
-				DateTime due = DateTime.Today + TimeSpan.Parse(EkPrefix.LETTER_TIME[n.id]);
+				DateTime due = DateTime.Today + TimeSpan.Parse(EkPrefix.REMINDER_TIMES[n.id]);
 				if (due <= DateTime.Now) due = due.AddDays(1);
 				Assert.InRange(n.delay - (due - DateTime.Now).TotalSeconds, -2, 61);
 				Assert.Equal(86400, n.repeat);
@@ -166,7 +166,7 @@ public class HomeTests {
 			Game.relaunch();
 			Game.go("timeButton");
 			Assert.Equal("timemode/time_select_9@2x", Game.find("time_9").GetComponent<UnityEngine.UI.Image>().sprite.name);
-		} finally { EkPrefix.LETTER_TIME = saved; }
+		} finally { EkPrefix.REMINDER_TIMES = saved; }
 	}
 
 	[Theory]

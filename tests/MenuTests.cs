@@ -49,7 +49,7 @@ public class MenuTests {
 		Assert.Equal("I like orange.", EkWordManager.getSampleEn(orange));
 		Assert.Equal("我喜欢橙色。", EkWordManager.getSampleCn(orange));
 		Assert.Equal("复数: oranges", EkWordManager.getWordVariant(orange));
-		Assert.Equal("or·ange", EkWordManager.getSyball(orange));
+		Assert.Equal("or·ange", EkWordManager.getSyllable(orange));
 		Assert.Equal("n. 绿色", EkWordManager.getPrompt(sentence));
 		Assert.Equal("[v.] 削尖.&磨快", EkWordManager.getMeaning(new WordData.ZTOEFWORD { ZWORDMEANINGCN = "<+v.+> 削尖.,|磨快" }));
 	}
