@@ -64,7 +64,7 @@ public class EkDakaController : MonoBehaviour
         Dictionary<int, string> morningMap = new Dictionary<int, string>();
 
         DateTime currentTime = DateTime.Now;
-        int mouth = currentTime.Month;
+        int month = currentTime.Month;
         int day = currentTime.Day;
         string dayOfWeek = currentTime.DayOfWeek.ToString();
         string currentDateF = currentTime.GetDateTimeFormats('D')[0].ToString();
@@ -72,7 +72,7 @@ public class EkDakaController : MonoBehaviour
 
         int currentDayIndex = getDayWeek(dayOfWeek);
 
-        string currentDateStr = "(" + mouth + "月" + day + "日)";
+        string currentDateStr = "(" + month + "月" + day + "日)";
 
         morningMap.Add(currentDayIndex, currentDateStr);
 
@@ -84,9 +84,9 @@ public class EkDakaController : MonoBehaviour
             DateTime oldDate2 = oldDate.AddDays(-i);
 
             int key = currentDayIndex - i;
-            int oldMouth = oldDate2.Month;
+            int oldMonth = oldDate2.Month;
             int oldDay = oldDate2.Day;
-            string oldDateStr = "(" + oldMouth + "月" + oldDay + "日)";
+            string oldDateStr = "(" + oldMonth + "月" + oldDay + "日)";
             morningMap.Add(key, oldDateStr);
         }
 
@@ -96,9 +96,9 @@ public class EkDakaController : MonoBehaviour
             DateTime newDate2 = newDate.AddDays(j - currentDayIndex);
 
             int key = j;
-            int newMouth = newDate2.Month;
+            int newMonth = newDate2.Month;
             int newDay = newDate2.Day;
-            string newDateStr = "(" + newMouth + "月" + newDay + "日)";
+            string newDateStr = "(" + newMonth + "月" + newDay + "日)";
             morningMap.Add(key, newDateStr);
         }
 
@@ -108,7 +108,7 @@ public class EkDakaController : MonoBehaviour
 
         int todayGold = 20;
 
-        string adCount = PlayerPrefs.GetString("dakalog");
+        string dakaLog = PlayerPrefs.GetString("dakalog");
         string moringStr = PlayerPrefs.GetString("dakalist");
 
         Dictionary<string, string> moringDict = new Dictionary<string, string>();
@@ -187,29 +187,29 @@ public class EkDakaController : MonoBehaviour
             currObject.name = imageName;
             // The log is one comma-joined string searched by substring. The brackets around each
             // date keep "(3月1日)" from matching inside "(3月11日)".
-            if (i < index - 1 && adCount.Contains(yearDateStr))
+            if (i < index - 1 && dakaLog.Contains(yearDateStr))
             {
                 countNum++;
-                string dakaUnlockImagePath = "dakaimage/"+ "daka_yet";
-                Sprite dakaUnlockSprite = Resources.Load(dakaUnlockImagePath, typeof(Sprite)) as Sprite;
-                dakaBtnImg.sprite = dakaUnlockSprite;
+                string dakaBtnImagePath = "dakaimage/"+ "daka_yet";
+                Sprite dakaBtnSprite = Resources.Load(dakaBtnImagePath, typeof(Sprite)) as Sprite;
+                dakaBtnImg.sprite = dakaBtnSprite;
             }
 
             if (i > index - 1)
             {
-                string dakaUnlockImagePath = "dakaimage/" + "daka_lock";
-                Sprite dakaUnlockSprite = Resources.Load(dakaUnlockImagePath, typeof(Sprite)) as Sprite;
-                dakaBtnImg.sprite = dakaUnlockSprite;
+                string dakaBtnImagePath = "dakaimage/" + "daka_lock";
+                Sprite dakaBtnSprite = Resources.Load(dakaBtnImagePath, typeof(Sprite)) as Sprite;
+                dakaBtnImg.sprite = dakaBtnSprite;
             }
 
             if (i == index - 1)
             {
-                string dakaUnlockImagePath = "dakaimage/" + "daka_unlock";
-                if (adCount.Contains(yearDateStr))
+                string dakaBtnImagePath = "dakaimage/" + "daka_unlock";
+                if (dakaLog.Contains(yearDateStr))
                 {
                    
                     countNum++;
-                    dakaUnlockImagePath = "dakaimage/" + "daka_yet";
+                    dakaBtnImagePath = "dakaimage/" + "daka_yet";
                 }
                 else
                 {
@@ -224,8 +224,8 @@ public class EkDakaController : MonoBehaviour
                     });
                 }
 
-                Sprite dakaUnlockSprite = Resources.Load(dakaUnlockImagePath, typeof(Sprite)) as Sprite;
-                dakaBtnImg.sprite = dakaUnlockSprite;
+                Sprite dakaBtnSprite = Resources.Load(dakaBtnImagePath, typeof(Sprite)) as Sprite;
+                dakaBtnImg.sprite = dakaBtnSprite;
             }
 
             Text riqiText = riqi.GetComponent<Text>();
@@ -276,10 +276,10 @@ public class EkDakaController : MonoBehaviour
             if (index == 7  && yetMoringCount)
             {
                 string unlockSuper = PlayerPrefs.GetString("dakaquanqinjiang");
-                string dakaUnlockImagePath = "dakaimage/" + "daka_unlock";
+                string dakaBtnImagePath = "dakaimage/" + "daka_unlock";
                 if (unlockSuper.Contains(currentTime.Year + giftDateStr))
                 {
-                    dakaUnlockImagePath = "dakaimage/" + "daka_yet";
+                    dakaBtnImagePath = "dakaimage/" + "daka_yet";
                 }
                 else {
                     dakaItem8.name = "daka_baoshi|" + giftDateStr + "|" + 99 + "|" + (index + 1);
@@ -288,8 +288,8 @@ public class EkDakaController : MonoBehaviour
                     });
                 }
 
-                Sprite dakaUnlockSprite = Resources.Load(dakaUnlockImagePath, typeof(Sprite)) as Sprite;
-                dakaBtnImg8.sprite = dakaUnlockSprite;
+                Sprite dakaBtnSprite = Resources.Load(dakaBtnImagePath, typeof(Sprite)) as Sprite;
+                dakaBtnImg8.sprite = dakaBtnSprite;
             }
 
     }
@@ -304,11 +304,11 @@ public class EkDakaController : MonoBehaviour
 
         string[] paras = sender.name.Split('|');
 
-        int currentPP = int.Parse(paras[3]);
+        int slotIndex = int.Parse(paras[3]);
 
-        string adShowString = PlayerPrefs.GetString("dakalog");
+        string dakaLog = PlayerPrefs.GetString("dakalog");
 
-        string superShowString = PlayerPrefs.GetString("dakaquanqinjiang");
+        string quanqinLog = PlayerPrefs.GetString("dakaquanqinjiang");
 
         EkPrefix.isDaka = false;
 
@@ -319,15 +319,15 @@ public class EkDakaController : MonoBehaviour
 
             // Slot 8 is the weekly bonus and goes to its own log, so it never counts toward the
             // seven daily slots.
-            if (currentPP != 8)
+            if (slotIndex != 8)
             {
-                adShowString = adShowString + "," + DateTime.Now.Year + paras[1];
-                PlayerPrefs.SetString("dakalog", adShowString);
+                dakaLog = dakaLog + "," + DateTime.Now.Year + paras[1];
+                PlayerPrefs.SetString("dakalog", dakaLog);
             }
             else
             {
-                superShowString = superShowString + "," + DateTime.Now.Year + paras[1];
-                PlayerPrefs.SetString("dakaquanqinjiang", superShowString);
+                quanqinLog = quanqinLog + "," + DateTime.Now.Year + paras[1];
+                PlayerPrefs.SetString("dakaquanqinjiang", quanqinLog);
             }
 
         }
