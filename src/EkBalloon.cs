@@ -68,14 +68,14 @@ public class EkBalloon : MonoBehaviour
 		VERTICAL_DELTA = parentTransform.sizeDelta.y/2 - rt.sizeDelta.y/2;
 		HORIZONTAL_DELTA = parentTransform.sizeDelta.x/2 - rt.sizeDelta.x/2;
 		
-		float HORIZONTAL = UnityEngine.Random.Range((int)-HORIZONTAL_DELTA,(int)HORIZONTAL_DELTA);
-		float VERTICAL = UnityEngine.Random.Range((int)-VERTICAL_DELTA,(int)VERTICAL_DELTA);
+		float startX = UnityEngine.Random.Range((int)-HORIZONTAL_DELTA,(int)HORIZONTAL_DELTA);
+		float startY = UnityEngine.Random.Range((int)-VERTICAL_DELTA,(int)VERTICAL_DELTA);
 		// With isBalloon set, the editor position is kept, vertical travel shrinks by 80, and
 		// Update moves the balloon only vertically.
 		if(EkPrefix.isBalloon){
 			VERTICAL_DELTA-=80;
 		}else{
-			rt.localPosition=new Vector3(HORIZONTAL,VERTICAL,0);
+			rt.localPosition=new Vector3(startX,startY,0);
 		}
 
 		// Offsets start from localPosition, so the limits are measured from the parent's pivot,

@@ -2,11 +2,12 @@ using System.Collections.Generic;
 
 public partial class EkBookTitleView {
 /// <summary>
-/// Shared by all instances; null until assigned elsewhere, so check before lookup.
+/// Maps a book's file name to its case in getLessons; filled on the first call and shared by
+/// all instances.
 /// </summary>
-private static Dictionary<string, int> stringSwitchMap1;
+private static Dictionary<string, int> lessonsByBook;
 
-private static Dictionary<string, int> stringSwitchMap2;
+private static Dictionary<string, int> levelCountsByBook;
 
 public EkBookTitleView() {
 }
@@ -16,12 +17,12 @@ public EkBookTitleView() {
 /// position. Null for a book not listed here.
 /// </summary>
 public static string[] getLessons(string sqliteName) {
-	if (stringSwitchMap1 == null) {
-		stringSwitchMap1 = new Dictionary<string, int>();
-		stringSwitchMap1.Add("elementaryrjpepthreeek31.sqlite", 0);
+	if (lessonsByBook == null) {
+		lessonsByBook = new Dictionary<string, int>();
+		lessonsByBook.Add("elementaryrjpepthreeek31.sqlite", 0);
 	}
 	int index;
-	if (stringSwitchMap1.TryGetValue(sqliteName, out index)) {
+	if (lessonsByBook.TryGetValue(sqliteName, out index)) {
 		switch (index) {
 		case 0:
 			return new string[] { "0_Unit 1_School things_1", "1_Unit 2_Colours_1", "2_Unit 3_Animals_1" };
@@ -35,12 +36,12 @@ public static string[] getLessons(string sqliteName) {
 /// Null for a book not listed here.
 /// </summary>
 public static string getLessonAndWordAndSentence(string sqliteName) {
-	if (stringSwitchMap2 == null) {
-		stringSwitchMap2 = new Dictionary<string, int>();
-		stringSwitchMap2.Add("elementaryrjpepthreeek31.sqlite", 0);
+	if (levelCountsByBook == null) {
+		levelCountsByBook = new Dictionary<string, int>();
+		levelCountsByBook.Add("elementaryrjpepthreeek31.sqlite", 0);
 	}
 	int index;
-	if (stringSwitchMap2.TryGetValue(sqliteName, out index)) {
+	if (levelCountsByBook.TryGetValue(sqliteName, out index)) {
 		switch (index) {
 		case 0:
 			return "57_6_0";

@@ -8,17 +8,17 @@ public class EkShareController {
 
     public static void processShare(string title, string imagePath,string url, string content,int request) {
 
-        AndroidJavaClass jc = new AndroidJavaClass(fullClassName);
+        AndroidJavaClass bridgeClass = new AndroidJavaClass(fullClassName);
 
-        AndroidJavaObject testJc = new AndroidJavaObject(fullClassName);
+        AndroidJavaObject bridgeObject = new AndroidJavaObject(fullClassName);
 
 
 
-        if (jc != null) {
-			jc.CallStatic ("shareAPP",title,imagePath,url, content,request);
+        if (bridgeClass != null) {
+			bridgeClass.CallStatic ("shareAPP",title,imagePath,url, content,request);
             
         }
-        jc.Dispose();
-        testJc.Dispose();
+        bridgeClass.Dispose();
+        bridgeObject.Dispose();
     }
 }

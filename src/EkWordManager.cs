@@ -38,15 +38,15 @@ public class EkWordManager {
 		// only the first is returned.
 		string[] arr = mp3Str.Split(new string[]{"#=#"},StringSplitOptions.None);
 		
-		string mm =arr [0];
-		if (mm.Length > 0 && mm.Contains ("|")) {
+		string mp3 =arr [0];
+		if (mp3.Length > 0 && mp3.Contains ("|")) {
 		
-			string[] mmArr = mm.Split('|');
-			mm = mmArr[0];
+			string[] mp3Choices = mp3.Split('|');
+			mp3 = mp3Choices[0];
 			
 		}
 		
-		return mm;
+		return mp3;
 	}
 	
 	public static string getEn(WordData.ZTOEFWORD listWord)
@@ -98,8 +98,8 @@ public class EkWordManager {
 		
 		if (image.Length > 0 && image.Contains ("|")) {
 			
-			string[] mmArr = image.Split('|');
-			image = mmArr[0];
+			string[] imageChoices = image.Split('|');
+			image = imageChoices[0];
 			
 		}
 		
@@ -404,7 +404,7 @@ public class EkWordManager {
 			for (int i = 1; i < branch.Length; i++) {
 				
 				
-				string bb = branch [i];
+				string branchItem = branch [i];
 				
 				
 				string sameMean = string.Empty;
@@ -431,15 +431,15 @@ public class EkWordManager {
 						
 						if (lastArr.Length > 1) {
 							
-							string vv = lastArr [0];
+							string treeWord = lastArr [0];
 							
-							string mm = lastArr [1];
+							string treeMeaning = lastArr [1];
 							
-							if (vv.CompareTo(bb) == 0) {
+							if (treeWord.CompareTo(branchItem) == 0) {
 								
 								// Later matches overwrite earlier ones, so the last matching entry
 								// wins.
-								sameMean = " ->" + vv + " " + mm;
+								sameMean = " ->" + treeWord + " " + treeMeaning;
 								
 								
 							}
@@ -578,9 +578,9 @@ public class EkWordManager {
 							}
 							
 							// The IPA part is trimmed but never used in the output.
-							string moreCount	=	className + " " + partSpeech + "\n" + mean + "\n\n";
+							string headerStr	=	className + " " + partSpeech + "\n" + mean + "\n\n";
 							
-							tonggenConTen += moreCount;
+							tonggenConTen += headerStr;
 							tonggenConTen += branchConTen;
 						}
 					}

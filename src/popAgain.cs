@@ -6,11 +6,11 @@ public class popAgain : MonoBehaviour {
 	public bool isOK;
 	public Vector3 originPos;
 	float time;
-	float timeLeft = 1f;
+	float popDuration = 1f;
 
 	float time2 ;
 	int count ;
-	float timeLeft2 = 1f;
+	float pulseDuration = 1f;
 	float time3 ;
 	float currentScale;
 
@@ -30,8 +30,8 @@ public class popAgain : MonoBehaviour {
 		// shared flag is cleared elsewhere.
 		if(EkPrefix.isStartPop || isOK){
 			time += Time.deltaTime;
-			float timeScale = time / timeLeft;
-			if(time>=timeLeft){
+			float timeScale = time / popDuration;
+			if(time>=popDuration){
 				timeScale = 1f;
 			}
 			// Slides from y=50 to the stored y while growing; x is pinned to 0.
@@ -56,11 +56,11 @@ public class popAgain : MonoBehaviour {
 
 
 				time2+= Time.deltaTime;
-					float timeScale2 = Mathf.Abs(time2 / timeLeft2);
+					float timeScale2 = Mathf.Abs(time2 / pulseDuration);
 
-				// Pulse phase: scale shrinks by up to 0.3 over timeLeft2 seconds from
+				// Pulse phase: scale shrinks by up to 0.3 over pulseDuration seconds from
 				// currentScale, then grows back by 0.3; e.g. from 1 it goes to 0.7 and back to 1.
-				if(time3 <=timeLeft2){//从1缩到0.7
+				if(time3 <=pulseDuration){//从1缩到0.7
 					if(count ==2){// 0.7到1，那么就重置
 						time2 = 0f;
 						time3 = 0f;
@@ -75,9 +75,9 @@ public class popAgain : MonoBehaviour {
 
 					if(count ==1){
 						time2 = 0f;
-						// Setting time3 to twice timeLeft2 lets it count down one timeLeft2 before
-						// dropping back under the threshold, timing the grow half.
-						time3 = timeLeft2*2;
+						// Setting time3 to twice pulseDuration lets it count down one pulseDuration
+						// before dropping back under the threshold, timing the grow half.
+						time3 = pulseDuration*2;
 
 						currentScale = transform.localScale.x;
 						timeScale2 = 0f;
@@ -89,9 +89,9 @@ public class popAgain : MonoBehaviour {
 			
 
 			}
-			// The whole pop lasts timeLeft plus 5 seconds, about 6 seconds, then every counter and
+			// The whole pop lasts popDuration plus 5 seconds, about 6 seconds, then every counter and
 			// the shared flag are cleared so the next trigger starts fresh.
-			if(time >= (timeLeft+5)){
+			if(time >= (popDuration+5)){
 				isOK = false;
 				EkPrefix.isStartPop =false;
 				time = 0 ;
@@ -115,11 +115,11 @@ public class popAgain : MonoBehaviour {
 		anim.Play ();
 		
 		// start coroutine to wait until animation has finished playing
-		StartCoroutine(waitForStoreFinish(anim, sender));
+		StartCoroutine(waitForCloseFinish(anim, sender));
 		
 	}
 	
-	private IEnumerator waitForStoreFinish(Animation anim, GameObject closeObject)
+	private IEnumerator waitForCloseFinish(Animation anim, GameObject closeObject)
 	{
 		// Waits one frame at a time until the clip stops before hiding the sender.
 		while (anim.isPlaying)

@@ -20,7 +20,7 @@ namespace WELREVIO
         #endregion
         #region Public Function
 
-        public GameObject createPanel(string tag, string bgStr, string closeImageStr, string titleStr, AnimationClip panleClip, string parentTag)
+        public GameObject createPanel(string tag, string bgStr, string closeImageStr, string titleStr, AnimationClip panelClip, string parentTag)
         {
             // The tag must be defined, and an active object must carry it, or parenting below
             // fails.
@@ -41,7 +41,7 @@ namespace WELREVIO
             Animation anim = panelObject.AddComponent<Animation>();
             // Animation plays only legacy clips; on a fresh component nothing is playing, so the
             // queued clip starts at once.
-            anim.AddClip(panleClip, "Popup");
+            anim.AddClip(panelClip, "Popup");
             anim.PlayQueued("Popup");
             anim.enabled = true;
 
@@ -70,7 +70,7 @@ namespace WELREVIO
 
             return panelObject;
         }
-        public GameObject createPanel(string tag, string bgStr, string closeImageStr, string titleStr, AnimationClip panleClip, string parentTag, float scale)
+        public GameObject createPanel(string tag, string bgStr, string closeImageStr, string titleStr, AnimationClip panelClip, string parentTag, float scale)
         {
             GameObject parent = GameObject.FindGameObjectWithTag(parentTag);
             panelObject = new GameObject(tag);
@@ -82,16 +82,16 @@ namespace WELREVIO
             RectTransform panelRT = panelObject.GetComponent<RectTransform>();
             // Scale times the native sprite size, read after SetNativeSize; at 1.5 a 400×300
             // sprite becomes a 600×450 panel.
-            Vector2 scal = new Vector2(panelRT.rect.width * scale, panelRT.rect.height * scale);
+            Vector2 scaledSize = new Vector2(panelRT.rect.width * scale, panelRT.rect.height * scale);
             panelObject.transform.localPosition = new Vector3(0, 0, 0);
             panelObject.transform.localScale = new Vector3(1, 1, 1);
-            panelRT.sizeDelta = scal;
+            panelRT.sizeDelta = scaledSize;
             panelRT.anchorMin = new Vector2(0.5f, 0.5f);
             panelRT.anchorMax = new Vector2(0.5f, 0.5f);
             panelObject.SetActive(true);
 
             Animation anim = panelObject.AddComponent<Animation>();
-            anim.AddClip(panleClip, "Popup");
+            anim.AddClip(panelClip, "Popup");
             anim.PlayQueued("Popup");
             anim.enabled = true;
 
@@ -120,7 +120,7 @@ namespace WELREVIO
         /// <summary>
         /// Builds no title, so titleObject keeps whatever an earlier call left there.
         /// </summary>
-        public GameObject createLessonPanel(string tag, string bgStr, string closeImageStr, AnimationClip panleClip, string parentTag, float scale)
+        public GameObject createLessonPanel(string tag, string bgStr, string closeImageStr, AnimationClip panelClip, string parentTag, float scale)
         {
             GameObject parent = GameObject.FindGameObjectWithTag(parentTag);
             panelObject = new GameObject(tag);
@@ -130,16 +130,16 @@ namespace WELREVIO
             panelImage.SetNativeSize();
             this.Parent(parent, panelObject);
             RectTransform panelRT = panelObject.GetComponent<RectTransform>();
-            Vector2 scal = new Vector2(panelRT.rect.width * scale, panelRT.rect.height * scale);
+            Vector2 scaledSize = new Vector2(panelRT.rect.width * scale, panelRT.rect.height * scale);
             panelObject.transform.localPosition = new Vector3(0, 0, 0);
             panelObject.transform.localScale = new Vector3(1, 1, 1);
-            panelRT.sizeDelta = scal;
+            panelRT.sizeDelta = scaledSize;
             panelRT.anchorMin = new Vector2(0.5f, 0.5f);
             panelRT.anchorMax = new Vector2(0.5f, 0.5f);
             panelObject.SetActive(true);
 
             Animation anim = panelObject.AddComponent<Animation>();
-            anim.AddClip(panleClip, "Popup");
+            anim.AddClip(panelClip, "Popup");
             anim.PlayQueued("Popup");
             anim.enabled = true;
 
@@ -161,9 +161,9 @@ namespace WELREVIO
         {
             Sprite buttonSprite = Resources.Load(bgStr, typeof(Sprite)) as Sprite;
             GameObject button = new GameObject(tag);
-            Image panelImage = button.AddComponent<Image>();
-            panelImage.sprite = buttonSprite;
-            panelImage.SetNativeSize();
+            Image buttonImage = button.AddComponent<Image>();
+            buttonImage.sprite = buttonSprite;
+            buttonImage.SetNativeSize();
             Button buttonComp = button.AddComponent<Button>();
             buttonComp.image.sprite = buttonSprite;
             buttonComp.image.SetNativeSize();
@@ -172,11 +172,11 @@ namespace WELREVIO
         }
         public GameObject createTitle(string tag, string bgStr)
         {
-            Sprite buttonSprite = Resources.Load(bgStr, typeof(Sprite)) as Sprite;
+            Sprite titleSprite = Resources.Load(bgStr, typeof(Sprite)) as Sprite;
             GameObject titleObject = new GameObject(tag);
-            Image panelImage = titleObject.AddComponent<Image>();
-            panelImage.sprite = buttonSprite;
-            panelImage.SetNativeSize();
+            Image titleImage = titleObject.AddComponent<Image>();
+            titleImage.sprite = titleSprite;
+            titleImage.SetNativeSize();
             titleObject.SetActive(true);
             return titleObject;
         }

@@ -11,17 +11,17 @@ namespace WELREVIO
 	{	
 		public static GameObject createButton(string tag,string bgStr)
 		{
-			Sprite bgSpirit = Resources.Load (bgStr, typeof(Sprite)) as Sprite;//Load sprite
+			Sprite bgSprite = Resources.Load (bgStr, typeof(Sprite)) as Sprite;//Load sprite
 			
 			GameObject go = new GameObject(tag);
 			
 			UnityEngine.UI.Image image = go.AddComponent<UnityEngine.UI.Image>();
-			image.sprite = bgSpirit;
+			image.sprite = bgSprite;
 			image.SetNativeSize();
 			
 			UnityEngine.UI.Button btn = go.AddComponent<UnityEngine.UI.Button>();
 			// The Button shares the same Image, so this reassigns the sprite already set above.
-			btn.image.sprite = bgSpirit;
+			btn.image.sprite = bgSprite;
 			btn.image.SetNativeSize();
 			
 			// New GameObjects start active, so this only makes the intent explicit.
@@ -34,12 +34,12 @@ namespace WELREVIO
 		
 		public static GameObject createTitle(string tag,string bgStr)
 		{
-			Sprite bgSpirit = Resources.Load (bgStr, typeof(Sprite)) as Sprite;//Load sprite
+			Sprite bgSprite = Resources.Load (bgStr, typeof(Sprite)) as Sprite;//Load sprite
 			
 			GameObject go = new GameObject(tag);
 			
 			UnityEngine.UI.Image image = go.AddComponent<UnityEngine.UI.Image>();
-			image.sprite = bgSpirit;
+			image.sprite = bgSprite;
 			image.SetNativeSize();
 
 
