@@ -128,8 +128,8 @@ public partial class EkStoreController : MonoBehaviour, IStoreListener
 	private static string EK_PURCHASE_TYPE_XIAOXUE_ELEMENTARYHJSHNJONEEK62 = "xiaoxue_elementaryhjshnjoneek62";
 	
 	/// <summary>
-	/// This family shares the "jj" code with the family at 117. Only "one" or "three" in the string
-	/// separates them.
+	/// This family shares the "jj" code with the JJTHREE family below. Only "one" or "three" in
+	/// the string separates them.
 	/// </summary>
 	private static string EK_PURCHASE_TYPE_XIAOXUE_ELEMENTARYJJONEEK11 = "xiaoxue_elementaryjjoneek11";
 	private static string EK_PURCHASE_TYPE_XIAOXUE_ELEMENTARYJJONEEK12 = "xiaoxue_elementaryjjoneek12";
@@ -314,7 +314,7 @@ public partial class EkStoreController : MonoBehaviour, IStoreListener
 	private static string EK_PURCHASE_TYPE_XIAOXUE_ELEMENTARYSWXSJONEEK62 = "xiaoxue_elementaryswxsjoneek62";
 	
 	/// <summary>
-	/// This family's suffixes start at "41", like the family at 75.
+	/// This family's suffixes start at "41", like the HJNJYYONE family above.
 	/// </summary>
 	private static string EK_PURCHASE_TYPE_XIAOXUE_ELEMENTARYSWZHONEEK41 = "xiaoxue_elementaryswzhoneek41";
 	private static string EK_PURCHASE_TYPE_XIAOXUE_ELEMENTARYSWZHONEEK42 = "xiaoxue_elementaryswzhoneek42";

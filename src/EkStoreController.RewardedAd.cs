@@ -59,8 +59,8 @@ public partial class EkStoreController : MonoBehaviour, IStoreListener {
                         string[] item = EkPrefix.currentDakaStr.Split('|');
                         dakalog = dakalog + "," + item[1];
                         PlayerPrefs.SetString("dakalog", dakalog);
-                        int g = int.Parse(item[2]);
-                        saveGold(true, g);
+                        int gold = int.Parse(item[2]);
+                        saveGold(true, gold);
                         EkPrefix.isYetDaka = true;
                     }
                     // Cleared whether or not a day string was present, so one check-in grants at

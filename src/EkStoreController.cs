@@ -174,13 +174,13 @@ public partial class EkStoreController : MonoBehaviour
     }
 	public void saveGold(bool isPlus, int gold){
 		string value = PlayerPrefs.GetString ("purchasegold");
-		int balla = int.Parse (value);
+		int balance = int.Parse (value);
 		if (isPlus) {
-			balla = balla + gold;
+			balance = balance + gold;
 		} else {
-			balla = balla - gold;
+			balance = balance - gold;
 		}
-		PlayerPrefs.SetString ("purchasegold", balla.ToString());
+		PlayerPrefs.SetString ("purchasegold", balance.ToString());
 		refreshGold ();
 
 	}
@@ -188,15 +188,15 @@ public partial class EkStoreController : MonoBehaviour
     {
         popDiamondAnimation(isPlus, gold);
         string value = PlayerPrefs.GetString("purchasegold");
-        int balla = int.Parse(value);
+        int balance = int.Parse(value);
         if (isPlus)
         {
-            balla = balla + gold;
+            balance = balance + gold;
         }
         else {
-            balla = balla - gold;
+            balance = balance - gold;
         }
-        PlayerPrefs.SetString("purchasegold", balla.ToString());
+        PlayerPrefs.SetString("purchasegold", balance.ToString());
         refreshGold();
 
     }
