@@ -136,7 +136,7 @@ public class EkBalloon : MonoBehaviour
 	}
 
 	public void popDiamondAnimation (bool plus, int coin) {
-		GameObject diamondPanel = (GameObject)Instantiate(popDiamond);
+		GameObject diamondPanel = Instantiate(popDiamond);
 		Image diamondImage = diamondPanel.GetComponent<Image>();
 		
 		// Amounts without a case keep the pop_p1 sprite. For 1, 2, 4, 5, 9, 30, 35, 50 and 300 the
@@ -227,7 +227,7 @@ public class EkBalloon : MonoBehaviour
 		
 		// Parented to the balloon's parent so it doesn't follow the moving balloon. It is removed
 		// after 2.5 seconds.
-		diamondPanel.transform.SetParent (this.gameObject.transform.parent.transform, false);
+		diamondPanel.transform.SetParent (this.gameObject.transform.parent, false);
 		Animation diamondAnimation = diamondPanel.GetComponent<Animation>();
 		diamondAnimation.enabled = true;
 		diamondAnimation.Play();

@@ -68,8 +68,8 @@ public partial class EkStoreController : MonoBehaviour
 
 	public void popNetworkAnimation(){
 		//(0)新建GameObject addChip对象
-		GameObject addObj=(GameObject)Instantiate(network);
-		RectTransform rect= (RectTransform) addObj.GetComponent<RectTransform>();
+		GameObject addObj=Instantiate(network);
+		RectTransform rect= addObj.GetComponent<RectTransform>();
 		//(1)指派父物体，如果不指定父物体,是放在canvas下面，如果指定parentCanvas,放在相应的目录，后面加上世界坐标参数false
 		addObj.transform.SetParent (parentCanvas.transform,false);  
 		Animation anim = addObj.GetComponent<Animation>();
@@ -81,8 +81,8 @@ public partial class EkStoreController : MonoBehaviour
 	}
 	public void popWarningAnimation(string message){
 		//(0)新建GameObject addChip对象
-		GameObject addObj=(GameObject)Instantiate(network);
-		RectTransform rect= (RectTransform) addObj.GetComponent<RectTransform>();
+		GameObject addObj=Instantiate(network);
+		RectTransform rect= addObj.GetComponent<RectTransform>();
 		//(1)指派父物体，如果不指定父物体,是放在canvas下面，如果指定parentCanvas,放在相应的目录，后面加上世界坐标参数false
 		addObj.transform.SetParent (parentCanvas.transform,false);  
 		Text textObj = addObj.transform.GetChild (0).GetComponent<Text> ();
@@ -104,7 +104,7 @@ public partial class EkStoreController : MonoBehaviour
 	}
     public void popDiamondAnimation(bool plus,int coin)
     {
-        GameObject addObj = (GameObject)Instantiate(popDiamond);
+        GameObject addObj = Instantiate(popDiamond);
         Image imgs = addObj.GetComponent<Image>();
         string path = "diamonds/pop_p1@2x";
         switch (coin)
@@ -164,7 +164,7 @@ public partial class EkStoreController : MonoBehaviour
         }
         Sprite demoSprite2 = Resources.Load(path, typeof(Sprite)) as Sprite;
         imgs.sprite = demoSprite2;
-        RectTransform rect = (RectTransform)addObj.GetComponent<RectTransform>();
+        RectTransform rect = addObj.GetComponent<RectTransform>();
         //(1)指派父物体，如果不指定父物体,是放在canvas下面，如果指定parentCanvas,放在相应的目录，后面加上世界坐标参数false
         addObj.transform.SetParent(parentCanvas.transform, false);
         Animation anim = addObj.GetComponent<Animation>();
@@ -402,8 +402,8 @@ public partial class EkStoreController : MonoBehaviour
 	}
 	public void showPaybox(GameObject sender){
 		//(0)新建GameObject addChip对象
-		GameObject tmp=(GameObject)Instantiate(paybox);
-		RectTransform rect= (RectTransform) tmp.GetComponent<RectTransform>();
+		GameObject tmp=Instantiate(paybox);
+		RectTransform rect= tmp.GetComponent<RectTransform>();
 		//(1)指派父物体，如果不指定父物体,是放在canvas下面，如果指定parentCanvas,放在相应的目录，后面加上世界坐标参数false
 		tmp.transform.SetParent (parentCanvas.transform,false); 
 		GameObject btnAcceptContainer = tmp.transform.FindChild("accept").gameObject;
