@@ -67,8 +67,6 @@ public class EkDakaController : MonoBehaviour
         int month = currentTime.Month;
         int day = currentTime.Day;
         string dayOfWeek = currentTime.DayOfWeek.ToString();
-        string currentDateF = currentTime.GetDateTimeFormats('D')[0].ToString();
-        string currentDateM = currentTime.GetDateTimeFormats('M')[0].ToString();
 
         int currentDayIndex = getDayWeek(dayOfWeek);
 
@@ -559,7 +557,6 @@ public class EkDakaController : MonoBehaviour
         Sprite popDiamondSprite = Resources.Load(coinImagePath, typeof(Sprite)) as Sprite;
         popDiamondImage.sprite = popDiamondSprite;
 
-        RectTransform windowsTrans = diamond.GetComponent<RectTransform>();
         diamond.transform.SetParent(parentCanvas.transform, false);
 
         Animation anim = diamond.GetComponent<Animation>();

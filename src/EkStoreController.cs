@@ -162,8 +162,7 @@ public partial class EkStoreController : MonoBehaviour
             default:
                 break;
         }
-        Sprite demoSprite2 = Resources.Load(path, typeof(Sprite)) as Sprite;
-        imgs.sprite = demoSprite2;
+        imgs.sprite = Resources.Load(path, typeof(Sprite)) as Sprite;
         RectTransform rect = addObj.GetComponent<RectTransform>();
         //(1)指派父物体，如果不指定父物体,是放在canvas下面，如果指定parentCanvas,放在相应的目录，后面加上世界坐标参数false
         addObj.transform.SetParent(parentCanvas.transform, false);
