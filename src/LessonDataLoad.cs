@@ -57,7 +57,7 @@ public class LessonDataLoad : MonoBehaviour
     {
         EkPrefix.isBalloon = isOK;
 
-        GameObject balloonObject = (GameObject)Instantiate(balloon);
+        GameObject balloonObject = Instantiate(balloon);
         balloonObject.transform.SetParent(parentCanvas.transform, false);
     }
 
@@ -82,14 +82,11 @@ public class LessonDataLoad : MonoBehaviour
 
     public void resetLanguage(string acurrentStr)
     {
-        string[] tmpSourceArray = EkBookTitleView.getLessons(EkPrefix.currentSqliteName);
-
-        string tmpValue = EkPrefix.currentLanguageValues["Diamond_20"];
-        string tmpstr = tmpValue;
+        string priceText = EkPrefix.currentLanguageValues["Diamond_20"];
 
         // The lesson title is wrapped in a rich-text colour tag, so supportRichText must be on.
         string tmpLearnLevel = "<color=#e63e31>" + acurrentStr + "</color>";
-        string tmpReturnStr = string.Format(EkPrefix.currentLanguageValues["Lesson_3"], tmpLearnLevel, tmpstr);
+        string tmpReturnStr = string.Format(EkPrefix.currentLanguageValues["Lesson_3"], tmpLearnLevel, priceText);
         // The language strings hold a literal backslash-n, which is turned into a real line break
         // here.
         tmpReturnStr = tmpReturnStr.Replace("\\n", "\n");
@@ -116,7 +113,7 @@ public class LessonDataLoad : MonoBehaviour
     /// <param name="coin"></param>
     public void popDiamondAnimation(bool plus, int coin)
     {
-        GameObject imageObject = (GameObject)Instantiate(popDiamond);
+        GameObject imageObject = Instantiate(popDiamond);
         Image tmpImage = imageObject.GetComponent<Image>();
 
         string tmpStr = "diamonds/pop_p1@2x";
@@ -396,7 +393,7 @@ public class LessonDataLoad : MonoBehaviour
 
         float anchorArrowPosY = 0;
         float anchorArrowPosX = 0;
-        bool isMoveToVer = false;
+        bool isMovingRight = false;
         int xIndex = 1;
 
         Vector3 tmpPosVc3;
@@ -404,13 +401,13 @@ public class LessonDataLoad : MonoBehaviour
         string tmpLevelStr = "E1000";
         for (int i = 0; i < rowLength; i++)
         {
-            string item = tmpSourceArray[i];
+            string lessonEntry = tmpSourceArray[i];
             // The lesson entry is underscore-separated: [0] is the level number, [1] is the title
             // shown on the item, and [3] is the sub-level count (see getSubLevelCount). An entry
             // with fewer than two parts throws here.
-            string[] tmpItemParts = item.Split(new char[] { '_' });
+            string[] tmpItemParts = lessonEntry.Split(new char[] { '_' });
             // 克隆一个Item
-            GameObject tmpItemObject = (GameObject)Instantiate(this.item);
+            GameObject tmpItemObject = Instantiate(this.item);
             RectTransform tmpRectTransform = tmpItemObject.GetComponent<RectTransform>();
             tmpItemObject.transform.SetParent(container.transform, false);
             Text tmpItemText = tmpItemObject.transform.GetChild(0).GetComponent<Text>();
@@ -443,7 +440,7 @@ public class LessonDataLoad : MonoBehaviour
 
             // The raw entry is used as the name because buttonClick and lockbuttonClick parse the
             // level number and title back out of it.
-            tmpItemObject.name = item;
+            tmpItemObject.name = lessonEntry;
             Button buttonComponent = tmpItemObject.GetComponent<Button>();
             if (hasUnlock)
             {
@@ -457,7 +454,7 @@ public class LessonDataLoad : MonoBehaviour
 
             // The step follows the direction of the previous item: 160 while moving left and 180
             // while moving right.
-            if (isMoveToVer == true)
+            if (isMovingRight == true)
             {
                 anchorPosY -= 180f;
             }
@@ -470,11 +467,11 @@ public class LessonDataLoad : MonoBehaviour
             // two edges, which makes the zigzag path.
             if (xIndex == 2)
             {
-                isMoveToVer = false;
+                isMovingRight = false;
             }
             if (xIndex == 0)
             {
-                isMoveToVer = true;
+                isMovingRight = true;
             }
             // The first item ignores the step and sits half its height below the top.
             if (i == 0)
@@ -501,13 +498,13 @@ public class LessonDataLoad : MonoBehaviour
             // The last lesson gets no arrow after it.
             if (i != rowLength - 1)
             {
-                if (isMoveToVer)
+                if (isMovingRight)
                 {
-                    arrowObject = (GameObject)Instantiate(right);
+                    arrowObject = Instantiate(right);
                 }
                 else
                 {
-                    arrowObject = (GameObject)Instantiate(left);
+                    arrowObject = Instantiate(left);
                 }
 
                 arrowRectTransform = arrowObject.GetComponent<RectTransform>();
@@ -521,7 +518,7 @@ public class LessonDataLoad : MonoBehaviour
                 }
                 else if (xIndex == 1)
                 {
-                    if (isMoveToVer)
+                    if (isMovingRight)
                     {
                         anchorArrowPosX = -tmpRectTransform.rect.width - 39;
                     }
@@ -538,8 +535,7 @@ public class LessonDataLoad : MonoBehaviour
                 // The arrow sits 66 units below the item it leaves from. The x offsets differ per
                 // column and direction so the arrow lands between the two items.
                 anchorArrowPosY = anchorPosY - 66;
-                Vector3 tmpArrowPoxVc3 = new Vector3(anchorArrowPosX, anchorArrowPosY, 0f);
-                arrowObject.transform.localPosition = tmpArrowPoxVc3;
+                arrowObject.transform.localPosition = new Vector3(anchorArrowPosX, anchorArrowPosY, 0f);
 
                 //箭头的锚点
                 if (xIndex == 0)
@@ -549,7 +545,7 @@ public class LessonDataLoad : MonoBehaviour
                 }
                 else if (xIndex == 1)
                 {
-                    if (isMoveToVer)
+                    if (isMovingRight)
                     {
                         arrowRectTransform.anchorMin = new Vector2(1, 1);
                         arrowRectTransform.anchorMax = new Vector2(1, 1);
@@ -587,7 +583,7 @@ public class LessonDataLoad : MonoBehaviour
                 tmpRectTransform.anchorMax = new Vector2(1, 1);
             }
 
-            if (isMoveToVer)
+            if (isMovingRight)
             {
                 xIndex += 1;
             }
@@ -609,11 +605,11 @@ public class LessonDataLoad : MonoBehaviour
         string[] tmpNameArray = container.name.Split(new char[] { '_' });
 
         // This is the viewport height stored in Awake.
-        float tmpSHeight = float.Parse(tmpNameArray[1]);
+        float viewportHeight = float.Parse(tmpNameArray[1]);
 
         // Content taller than the viewport sets the scroll height. Otherwise the container is kept
         // at the viewport height so the list does not collapse.
-        if (Mathf.Abs(anchorPosY) > tmpSHeight)
+        if (Mathf.Abs(anchorPosY) > viewportHeight)
         {
             tmpContainerRectTransform.sizeDelta = new Vector2(0, Mathf.Abs(anchorPosY));
             // Half the (negative) height moves the container down by half its own size.
@@ -621,9 +617,8 @@ public class LessonDataLoad : MonoBehaviour
         }
         else
         {
-            float tmpIndent = tmpSHeight;
 
-            anchorPosY = -tmpIndent;
+            anchorPosY = -viewportHeight;
             tmpContainerRectTransform.sizeDelta = new Vector2(0, Mathf.Abs(anchorPosY));
             tmpContainerRectTransform.localPosition = new Vector3(0f, anchorPosY / 2, 0f);
         }
@@ -709,8 +704,8 @@ public class LessonDataLoad : MonoBehaviour
 
         for (int i = 0; i < tmpSourceArray.Length; i++)
         {
-            string item = tmpSourceArray[i];
-            string[] tmpItemParts = item.Split(new char[] { '_' });
+            string lessonEntry = tmpSourceArray[i];
+            string[] tmpItemParts = lessonEntry.Split(new char[] { '_' });
 
             string tmpLevelNO = tmpItemParts[0];
 
@@ -771,7 +766,7 @@ public class LessonDataLoad : MonoBehaviour
         Button closeButtonButton = popPanel.closeButton.GetComponent<Button>();
         closeButtonButton.onClick.AddListener(() => { closeButtonClick(popPanel.panelObject); });
 
-        GameObject popTitleObject = (GameObject)Instantiate(lessonSubTitleItem);
+        GameObject popTitleObject = Instantiate(lessonSubTitleItem);
         RectTransform popTitleRectTransform = popTitleObject.GetComponent<RectTransform>();
         popTitleObject.transform.SetParent(popPanel.panelObject.transform, false);
 
@@ -807,7 +802,7 @@ public class LessonDataLoad : MonoBehaviour
         for (int i = 0; i < maxCount; i++)
         {
 
-            GameObject itemObject = (GameObject)Instantiate(lessonSubItem);
+            GameObject itemObject = Instantiate(lessonSubItem);
             RectTransform tmpRectTransform = itemObject.GetComponent<RectTransform>();
             itemObject.transform.SetParent(popPanel.panelObject.transform, false);
 
@@ -822,8 +817,8 @@ public class LessonDataLoad : MonoBehaviour
             }
 
             Sprite learnLevelSprite = Resources.Load(unlevelImage, typeof(Sprite)) as Sprite;
-            Image itempOptionImage = itemObject.GetComponent<Image>();
-            itempOptionImage.sprite = learnLevelSprite;
+            Image itemImage = itemObject.GetComponent<Image>();
+            itemImage.sprite = learnLevelSprite;
 
             // Every fourth item starts a new row: x resets to the left margin and y drops by one
             // item height plus 10.
@@ -919,8 +914,8 @@ public class LessonDataLoad : MonoBehaviour
         // AddClip runs on every close. The Popout clip is then fetched by name and made the
         // default so Play() uses it.
         tmpPopAnimation.AddClip(popoutClip, "Popout");
-        AnimationClip tmpPopupAnimationClip = popPanel.panelObject.GetComponent<Animation>().GetClip("Popout");
-        tmpPopAnimation.clip = tmpPopupAnimationClip;
+        AnimationClip popoutAnimationClip = popPanel.panelObject.GetComponent<Animation>().GetClip("Popout");
+        tmpPopAnimation.clip = popoutAnimationClip;
         tmpPopAnimation.enabled = true;
         tmpPopAnimation.Play();
 
