@@ -37,7 +37,7 @@ public class wordAndSentenceInit : MonoBehaviour
         container.name = ContainerRect.rect.width+"_"+stretch.y;
         createWordOrSentenceScroll();
         resetMusic();
-        restTitle();
+        resetTitle();
     }
     public Vector2 getStretchObjectSize(GameObject stretchObject)
     {
@@ -52,27 +52,23 @@ public class wordAndSentenceInit : MonoBehaviour
         return result;
     }
     public void resetLanguage(string acurrentStr){
-        string[] lessonArrary;
-        lessonArrary = EkBookTitleView.getLessons(EkPrefix.currentSqliteName);
-
-        string gotString = EkPrefix.currentLanguageValues["Diamond_10"];
-        string lesson1 = gotString;
-        gotString = EkPrefix.currentLanguageValues["Diamond_199"];
+        string singlePriceText = EkPrefix.currentLanguageValues["Diamond_10"];
+        string allPriceText = EkPrefix.currentLanguageValues["Diamond_199"];
 
         // Format arguments are {0} for the 199 price text, {1} for the lesson number in red, and
         // {2} for the 10 price text.
-        string lesson2 = "<color=#e63e31>" +acurrentStr+"</color>";
-        string lesson3 = string.Format(EkPrefix.currentLanguageValues["Lesson_1"],gotString,lesson2,lesson1);
+        string coloredLessonNo = "<color=#e63e31>" +acurrentStr+"</color>";
+        string message = string.Format(EkPrefix.currentLanguageValues["Lesson_1"],allPriceText,coloredLessonNo,singlePriceText);
         // Turns a literal backslash-n in the localized text into a real line break.
-        lesson3 = lesson3.Replace("\\n","\n");
+        message = message.Replace("\\n","\n");
 
 
-        Text unlockalllesson_txt=purchaseText.GetComponent<Text>();
+        Text purchaseLabel=purchaseText.GetComponent<Text>();
 
-        unlockalllesson_txt.supportRichText=true;
-        unlockalllesson_txt.text = lesson3;
+        purchaseLabel.supportRichText=true;
+        purchaseLabel.text = message;
     }
-    public void restTitle(){
+    public void resetTitle(){
         string titleStr;
         titleStr="generalimage/level_title_1@2x";
         // Only menu page 162 uses title 1. Every other page uses title 2.
@@ -91,7 +87,7 @@ public class wordAndSentenceInit : MonoBehaviour
             }
 	}
     public void popDiamondAnimation(bool plus,int coin){
-        GameObject tmpObj = Instantiate(popDiamond) as GameObject;
+        GameObject tmpObj = Instantiate(popDiamond);
         Image tmpimg=tmpObj.GetComponent<Image>();
         string objStr="diamonds/pop_p1@2x";
         // A value not listed keeps the pop_p1 sprite. 10, 20, 33, 35, 50 and 300 always use the
@@ -174,11 +170,11 @@ public class wordAndSentenceInit : MonoBehaviour
 	{
         EkSoundController.Sound.Click();
 		// "appmusic" holds "1" for on and "2" for off. This toggles it and saves the new state.
-		string isMusicOnOff=PlayerPrefs.GetString("appmusic");
-		int state=Int32.Parse(isMusicOnOff);
-		string isMusicStr="generalimage/menusoundon@2x";
+		string musicValue=PlayerPrefs.GetString("appmusic");
+		int state=Int32.Parse(musicValue);
+		string musicIconPath="generalimage/menusoundon@2x";
 		if( state == 1 ){
-			isMusicStr="generalimage/menusoundoff@2x";
+			musicIconPath="generalimage/menusoundoff@2x";
 			EkMusicController.Music.MusicOFF();
 			state = 2;
 		}else{
@@ -188,22 +184,22 @@ public class wordAndSentenceInit : MonoBehaviour
 		
         Image bgmusicImg = bgmusic.GetComponent<Image>();
 
-        Sprite bgmusicSprite = (Resources.Load(isMusicStr, typeof(Sprite))) as Sprite;
+        Sprite bgmusicSprite = (Resources.Load(musicIconPath, typeof(Sprite))) as Sprite;
         bgmusicImg.sprite = bgmusicSprite;
 
 		PlayerPrefs.SetString("appmusic",state.ToString());
 		
 	}
 	public void resetMusic(){
-		string isMusicOnOff=PlayerPrefs.GetString("appmusic");
-		int state=Int32.Parse(isMusicOnOff);
-		string isMusicStr="generalimage/menusoundon@2x";
+		string musicValue=PlayerPrefs.GetString("appmusic");
+		int state=Int32.Parse(musicValue);
+		string musicIconPath="generalimage/menusoundon@2x";
 		// Any stored value other than 2 shows the sound-on icon.
 		if( state == 2 ){
-			isMusicStr="generalimage/menusoundoff@2x";
+			musicIconPath="generalimage/menusoundoff@2x";
 		}
 		Image bgmusicImg=bgmusic.GetComponent<Image>();
-        Sprite bgmusicSprite=(Resources.Load(isMusicStr, typeof(Sprite))) as Sprite;
+        Sprite bgmusicSprite=(Resources.Load(musicIconPath, typeof(Sprite))) as Sprite;
         bgmusicImg.sprite = bgmusicSprite;
 	}
     void OnApplicationPause(bool pauseStatus){
@@ -222,7 +218,7 @@ public class wordAndSentenceInit : MonoBehaviour
         string localstr=PlayerPrefs.GetString("lessonwordsentence");
 		string[] datalist=localstr.Split('_');
 		int section=1;
-		int moding=0;
+		int remainder=0;
 		// Index 1 of the '_'-separated value is used, except on page 562, which reads index 2. The
 		// value needs at least three parts there.
 		string lessonCount=datalist[1];
@@ -237,20 +233,20 @@ public class wordAndSentenceInit : MonoBehaviour
 		int numofLesson=Int32.Parse(lessonCount);
 
 		// Lessons are paged in sections of 99. With 250 lessons there are 3 sections (99, 99, 52),
-		// so section 3 gets alip = 52. With 198 lessons moding is 0, so every section keeps 99.
+		// so section 3 gets sectionLessonCount = 52. With 198 lessons remainder is 0, so each keeps 99.
 		// Under 100 lessons there is one section holding all of them.
-		int alip=99;
+		int sectionLessonCount=99;
 		if( numofLesson >= 100 ){
-			int sec=numofLesson/99;
-			moding=numofLesson-(sec*99);
-			if( moding > 0 ){
-				sec+=1;
+			int sectionCount=numofLesson/99;
+			remainder=numofLesson-(sectionCount*99);
+			if( remainder > 0 ){
+				sectionCount+=1;
 			}
-			if(section==sec && moding > 0){
-				alip=moding;
+			if(section==sectionCount && remainder > 0){
+				sectionLessonCount=remainder;
 			}
 		}else{
-			alip=numofLesson;
+			sectionLessonCount=numofLesson;
 		}
 
 		string btnPath="wordlevel/";
@@ -261,10 +257,10 @@ public class wordAndSentenceInit : MonoBehaviour
 		float containerWidth=ContainerRect.rect.width;
 		float addcontainerHeight=0;		
 		int i;
-		for(i=0;i<alip;i++){
+		for(i=0;i<sectionLessonCount;i++){
 			
 
-			GameObject tmp =  Instantiate(item) as GameObject;
+			GameObject tmp =  Instantiate(item);
 
             RectTransform itemRect=tmp.GetComponent<RectTransform>();
 			if( i == 0 ){
@@ -282,16 +278,16 @@ public class wordAndSentenceInit : MonoBehaviour
             // Lesson key is "E" + book + three-digit parentLevel + two-digit lesson number. Book
             // 2, level 163, lesson 7 gives "E216307". It is matched as a substring of the
             // comma-joined purchase and success lists.
-            string localStr="E"+EkPrefix.currentBook+String.Format("{0:000}",EkPrefix.parentLevel)+String.Format("{0:00}",(i+1));
+            string levelKey="E"+EkPrefix.currentBook+String.Format("{0:000}",EkPrefix.parentLevel)+String.Format("{0:00}",(i+1));
 
-            bool purchaseOrSuccessBool=purchaseLevelStr.Contains(localStr) || successLevelStr.Contains(localStr );
+            bool purchaseOrSuccessBool=purchaseLevelStr.Contains(levelKey) || successLevelStr.Contains(levelKey );
 			
 			if( purchaseOrSuccessBool ){
 				btnStr = btnPath +"levelbg"+(i+1)+"@2x";
 				// The first child stays active only on locked buttons. It is never re-shown, since
 				// unlocks only add keys.
-				GameObject tmpObj=tmp.transform.GetChild(0).transform.gameObject;
-				tmpObj.SetActive(false);
+				GameObject lockMark=tmp.transform.GetChild(0).gameObject;
+				lockMark.SetActive(false);
 			}
 			
 			Sprite normal = (Resources.Load(btnStr, typeof(Sprite))) as Sprite;
@@ -322,17 +318,17 @@ public class wordAndSentenceInit : MonoBehaviour
 		// Adds one more item height below the last row.
 		picy-=addcontainerHeight;
 
-        string[] p_name=container.name.Split('_');
-        float container_Height=float.Parse(p_name[1]);
+        string[] containerNameParts=container.name.Split('_');
+        float viewportHeight=float.Parse(containerNameParts[1]);
 
         // Content taller than the viewport grows the container to fit plus 20 px. Otherwise the
         // container is exactly the viewport height.
-        if(Mathf.Abs(picy) > container_Height){
+        if(Mathf.Abs(picy) > viewportHeight){
 		    picy-=20;
             ContainerRect.sizeDelta = new Vector2(0, Mathf.Abs(picy));
             ContainerRect.localPosition = new Vector3(0,(picy/2),0);   
         }else{  
-            picy=-container_Height;
+            picy=-viewportHeight;
             ContainerRect.sizeDelta = new Vector2(0, Mathf.Abs(picy));
              ContainerRect.localPosition = new Vector3(0,(picy/2),0);                           
         }
@@ -347,14 +343,14 @@ public class wordAndSentenceInit : MonoBehaviour
             
             string btnStr = btnPath+"locklevelbg"+(i+1)+"@2x";
 
-            string localStr="E"+EkPrefix.currentBook+String.Format("{0:000}",EkPrefix.parentLevel)+String.Format("{0:00}",(i+1));
+            string levelKey="E"+EkPrefix.currentBook+String.Format("{0:000}",EkPrefix.parentLevel)+String.Format("{0:00}",(i+1));
 
-            bool purchaseOrSuccessBool=purchaseLevelStr.Contains(localStr) || successLevelStr.Contains(localStr );
+            bool purchaseOrSuccessBool=purchaseLevelStr.Contains(levelKey) || successLevelStr.Contains(levelKey );
             
             if( purchaseOrSuccessBool ){
                 btnStr = btnPath +"levelbg"+(i+1)+"@2x";
-                GameObject tmpObj=tmp.transform.GetChild(0).transform.gameObject;
-                tmpObj.SetActive(false);
+                GameObject lockMark=tmp.transform.GetChild(0).gameObject;
+                lockMark.SetActive(false);
             }
             
             Sprite normal = (Resources.Load(btnStr, typeof(Sprite))) as Sprite;
@@ -403,9 +399,7 @@ public class wordAndSentenceInit : MonoBehaviour
         // table 11 instead of 10.
         parentIndex = section*99+indexClick;
 
-        string localIndexStr="E"+EkPrefix.currentBook+String.Format("{0:000}",EkPrefix.parentLevel)+String.Format("{0:00}",EkPrefix.subLevel);
-        
-        EkPrefix.currentLevel = localIndexStr;
+        EkPrefix.currentLevel = "E"+EkPrefix.currentBook+String.Format("{0:000}",EkPrefix.parentLevel)+String.Format("{0:00}",EkPrefix.subLevel);
         
         EkPrefix.currentLessonOrLevelArray = EkSqliteController.sqliteController.InitSqliteLesson(EkPrefix.currentSqliteName,
                                                                                              table,parentIndex);
