@@ -165,13 +165,13 @@ public class AlphabetInit : MonoBehaviour
 		float moveY = 0;
 
 		for (int i = 0; i < count; i++) {
-			GameObject eidtOpenMenu = (GameObject)Instantiate(item);
-			RectTransform scrollPerRect = eidtOpenMenu.GetComponent<RectTransform>();
-			eidtOpenMenu.transform.SetParent(container.transform, false);
+			GameObject bgPanel = Instantiate(item);
+			RectTransform scrollPerRect = bgPanel.GetComponent<RectTransform>();
+			bgPanel.transform.SetParent(container.transform, false);
 			////bg image
 			string imagePath =  mainImagePath +"en_alphabet_bg_"+(i+1);
 			Sprite bundleImg = Resources.Load(imagePath, typeof(Sprite)) as  Sprite;
-			Image m_Image = eidtOpenMenu.GetComponent<Image>();
+			Image m_Image = bgPanel.GetComponent<Image>();
 			m_Image.sprite = bundleImg; 
 			m_Image.SetNativeSize();
 
@@ -187,7 +187,7 @@ public class AlphabetInit : MonoBehaviour
 			moveY -= height1/2;
 			float posX = 0;
 			Vector3 localPosition = new Vector3(posX, moveY,0);
-			eidtOpenMenu.transform.localPosition = localPosition;
+			bgPanel.transform.localPosition = localPosition;
 			scrollPerRect.sizeDelta = new Vector2(container.GetComponent<RectTransform>().rect.width, height1);
 			scrollPerRect.anchorMin = new Vector2(0.5f,1); 
 			scrollPerRect.anchorMax = new Vector2(0.5f,1); 
@@ -195,37 +195,37 @@ public class AlphabetInit : MonoBehaviour
 			if (i == 0) {
 				// Six buttons per row, and the 35 covers five 7-unit gaps. A 755-wide container
 				// gives 120-unit buttons, a 127 step and five rows for 26 letters.
-				float start_x = (container.GetComponent<RectTransform>().rect.width - 35)/6;
-				float posPlusX = start_x/2;
+				float buttonSize = (container.GetComponent<RectTransform>().rect.width - 35)/6;
+				float posPlusX = buttonSize/2;
 				float posY = 0;
-				posY -= start_x/2;
+				posY -= buttonSize/2;
 				for (int j = 0; j<26; j++) {
 					if (j %6 == 0 && j!=0) {
-						posPlusX = start_x/2;
-						posY -= (start_x+5);
+						posPlusX = buttonSize/2;
+						posY -= (buttonSize+5);
 					}
-					GameObject fullEidtOpenMenu = (GameObject)Instantiate(buttonItem);
-					RectTransform fullScrollPerRect = fullEidtOpenMenu.GetComponent<RectTransform>();
-					fullEidtOpenMenu.transform.SetParent(eidtOpenMenu.transform, false);
-					fullEidtOpenMenu.transform.localPosition = new Vector3(posPlusX,posY,0);
+					GameObject soundButton = Instantiate(buttonItem);
+					RectTransform fullScrollPerRect = soundButton.GetComponent<RectTransform>();
+					soundButton.transform.SetParent(bgPanel.transform, false);
+					soundButton.transform.localPosition = new Vector3(posPlusX,posY,0);
 	
-					fullScrollPerRect.sizeDelta = new Vector2(start_x,start_x);
+					fullScrollPerRect.sizeDelta = new Vector2(buttonSize,buttonSize);
 					fullScrollPerRect.anchorMin = new Vector2(0,1); 
 					fullScrollPerRect.anchorMax = new Vector2(0,1); 
 					
 					////Add Listener				
-					posPlusX+=(start_x+7);
+					posPlusX+=(buttonSize+7);
 				
 					// The button name is the clip file name. playAudio reads it back, so renaming
 					// the button changes which clip plays.
 					string mp3Str1 = "ek_alphabet_2017EM_" + string.Format("{0:00}", (j+1)) + ".mp3";
-					fullEidtOpenMenu.name = mp3Str1;
+					soundButton.name = mp3Str1;
 					if (mp3Str1.Length > 0) {
 						mp3List.Add (mp3Str1);
 					}
-					Button testBtn = fullEidtOpenMenu.GetComponent<Button> ();
+					Button testBtn = soundButton.GetComponent<Button> ();
 					testBtn.onClick.AddListener(delegate() {
-						this.alphabetClick(fullEidtOpenMenu);
+						this.alphabetClick(soundButton);
 					});
 					
 				}
@@ -234,35 +234,35 @@ public class AlphabetInit : MonoBehaviour
 			if (i == 1) {
 				// Ten buttons per row, and the 40 covers nine 4-unit gaps plus 2 units each side.
 				// A 440-wide container gives 40-unit buttons, a 44 step and four rows.
-				float start_x = (container.GetComponent<RectTransform>().rect.width - 40)/10;
-				float posPlusX = start_x/2 +2;  
+				float buttonSize = (container.GetComponent<RectTransform>().rect.width - 40)/10;
+				float posPlusX = buttonSize/2 +2;  
 				float posY = 0;
-				posY -= start_x/2+45;
+				posY -= buttonSize/2+45;
 				for (int j = 0; j<40; j++) {
 					if (j %10 == 0 && j!=0) {
-						posPlusX = start_x/2 +2;  
-						posY -= (start_x +4);
+						posPlusX = buttonSize/2 +2;  
+						posY -= (buttonSize +4);
 					}
-					GameObject fullEidtOpenMenu = (GameObject)Instantiate(buttonItem);
-					RectTransform fullScrollPerRect = fullEidtOpenMenu.GetComponent<RectTransform>();
-					fullEidtOpenMenu.transform.SetParent(eidtOpenMenu.transform, false);
-					fullEidtOpenMenu.transform.localPosition = new Vector3(posPlusX,posY,0);
+					GameObject soundButton = Instantiate(buttonItem);
+					RectTransform fullScrollPerRect = soundButton.GetComponent<RectTransform>();
+					soundButton.transform.SetParent(bgPanel.transform, false);
+					soundButton.transform.localPosition = new Vector3(posPlusX,posY,0);
 					
-					fullScrollPerRect.sizeDelta = new Vector2(start_x,start_x);
+					fullScrollPerRect.sizeDelta = new Vector2(buttonSize,buttonSize);
 					fullScrollPerRect.anchorMin = new Vector2(0,1); 
 					fullScrollPerRect.anchorMax = new Vector2(0,1); 
 					
 					////Add Listener				
-					posPlusX+=(start_x+4);
+					posPlusX+=(buttonSize+4);
 					
 					string mp3Str1 = "ek_alphabet_2017EM_ep" + (j+1)+ ".mp3";
-					fullEidtOpenMenu.name = mp3Str1;
+					soundButton.name = mp3Str1;
 					if (mp3Str1.Length > 0) {
 						mp3List.Add (mp3Str1);
 					}
-					Button testBtn = fullEidtOpenMenu.GetComponent<Button> ();
+					Button testBtn = soundButton.GetComponent<Button> ();
 					testBtn.onClick.AddListener(delegate() {
-						this.alphabetClick(fullEidtOpenMenu);
+						this.alphabetClick(soundButton);
 					});
 
 				}
