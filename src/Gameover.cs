@@ -67,7 +67,7 @@ public class Gameover : MonoBehaviour {
     public void showBalloon(bool isOK = false)
     {
         EkPrefix.isBalloon = isOK;
-        GameObject go = Instantiate(balloon) as GameObject;
+        GameObject go = Instantiate(balloon);
         go.transform.SetParent(parentCanvas.transform, false);
     }
 
@@ -104,7 +104,7 @@ public class Gameover : MonoBehaviour {
 
     public void popDiamondAnimation(bool plus, int coin)
     {
-        GameObject go = Instantiate(popDiamond) as GameObject;
+        GameObject go = Instantiate(popDiamond);
         Image buttonImage = go.GetComponent<Image>();
         string imageName = "diamonds/pop_p1@2x";
         // Any amount without its own case keeps the pop_p1 image, so the popup may not match the
@@ -376,7 +376,7 @@ public class Gameover : MonoBehaviour {
             subLevel = 0;
         }
 
-        GameObject levelTitleGO = Instantiate(gameoverlevelItem) as GameObject;
+        GameObject levelTitleGO = Instantiate(gameoverlevelItem);
         RectTransform levelTitleGORT = levelTitleGO.GetComponent<RectTransform>();
         levelTitleGO.transform.SetParent(levelbox.transform, false);
         Image levelTitleButtonImage = levelTitleGO.GetComponent<Image>();
@@ -396,7 +396,7 @@ public class Gameover : MonoBehaviour {
         if ( is2Level == true)
         {
             string lastLessionOneString = "gameover_level/gameover_level_last@2x";
-            lastLessionOneGO = Instantiate(gameoverlevelItem) as GameObject;
+            lastLessionOneGO = Instantiate(gameoverlevelItem);
             lastLessionOneRT = lastLessionOneGO.GetComponent<RectTransform>();
             lastLessionOneGO.transform.SetParent(levelbox.transform, false);
 
@@ -426,7 +426,7 @@ public class Gameover : MonoBehaviour {
                 int tempInt = Int32.Parse(temp);
                 string scoreImageString = getScoreAndTimeImage(false, tempInt);
 
-                GameObject levelGO = Instantiate(gameoverlevelItem) as GameObject;
+                GameObject levelGO = Instantiate(gameoverlevelItem);
                 RectTransform levelGORT = levelGO.GetComponent<RectTransform>();
                 levelGO.transform.SetParent(levelbox.transform, false);
                 Image levelButtonImage = levelGO.GetComponent<Image>();
@@ -492,7 +492,7 @@ public class Gameover : MonoBehaviour {
                 int tempInt = Int32.Parse(temp);
                 string scoreImageString = getScoreAndTimeImage(false, tempInt);
 
-                GameObject scoreGO = Instantiate(scoreItem) as GameObject;
+                GameObject scoreGO = Instantiate(scoreItem);
                 RectTransform scoreGORT = scoreGO.GetComponent<RectTransform>();
                 scoreGO.transform.SetParent(scorebox.transform, false);
                 Image scoreButtonImage = scoreGO.GetComponent<Image>();
@@ -532,7 +532,7 @@ public class Gameover : MonoBehaviour {
 
         //struct writetime
         string writetimeImage = "gameover_score/gameover_time_middle@2x";
-        GameObject titlenodeGO = Instantiate(timeItem) as GameObject;
+        GameObject titlenodeGO = Instantiate(timeItem);
         RectTransform titlenodeGORT = titlenodeGO.GetComponent<RectTransform>();
         titlenodeGO.transform.SetParent(timebox.transform, false);
         Image titlenodeNodeButtonImage = titlenodeGO.GetComponent<Image>();
@@ -584,7 +584,7 @@ public class Gameover : MonoBehaviour {
                 int tempInt = Int32.Parse(temp);
                 string scoreImageString = getScoreAndTimeImage(true, tempInt);
 
-                GameObject timeGO = Instantiate(timeItem) as GameObject;
+                GameObject timeGO = Instantiate(timeItem);
                 RectTransform timeGORT = timeGO.GetComponent<RectTransform>();
                 timeGO.transform.SetParent(timebox.transform, false);
                 Image timeButtonImage = timeGO.GetComponent<Image>();
@@ -849,7 +849,7 @@ public class Gameover : MonoBehaviour {
 
     public void popFruit()
     {
-        GameObject fruitgo = Instantiate(fruit) as GameObject;
+        GameObject fruitgo = Instantiate(fruit);
         RectTransform fruitgort = fruitgo.GetComponent<RectTransform>();
 
         // The fruit takes the fade overlay's sibling index, which pushes the fade one place up.
@@ -942,7 +942,7 @@ public class Gameover : MonoBehaviour {
 
     public void IceCrash(GameObject parentobject, Vector2 pos)
     {
-        GameObject titlenode = Instantiate(icecrash) as GameObject;
+        GameObject titlenode = Instantiate(icecrash);
         RectTransform titlenodeRT = titlenode.GetComponent<RectTransform>();
 
         // Anchors must match the fruit node's anchors, or the passed anchoredPosition would put

@@ -108,14 +108,14 @@ public class browserInit : MonoBehaviour
 		
 		if(mp3List != null && mp3List.Count > 0){
 			for(int loop = 0; loop < mp3List.Count;loop++){
-				string tmpMP3 = (string)this.mp3List[loop];
+				string tmpMP3 = this.mp3List[loop];
 				this.processMP3(tmpMP3,null);		
 			}
 		}
 		
 		if(imageList != null && imageList.Count > 0){
 			for(int loop = 0; loop < imageList.Count;loop++){
-				string tmpPicture = (string)this.imageList[loop];
+				string tmpPicture = this.imageList[loop];
 				this.processPicture(tmpPicture,null);		
 			}
 		}
@@ -206,7 +206,7 @@ public class browserInit : MonoBehaviour
 			tmpSubLevel = 0;
 		}
 
-		GameObject itemTitle = GameObject.Instantiate(startlevelItem) as GameObject;
+		GameObject itemTitle = GameObject.Instantiate(startlevelItem);
 		RectTransform itemTitleRT = itemTitle.GetComponent<RectTransform>();
 		itemTitle.transform.SetParent(levelbox.transform, false);		
 		itemTitleRT.localScale = new Vector3(tmpScale,tmpScale,1);		
@@ -230,7 +230,7 @@ public class browserInit : MonoBehaviour
 		if(tmpIsSpeBool){
 			string tmpTitle2SpriteName = "start_titlelevel2/start_titlelevel_last@2x";
 			
-			itemTitle_2 = GameObject.Instantiate(startlevelItem) as GameObject;
+			itemTitle_2 = GameObject.Instantiate(startlevelItem);
 			itemTitleRT_2 = itemTitle_2.GetComponent<RectTransform>();
 			itemTitle_2.transform.SetParent(levelbox.transform, false);		
 			itemTitleRT_2.localScale = new Vector3(tmpScale,tmpScale,1);
@@ -264,7 +264,7 @@ public class browserInit : MonoBehaviour
 
                 string tmpImage = getStartTitleLevelImage(sindex);
 
-                GameObject itemObj = GameObject.Instantiate(startlevelItem) as GameObject;
+                GameObject itemObj = GameObject.Instantiate(startlevelItem);
 
 				RectTransform itemRT = itemObj.GetComponent<RectTransform>();
 
@@ -535,7 +535,7 @@ public class browserInit : MonoBehaviour
 
 
 			// browser title
-			GameObject tmpTitle = GameObject.Instantiate(browsertitle) as GameObject;
+			GameObject tmpTitle = GameObject.Instantiate(browsertitle);
 
             RectTransform tmpRt = tmpTitle.GetComponent<RectTransform>();
 
@@ -564,7 +564,7 @@ public class browserInit : MonoBehaviour
 			
 
 			// browser content
-			GameObject tmpContent = GameObject.Instantiate(browsercontent) as GameObject;
+			GameObject tmpContent = GameObject.Instantiate(browsercontent);
 
             RectTransform tmpRtContent = tmpContent.GetComponent<RectTransform>();
 
@@ -993,7 +993,7 @@ public class browserInit : MonoBehaviour
             if (imageStr.Length> 0 && tmpIsContainBool)
             {
 
-                GameObject tmpDetailImageObj = GameObject.Instantiate(detailimageItem) as GameObject;
+                GameObject tmpDetailImageObj = GameObject.Instantiate(detailimageItem);
 
                 RectTransform tmpRt = tmpDetailImageObj.GetComponent<RectTransform>();
 
@@ -1023,7 +1023,7 @@ public class browserInit : MonoBehaviour
             }
 
 
-            GameObject tmpDetailText = GameObject.Instantiate(detailtext) as GameObject;
+            GameObject tmpDetailText = GameObject.Instantiate(detailtext);
 
             RectTransform tmpRtText = tmpDetailText.GetComponent<RectTransform>();
 
@@ -1048,7 +1048,7 @@ public class browserInit : MonoBehaviour
 
             tmpsizeDeltaY -= (tmpsizeDeltaYText / 2);
 
-            GameObject tmpDetailText2 = GameObject.Instantiate(detailtext) as GameObject;
+            GameObject tmpDetailText2 = GameObject.Instantiate(detailtext);
 
             RectTransform tmpRtText2 = tmpDetailText2.GetComponent<RectTransform>();
 
