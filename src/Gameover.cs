@@ -172,7 +172,6 @@ public class Gameover : MonoBehaviour {
         }
         Sprite sprite = Resources.Load(imageName, typeof(Sprite)) as Sprite;
         buttonImage.sprite = sprite;
-        RectTransform rectGo = go.GetComponent<RectTransform>();
         go.transform.SetParent(parentCanvas.transform, false);
 
         
@@ -404,8 +403,7 @@ public class Gameover : MonoBehaviour {
             // 0.8 in the centring sums.
             lastLessionOneRT.localScale = new Vector3(0.8f, 0.8f, 1f);
 
-            Vector3 tempVector3 = new Vector3(0f, 0f, 0f);
-            lastLessionOneRT.localPosition = tempVector3;
+            lastLessionOneRT.localPosition = new Vector3(0f, 0f, 0f);
 
             Image lastLessionOneImage = lastLessionOneGO.GetComponent<Image>();
             Sprite lastLessionOneSprite = Resources.Load(lastLessionOneString, typeof(Sprite)) as Sprite;
@@ -447,16 +445,14 @@ public class Gameover : MonoBehaviour {
                     //放置第一个
                     xPosition = xPosition + levelTitleGORT.rect.width * 0.8f / 2;
 
-                    Vector3 tempVector3 = new Vector3(xPosition, 0f, 0f);
                     levelTitleGORT.localScale = new Vector3(0.8f, 0.8f, 1f);
-                    levelTitleGORT.localPosition = tempVector3;
+                    levelTitleGORT.localPosition = new Vector3(xPosition, 0f, 0f);
                     xPosition = xPosition + levelTitleGORT.rect.width * 0.8f / 2 + 10;
                 }
 
                 //放置后面
                 xPosition = xPosition + levelGORT.rect.width / 2 - 9;
-                Vector3 tempVector4 = new Vector3(xPosition, -5f, 0f);
-                levelGORT.localPosition = tempVector4;
+                levelGORT.localPosition = new Vector3(xPosition, -5f, 0f);
                 xPosition = xPosition + levelGORT.rect.width / 2 - 9;
 
 
@@ -464,8 +460,7 @@ public class Gameover : MonoBehaviour {
                 {
                     xPosition = xPosition + lastLessionOneRT.rect.width * 0.8f / 2 + 10;
 
-                    Vector3 tempVector3 = new Vector3(xPosition, 0f, 0f);
-                    lastLessionOneRT.localPosition = tempVector3;
+                    lastLessionOneRT.localPosition = new Vector3(xPosition, 0f, 0f);
                 }
 
             }
@@ -507,8 +502,7 @@ public class Gameover : MonoBehaviour {
                 }
 
                 xPosition = xPosition + scoreGORT.rect.width / 2 - 9;
-                Vector3 tempVector4 = new Vector3(xPosition, 0f, 0f);
-                scoreGORT.localPosition = tempVector4;
+                scoreGORT.localPosition = new Vector3(xPosition, 0f, 0f);
 
                 xPosition = xPosition + scoreGORT.rect.width / 2 - 9;
             }
@@ -574,8 +568,7 @@ public class Gameover : MonoBehaviour {
                 {
                     isNextFirst = false;
                     xPosition = xPosition + titlenodeGORT.rect.width / 2 - 10;
-                    Vector3 tempVector4 = new Vector3(xPosition, 0f, 0f);
-                    titlenodeGORT.localPosition = tempVector4;
+                    titlenodeGORT.localPosition = new Vector3(xPosition, 0f, 0f);
 
                     xPosition = xPosition + titlenodeGORT.rect.width / 2 - 10;
                 }
@@ -598,8 +591,7 @@ public class Gameover : MonoBehaviour {
                     xPosition = xPosition - count * (timeGORT.rect.width - 24) / 2 - titlenodeGORT.rect.width / 2 + 10;
                 }
                 xPosition = xPosition + timeGORT.rect.width / 2 - 12;
-                Vector3 tempVector3 = new Vector3(xPosition, 0f, 0f);
-                timeGORT.localPosition = tempVector3;
+                timeGORT.localPosition = new Vector3(xPosition, 0f, 0f);
 
                 xPosition = xPosition + timeGORT.rect.width / 2 - 12;
             }
@@ -669,9 +661,7 @@ public class Gameover : MonoBehaviour {
 
         // The multiplication and division are done in int before the result becomes float. On a
         // 1080x2340 screen this gives 2340 on a 1080-wide reference.
-        float theRealHeight = Screen.height * definetHeight / Screen.width;
-
-        return theRealHeight;
+        return Screen.height * definetHeight / Screen.width;
 
     }
 
@@ -850,7 +840,6 @@ public class Gameover : MonoBehaviour {
     public void popFruit()
     {
         GameObject fruitgo = Instantiate(fruit);
-        RectTransform fruitgort = fruitgo.GetComponent<RectTransform>();
 
         // The fruit takes the fade overlay's sibling index, which pushes the fade one place up.
         // The fruit therefore draws beneath the overlay and cannot be tapped while a popup is
@@ -998,7 +987,6 @@ public class Gameover : MonoBehaviour {
 
             yield return new WaitForSeconds(0.05f);
         }
-        string imagePath = screenShotPath;
         string title = "Share";
 
         string content = "小学英语消消乐 学英语 教材配套游戏 \n\n 小学英语消消乐APP,包含小学人教版、北师大版、上海版、外研版、广州版、译林版等30多种版本，近400本的英语教材，同步教材单词列表。\n";
@@ -1031,7 +1019,7 @@ public class Gameover : MonoBehaviour {
         content =  content + "\n" + urlStr;
 
 
-        EkShareController.processShare(title, imagePath, urlStr, content, 300);
+        EkShareController.processShare(title, screenShotPath, urlStr, content, 300);
     }
 
 

@@ -521,8 +521,7 @@ public class browserInit : MonoBehaviour
 				
 				// When the headword contains '|', its compact part is replaced by the prompt text
 				// before display.
-				bool tmpCheckContainsBool = tmpa.Contains("|");
-				if(tmpCheckContainsBool){
+				if(tmpa.Contains("|")){
 					tmpa = tmpa.Replace(tmpCompact,tmpPrompt);
 				}
 				
@@ -579,9 +578,7 @@ public class browserInit : MonoBehaviour
 			
             // The content height is the text's preferred height plus 60 units of padding, so long
             // meanings expand their row.
-            float tmpContentHightV2 = (tmpDemoContentText.preferredHeight) + 60;
-
-            float tmpSizeDeltaYContent =  tmpContentHightV2;
+            float tmpSizeDeltaYContent = tmpDemoContentText.preferredHeight + 60;
 
             tmpb -= tmpSizeDeltaYContent / 2;
 
@@ -968,8 +965,7 @@ public class browserInit : MonoBehaviour
 				string tmpPrompt = EkWordManager.getPrompt(item);
 				string tmpCompact = EkWordManager.getCompact(item);						
 				
-				bool tmpCheckContainsBool = tmpa.Contains("|");
-				if(tmpCheckContainsBool){
+				if(tmpa.Contains("|")){
 					tmpTitle = tmpa.Replace(tmpCompact,tmpPrompt);
 				}
                 
@@ -1012,9 +1008,7 @@ public class browserInit : MonoBehaviour
 
                 tmpsizeDeltaY -= (tmpsizeDeltaYImage / 2 + 20);
 
-                string picUrl = imageStr;
-
-                processPicture(picUrl, tmpDetailImageObj);
+                processPicture(imageStr, tmpDetailImageObj);
             }
             else
             {
@@ -1250,9 +1244,7 @@ public class browserInit : MonoBehaviour
             return;
         }
 
-        string url = tmpAudioBtn.name;
-
-        this.processMP3(url, audioObject);
+        this.processMP3(tmpAudioBtn.name, audioObject);
     }
 
     private void processMP3(string mp3Str, GameObject audioObject)
@@ -1340,8 +1332,6 @@ public class browserInit : MonoBehaviour
         // played.
         if (audioObject != null)
         {
-            string filePath = "downloadfile/" + EkPrefix.getUrlHash(url);
-
             AudioClip audio = www.GetAudioClip();
 
             AudioSource source = audioObject.GetComponent<AudioSource>();
@@ -1366,8 +1356,6 @@ public class browserInit : MonoBehaviour
 
         if (audioObject != null)
         {
-            string sourcesUrl = "downloadfile/" + EkPrefix.getUrlHash(url);
-
             AudioClip audio = www.GetAudioClip();
 
             AudioSource source = audioObject.GetComponent<AudioSource>();
