@@ -93,11 +93,11 @@ public class browserInit : MonoBehaviour
 	
 	public void receiverInterstitial(string theresultStr){			
 
-		string tmpOKStrsAD = PlayerPrefs.GetString("interstitialadsuccess");
+		string adResults = PlayerPrefs.GetString("interstitialadsuccess");
 
-		tmpOKStrsAD = tmpOKStrsAD + "_" + theresultStr;
+		adResults = adResults + "_" + theresultStr;
 
-		PlayerPrefs.SetString("interstitialadsuccess",tmpOKStrsAD);		
+		PlayerPrefs.SetString("interstitialadsuccess",adResults);		
 				
 		return;
 	}
@@ -260,9 +260,9 @@ public class browserInit : MonoBehaviour
             {
                 string item = arr[loop].ToString();
 
-                int sindex = int.Parse(item);
+                int digit = int.Parse(item);
 
-                string tmpImage = getStartTitleLevelImage(sindex);
+                string tmpImage = getStartTitleLevelImage(digit);
 
                 GameObject itemObj = GameObject.Instantiate(startlevelItem);
 
@@ -671,8 +671,8 @@ public class browserInit : MonoBehaviour
 
         }
 		
-		string[] rect=container.name.Split(new char[] { '_'});
-		float containerHeight = float.Parse(rect[1]);
+		string[] sizeParts=container.name.Split(new char[] { '_'});
+		float containerHeight = float.Parse(sizeParts[1]);
 		// The content area is never shorter than the visible container: it grows to the rows'
 		// height plus 20 units, or else stays at the container's height. Half of that height is
 		// used as the offset because the container is positioned by its centre.
@@ -843,7 +843,7 @@ public class browserInit : MonoBehaviour
             string tmpTitle = tmpa;
             int correctNumber = item.ZCORRECTNUMBER;
             
-            bool tmpIsContainBool = true;
+            bool showImage = true;
             
             if(EkPrefix.currentMenuPage == EkPrefix.ALPHABET_PAGE){
                 
@@ -886,7 +886,7 @@ public class browserInit : MonoBehaviour
                 
                 // When a word's ZCORRECTNUMBER is 11, its picture is not shown in the popup.
                 if(correctNumber == 11){
-                    tmpIsContainBool = false;
+                    showImage = false;
                 }
                  mp3Str = EkWordManager.getMP3(item);
 				 imageStr = EkWordManager.getImage(item);
@@ -986,7 +986,7 @@ public class browserInit : MonoBehaviour
             detailaudio.name = mp3Str;
 
 
-            if (imageStr.Length> 0 && tmpIsContainBool)
+            if (imageStr.Length> 0 && showImage)
             {
 
                 GameObject tmpDetailImageObj = GameObject.Instantiate(detailimageItem);
@@ -1080,8 +1080,8 @@ public class browserInit : MonoBehaviour
 
         }
 
-        string[] rect = detailcontainer.name.Split(new char[] { '_' });
-        float containerHeight = float.Parse(rect[1]);
+        string[] sizeParts = detailcontainer.name.Split(new char[] { '_' });
+        float containerHeight = float.Parse(sizeParts[1]);
         if (Mathf.Abs(tmpsizeDeltaY) > containerHeight)
         {
             tmpsizeDeltaY -= 20;
@@ -1196,9 +1196,9 @@ public class browserInit : MonoBehaviour
             tmpSpriteName = "browser/favorite_select@2x";
         }
 		
-        Image musicImage = sender.GetComponent<Image>();
+        Image favoriteImage = sender.GetComponent<Image>();
         Sprite newSprite = Resources.Load(tmpSpriteName, typeof(Sprite)) as Sprite;
-        musicImage.sprite = newSprite;
+        favoriteImage.sprite = newSprite;
 	}
 	
     public void processFavorite(GameObject favoriteObject)
@@ -1220,13 +1220,13 @@ public class browserInit : MonoBehaviour
         }
         else
         {
-            string emptyStr = "|" + tmpFavoriteStr;
-            favoriteWordListStr = favoriteWordListStr.Replace(emptyStr, string.Empty);
+            string storedEntry = "|" + tmpFavoriteStr;
+            favoriteWordListStr = favoriteWordListStr.Replace(storedEntry, string.Empty);
         }
         
-        Image musicImage = favoriteObject.GetComponent<Image>();
+        Image favoriteImage = favoriteObject.GetComponent<Image>();
         Sprite newSprite = Resources.Load(tmpSpriteName, typeof(Sprite)) as Sprite;
-        musicImage.sprite = newSprite;
+        favoriteImage.sprite = newSprite;
         
         PlayerPrefs.SetString("favoritewords", favoriteWordListStr);
 
