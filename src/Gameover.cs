@@ -224,11 +224,11 @@ public class Gameover : MonoBehaviour {
             // and processShareStatus all read it later.
             coin = UnityEngine.Random.Range(10, 35);
 
-            Text textStr = shareText.GetComponent<Text>();
-            textStr.text = "太棒了！快去微信、微博分享可获得"+coin+"宝石哦！！";
+            Text shareTextLabel = shareText.GetComponent<Text>();
+            shareTextLabel.text = "太棒了！快去微信、微博分享可获得"+coin+"宝石哦！！";
             fade.SetActive(true);
             // The fade overlay must block raycasts while the share box is open, so taps do not
-            // reach the buttons behind it. waitForStoreFinish turns this off again.
+            // reach the buttons behind it. waitForCloseFinish turns this off again.
             fade.GetComponent<CanvasGroup>().blocksRaycasts = true;
             Animation anim = shareBox.GetComponent<Animation>();
             AnimationClip clip = shareBox.GetComponent<Animation>().GetClip("Poptop");
@@ -258,14 +258,14 @@ public class Gameover : MonoBehaviour {
         anim.clip = clip;
         anim.enabled = true;
         anim.Play();
-        StartCoroutine(waitForStoreFinish(anim, sender));
+        StartCoroutine(waitForCloseFinish(anim, sender));
     }
 
     /// <summary>
     /// Waits until the "Poptopout" clip finishes before hiding the box and releasing the fade, so
     /// the close animation is visible.
     /// </summary>
-    IEnumerator waitForStoreFinish(Animation anim, GameObject closeObject)
+    IEnumerator waitForCloseFinish(Animation anim, GameObject closeObject)
     {
         while (anim.isPlaying)
         {
@@ -422,13 +422,13 @@ public class Gameover : MonoBehaviour {
             {
                 string temp = realIndexArray[i].ToString();
                 int tempInt = Int32.Parse(temp);
-                string scoreImageString = getScoreAndTimeImage(false, tempInt);
+                string digitImageString = getScoreAndTimeImage(false, tempInt);
 
                 GameObject levelGO = Instantiate(gameoverlevelItem);
                 RectTransform levelGORT = levelGO.GetComponent<RectTransform>();
                 levelGO.transform.SetParent(levelbox.transform, false);
                 Image levelButtonImage = levelGO.GetComponent<Image>();
-                Sprite sprite = Resources.Load(scoreImageString, typeof(Sprite)) as Sprite;
+                Sprite sprite = Resources.Load(digitImageString, typeof(Sprite)) as Sprite;
                 levelButtonImage.sprite = sprite;
 
                 // Placement runs only once the first digit exists, because its rect width is
@@ -575,13 +575,13 @@ public class Gameover : MonoBehaviour {
 
 
                 int tempInt = Int32.Parse(temp);
-                string scoreImageString = getScoreAndTimeImage(true, tempInt);
+                string digitImageString = getScoreAndTimeImage(true, tempInt);
 
                 GameObject timeGO = Instantiate(timeItem);
                 RectTransform timeGORT = timeGO.GetComponent<RectTransform>();
                 timeGO.transform.SetParent(timebox.transform, false);
                 Image timeButtonImage = timeGO.GetComponent<Image>();
-                Sprite sprite = Resources.Load(scoreImageString, typeof(Sprite)) as Sprite;
+                Sprite sprite = Resources.Load(digitImageString, typeof(Sprite)) as Sprite;
                 timeButtonImage.sprite = sprite;
 
                 if (i == 0)
@@ -655,19 +655,19 @@ public class Gameover : MonoBehaviour {
 
 
 
-    public float getRealHeigt()
+    public float getRealHeight()
     {
-        int definetHeight = 1080;
+        int referenceWidth = 1080;
 
         // The multiplication and division are done in int before the result becomes float. On a
         // 1080x2340 screen this gives 2340 on a 1080-wide reference.
-        return Screen.height * definetHeight / Screen.width;
+        return Screen.height * referenceWidth / Screen.width;
 
     }
 
     public void resetLayout()
     {
-        float realheight = getRealHeigt();
+        float realheight = getRealHeight();
 
         RectTransform firstTrans = first.GetComponent<RectTransform>();
         RectTransform secondTrans = second.GetComponent<RectTransform>();
@@ -679,9 +679,9 @@ public class Gameover : MonoBehaviour {
 
         // Only half of the third element's height is counted, plus a fixed 250. When the scaled
         // screen is shorter than this, the first element is moved up 100.
-        float thetotaheight = firstheight + secondheight + thirdheight / 2 + 250;
+        float totalHeight = firstheight + secondheight + thirdheight / 2 + 250;
 
-        if (realheight < thetotaheight)
+        if (realheight < totalHeight)
         {
             Vector2 firstp = firstTrans.anchoredPosition;
             Vector2 nextp = new Vector2(firstp.x, firstp.y + 100);
@@ -789,8 +789,8 @@ public class Gameover : MonoBehaviour {
         if (lastMissileFruit < Time.deltaTime)
         {
 
-            string todayshowtag = PlayerPrefs.GetString("qudaoban");
-            if (todayshowtag.CompareTo("guo_nei_ban") == 0)
+            string qudaoban = PlayerPrefs.GetString("qudaoban");
+            if (qudaoban.CompareTo("guo_nei_ban") == 0)
             {
                
             }
@@ -831,9 +831,9 @@ public class Gameover : MonoBehaviour {
     {
         // Each result is appended with an underscore, so the stored string keeps growing across
         // rounds.
-        string adss = PlayerPrefs.GetString("interstitialadsuccess");
-        adss = adss + "_" + theresultStr;
-        PlayerPrefs.SetString("interstitialadsuccess", adss);
+        string adResults = PlayerPrefs.GetString("interstitialadsuccess");
+        adResults = adResults + "_" + theresultStr;
+        PlayerPrefs.SetString("interstitialadsuccess", adResults);
 
     }
 
