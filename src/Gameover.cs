@@ -204,17 +204,17 @@ public class Gameover : MonoBehaviour {
             Application.CaptureScreenshot(ScreenshotName);
         }
 
-        string firstShareDate4 = PlayerPrefs.GetString("firstshare");
+        string lastShareDate = PlayerPrefs.GetString("firstshare");
         DateTime myShareDate = System.DateTime.Now;
         // Builds the day key as the year followed by a two-digit month and day, so month 3, day 7
         // gives "...0307". processShareStatus writes the same format, so the two can be compared
         // as strings.
-        string shareDate4 = myShareDate.Year + String.Format("{0:00}", myShareDate.Month) + String.Format("{0:00}", myShareDate.Day);
+        string todayKey = myShareDate.Year + String.Format("{0:00}", myShareDate.Month) + String.Format("{0:00}", myShareDate.Day);
         bool isShowShare = true; //默认为true
-        if (shareDate4.CompareTo(firstShareDate4) != 0)
+        if (todayKey.CompareTo(lastShareDate) != 0)
         {
             isShowShare = true;
-            PlayerPrefs.SetString("firstshare", shareDate4);
+            PlayerPrefs.SetString("firstshare", todayKey);
         }
 
         if (EkPrefix.isSuccess == true && isShowShare == true)
@@ -390,37 +390,37 @@ public class Gameover : MonoBehaviour {
 
 
         //=====另外位第三课
-        GameObject lastLessionOneGO = null;
-        RectTransform lastLessionOneRT = null;
+        GameObject levelSuffixGO = null;
+        RectTransform levelSuffixRT = null;
         if ( is2Level == true)
         {
-            string lastLessionOneString = "gameover_level/gameover_level_last@2x";
-            lastLessionOneGO = Instantiate(gameoverlevelItem);
-            lastLessionOneRT = lastLessionOneGO.GetComponent<RectTransform>();
-            lastLessionOneGO.transform.SetParent(levelbox.transform, false);
+            string levelSuffixString = "gameover_level/gameover_level_last@2x";
+            levelSuffixGO = Instantiate(gameoverlevelItem);
+            levelSuffixRT = levelSuffixGO.GetComponent<RectTransform>();
+            levelSuffixGO.transform.SetParent(levelbox.transform, false);
 
             // The trailing image is scaled to 0.8, as the title is below, so both widths count at
             // 0.8 in the centring sums.
-            lastLessionOneRT.localScale = new Vector3(0.8f, 0.8f, 1f);
+            levelSuffixRT.localScale = new Vector3(0.8f, 0.8f, 1f);
 
-            lastLessionOneRT.localPosition = new Vector3(0f, 0f, 0f);
+            levelSuffixRT.localPosition = new Vector3(0f, 0f, 0f);
 
-            Image lastLessionOneImage = lastLessionOneGO.GetComponent<Image>();
-            Sprite lastLessionOneSprite = Resources.Load(lastLessionOneString, typeof(Sprite)) as Sprite;
-            lastLessionOneImage.sprite = lastLessionOneSprite;
-            lastLessionOneImage.SetNativeSize();
+            Image levelSuffixImage = levelSuffixGO.GetComponent<Image>();
+            Sprite levelSuffixSprite = Resources.Load(levelSuffixString, typeof(Sprite)) as Sprite;
+            levelSuffixImage.sprite = levelSuffixSprite;
+            levelSuffixImage.SetNativeSize();
         }
 
-        string realIndexString = subLevel.ToString();
-        char[] realIndexArray = realIndexString.ToCharArray();
+        string subLevelString = subLevel.ToString();
+        char[] subLevelDigits = subLevelString.ToCharArray();
 
-        if (realIndexArray.Length > 0)
+        if (subLevelDigits.Length > 0)
         {
-            int count = realIndexArray.Length;
+            int count = subLevelDigits.Length;
             float xPosition = 0f;
             for (int i = 0; i < count; i++)
             {
-                string temp = realIndexArray[i].ToString();
+                string temp = subLevelDigits[i].ToString();
                 int tempInt = Int32.Parse(temp);
                 string digitImageString = getScoreAndTimeImage(false, tempInt);
 
@@ -440,7 +440,7 @@ public class Gameover : MonoBehaviour {
                     xPosition = xPosition - count * (levelGORT.rect.width - 18) / 2 - levelTitleGORT.rect.width * 0.8f / 2;
                     if (is2Level == true)
                     {
-                        xPosition = xPosition - lastLessionOneRT.rect.width * 0.8f / 2 + 15;
+                        xPosition = xPosition - levelSuffixRT.rect.width * 0.8f / 2 + 15;
                     }
                     //放置第一个
                     xPosition = xPosition + levelTitleGORT.rect.width * 0.8f / 2;
@@ -458,9 +458,9 @@ public class Gameover : MonoBehaviour {
 
                 if (is2Level == true && i == (count - 1))
                 {
-                    xPosition = xPosition + lastLessionOneRT.rect.width * 0.8f / 2 + 10;
+                    xPosition = xPosition + levelSuffixRT.rect.width * 0.8f / 2 + 10;
 
-                    lastLessionOneRT.localPosition = new Vector3(xPosition, 0f, 0f);
+                    levelSuffixRT.localPosition = new Vector3(xPosition, 0f, 0f);
                 }
 
             }
@@ -518,25 +518,25 @@ public class Gameover : MonoBehaviour {
         // 1 minute and 0 seconds.
         int second = Mathf.RoundToInt(currentleveltime) % 60;
 
-        string spString = minute.ToString();
-        string ssString = second.ToString();
+        string minuteString = minute.ToString();
+        string secondString = second.ToString();
 
-        char[] spArray = spString.ToCharArray();
-        char[] ssArray = ssString.ToCharArray();
+        char[] minuteDigits = minuteString.ToCharArray();
+        char[] secondDigits = secondString.ToCharArray();
 
         //struct writetime
         string writetimeImage = "gameover_score/gameover_time_middle@2x";
-        GameObject titlenodeGO = Instantiate(timeItem);
-        RectTransform titlenodeGORT = titlenodeGO.GetComponent<RectTransform>();
-        titlenodeGO.transform.SetParent(timebox.transform, false);
-        Image titlenodeNodeButtonImage = titlenodeGO.GetComponent<Image>();
+        GameObject separatorGO = Instantiate(timeItem);
+        RectTransform separatorGORT = separatorGO.GetComponent<RectTransform>();
+        separatorGO.transform.SetParent(timebox.transform, false);
+        Image separatorImage = separatorGO.GetComponent<Image>();
         Sprite writetimeImageSprite = Resources.Load(writetimeImage, typeof(Sprite)) as Sprite;
-        titlenodeNodeButtonImage.sprite = writetimeImageSprite;
-        titlenodeNodeButtonImage.SetNativeSize();
+        separatorImage.sprite = writetimeImageSprite;
+        separatorImage.SetNativeSize();
 
-        if (spArray.Length > 0)
+        if (minuteDigits.Length > 0)
         {
-            int count = spArray.Length + ssArray.Length;
+            int count = minuteDigits.Length + secondDigits.Length;
             float xPosition = 0;
 
             int firstIndex = 0;
@@ -544,11 +544,11 @@ public class Gameover : MonoBehaviour {
             for (int i = 0; i < count; i++)
             {
                 // When the loop moves from the minute digits to the second digits, the separator
-                // image is placed first. The index into ssArray then restarts from 0 via
+                // image is placed first. The index into secondDigits then restarts from 0 via
                 // firstIndex.
-                if (i == spArray.Length)
+                if (i == minuteDigits.Length)
                 {
-                    firstIndex = spArray.Length;
+                    firstIndex = minuteDigits.Length;
                     isNextFirst = true;
                 }
 
@@ -556,21 +556,21 @@ public class Gameover : MonoBehaviour {
 
                 if (firstIndex == 0)
                 {
-                    temp = spArray[i].ToString();
+                    temp = minuteDigits[i].ToString();
 
                 }
                 else
                 {
-                    temp = ssArray[i - firstIndex].ToString();
+                    temp = secondDigits[i - firstIndex].ToString();
                 }
 
                 if (isNextFirst == true)
                 {
                     isNextFirst = false;
-                    xPosition = xPosition + titlenodeGORT.rect.width / 2 - 10;
-                    titlenodeGORT.localPosition = new Vector3(xPosition, 0f, 0f);
+                    xPosition = xPosition + separatorGORT.rect.width / 2 - 10;
+                    separatorGORT.localPosition = new Vector3(xPosition, 0f, 0f);
 
-                    xPosition = xPosition + titlenodeGORT.rect.width / 2 - 10;
+                    xPosition = xPosition + separatorGORT.rect.width / 2 - 10;
                 }
 
 
@@ -588,7 +588,7 @@ public class Gameover : MonoBehaviour {
                 {
                     // The start x covers all digits at a step of width minus 24, plus half the
                     // separator. This centres the whole time string.
-                    xPosition = xPosition - count * (timeGORT.rect.width - 24) / 2 - titlenodeGORT.rect.width / 2 + 10;
+                    xPosition = xPosition - count * (timeGORT.rect.width - 24) / 2 - separatorGORT.rect.width / 2 + 10;
                 }
                 xPosition = xPosition + timeGORT.rect.width / 2 - 12;
                 timeGORT.localPosition = new Vector3(xPosition, 0f, 0f);
@@ -931,22 +931,22 @@ public class Gameover : MonoBehaviour {
 
     public void IceCrash(GameObject parentobject, Vector2 pos)
     {
-        GameObject titlenode = Instantiate(icecrash);
-        RectTransform titlenodeRT = titlenode.GetComponent<RectTransform>();
+        GameObject crashGO = Instantiate(icecrash);
+        RectTransform crashRT = crashGO.GetComponent<RectTransform>();
 
         // Anchors must match the fruit node's anchors, or the passed anchoredPosition would put
         // the crash in the wrong place.
-        titlenodeRT.localScale = new Vector3(1.5f, 1.5f, 0f);
+        crashRT.localScale = new Vector3(1.5f, 1.5f, 0f);
         Vector2 min = new Vector2(0.5f, 0);
         Vector2 max = new Vector2(0.5f, 0);
 
-        titlenodeRT.anchorMin = min;
-        titlenodeRT.anchorMax = max;
+        crashRT.anchorMin = min;
+        crashRT.anchorMax = max;
 
-        titlenode.transform.SetParent(parentobject.transform, false);
-        titlenodeRT.anchoredPosition = pos;
+        crashGO.transform.SetParent(parentobject.transform, false);
+        crashRT.anchoredPosition = pos;
 
-        Destroy(titlenode, 1);
+        Destroy(crashGO, 1);
 
         //====逻辑
         Destroy(parentobject, 1);
@@ -1048,11 +1048,11 @@ public class Gameover : MonoBehaviour {
         {
             saveGold(true, coin);
             DateTime myShareDate = System.DateTime.Now;
-            string shareDate4 = myShareDate.Year + String.Format("{0:00}", myShareDate.Month) + String.Format("{0:00}", myShareDate.Day);
+            string todayKey = myShareDate.Year + String.Format("{0:00}", myShareDate.Month) + String.Format("{0:00}", myShareDate.Day);
 
 
             // Stores today's key in the same format that showShareBox compares against.
-            PlayerPrefs.SetString("firstshare", shareDate4);
+            PlayerPrefs.SetString("firstshare", todayKey);
 
 
         }
