@@ -652,17 +652,17 @@ public class browserInit : MonoBehaviour
 				imageList.Add(imageStr);
 			}
 			
-			Button titleObj = tmpTitle.GetComponent<Button>();
-			titleObj.name = mp3Str;
-            titleObj.onClick.AddListener(
+			Button titleButton = tmpTitle.GetComponent<Button>();
+			titleButton.name = mp3Str;
+            titleButton.onClick.AddListener(
                 () =>
                 {
                     this.titleButtonClick(tmpTitle);
                 });
 				
 			tmpContent.name = mp3Str;
-			Button contentObj = tmpContent.GetComponent<Button>();
-            contentObj.onClick.AddListener(
+			Button contentButton = tmpContent.GetComponent<Button>();
+            contentButton.onClick.AddListener(
                 () =>
                 {
                     this.contentButtonClick(childObject,tmpContent);
