@@ -177,11 +177,11 @@ public class HomeInit : MonoBehaviour
 		this.isRate = false;
 
 		//search box find the best name, so process the rect.
-		RectTransform searconRectTransform = container.GetComponent<RectTransform>();
+		RectTransform searchRectTransform = container.GetComponent<RectTransform>();
 		// The container name is overwritten with "width_height" so the list builders can later
 		// split on '_' and read index 1 as the minimum scroll height; renaming this object at
 		// runtime breaks that parse.
-		container.name = searconRectTransform.rect.width+"_"+searconRectTransform.rect.height;
+		container.name = searchRectTransform.rect.width+"_"+searchRectTransform.rect.height;
 
 		RectTransform newwordRectTransform = newwordcontainer.GetComponent<RectTransform>();
 		newwordcontainer.name = newwordRectTransform.rect.width+"_"+newwordRectTransform.rect.height;
@@ -239,11 +239,11 @@ public class HomeInit : MonoBehaviour
         }
         string currentBookName = PlayerPrefs.GetString("lessonbookname");
 
-        Text str1 = learncategory.GetComponent<Text>();
-        str1.text = showbookcate;
+        Text categoryText = learncategory.GetComponent<Text>();
+        categoryText.text = showbookcate;
         EkPrefix.currentLearnCategory = showbookcate;
-        Text str2 = learnbook.GetComponent<Text>();
-        str2.text = currentBookName;
+        Text bookText = learnbook.GetComponent<Text>();
+        bookText.text = currentBookName;
 
         string lessonwordsentence = PlayerPrefs.GetString("lessonwordsentence");
         string[] tempArr = lessonwordsentence.Split(new char[] {'_'});
@@ -668,14 +668,14 @@ public class HomeInit : MonoBehaviour
 
         // Number of two-button rows; 3 buttons make 2 rows, which selects background bg_1. Three
         // rows use bg_2, four use bg_3, five or more use bg_4.
-        int cout = allMenuButton / 2 + (allMenuButton%2 > 0 ? 1 : 0) ;
+        int rowCount = allMenuButton / 2 + (allMenuButton%2 > 0 ? 1 : 0) ;
        
         string box_image_file = "home_image/main_word_or_sentence_bg_4@2x";
-        if (cout <= 2) {
+        if (rowCount <= 2) {
             box_image_file = "home_image/main_word_or_sentence_bg_1@2x";
-        } else if(cout == 3){
+        } else if(rowCount == 3){
             box_image_file = "home_image/main_word_or_sentence_bg_2@2x";
-        } else if(cout == 4){
+        } else if(rowCount == 4){
             box_image_file = "home_image/main_word_or_sentence_bg_3@2x";
         }
         string box_close_file = "generalimage/menuclose@2x";
@@ -697,7 +697,7 @@ public class HomeInit : MonoBehaviour
         if (allMenuButton <= 1) {
         }else if (allMenuButton == 2) {
             yPos = titRectTransform.anchoredPosition.y - 20f;
-        } else {//cout >= 2
+        } else {//rowCount >= 2
             xPos = 55f;
             yPos = titRectTransform.anchoredPosition.y - 20f;
         }
@@ -734,7 +734,7 @@ public class HomeInit : MonoBehaviour
                 contentRectTransform.anchorMax = new Vector2(0.5f,1f);
 
                 yPos = yPos - 20f; 
-            } else {//cout >= 2
+            } else {//rowCount >= 2
                 // x advances by half a width before placement and half a width plus 25 after, so
                 // neighbours are spaced width + 25 apart.
                 xPos += contentRectTransform.rect.width / 2f;
@@ -797,14 +797,14 @@ public class HomeInit : MonoBehaviour
             allMenuButton++;
         }
 
-        int cout = allMenuButton / 2 + (allMenuButton%2 > 0 ? 1 : 0) ;
+        int rowCount = allMenuButton / 2 + (allMenuButton%2 > 0 ? 1 : 0) ;
 
         string box_image_file = "home_image/main_word_or_sentence_bg_4@2x";
-        if (cout <= 2) {
+        if (rowCount <= 2) {
             box_image_file = "home_image/main_word_or_sentence_bg_1@2x";
-        } else if(cout == 3){
+        } else if(rowCount == 3){
             box_image_file = "home_image/main_word_or_sentence_bg_2@2x";
-        } else if(cout == 4){
+        } else if(rowCount == 4){
             box_image_file = "home_image/main_word_or_sentence_bg_3@2x";
         }
         string box_close_file = "generalimage/menuclose@2x";
@@ -824,7 +824,7 @@ public class HomeInit : MonoBehaviour
         if (allMenuButton <= 1) {
         }else if (allMenuButton == 2) {
             yPos = titRectTransform.anchoredPosition.y - 20f;
-        } else {//cout >= 2
+        } else {//rowCount >= 2
             xPos = 55f;
             yPos = titRectTransform.anchoredPosition.y - 20f;
         }
@@ -859,7 +859,7 @@ public class HomeInit : MonoBehaviour
                 contentRectTransform.anchorMax = new Vector2(0.5f,1f);
 
                 yPos = yPos - 20f; 
-            } else {//cout >= 2
+            } else {//rowCount >= 2
                 xPos += contentRectTransform.rect.width / 2f;
                 if (i == 0) {
                     yPos = yPos - contentRectTransform.rect.height;
@@ -1028,13 +1028,13 @@ public class HomeInit : MonoBehaviour
 
 			string[] tmpArr = currentObject.name.Split (new char[] { '_' });
 			string tmpStr = tmpArr [1];
-			int j = int.Parse(tmpStr);
+			int channel = int.Parse(tmpStr);
 
-			string plusStr = string.Empty;
+			string iconSuffix = string.Empty;
 			// Channel 8 is the store-rating button and uses the "_ios" artwork variant.
-			if (j == 8) {
-				plusStr = "_ios";
-				string iconFileStr = "homeshare/home_share_select_"+(j-1)+plusStr+"@2x";
+			if (channel == 8) {
+				iconSuffix = "_ios";
+				string iconFileStr = "homeshare/home_share_select_"+(channel-1)+iconSuffix+"@2x";
 				Image iconImage = currentObject.GetComponent<Image>();
 				Sprite iconSprite = Resources.Load(iconFileStr, typeof(Sprite)) as Sprite;
 				iconImage.sprite = iconSprite;
@@ -1042,14 +1042,14 @@ public class HomeInit : MonoBehaviour
 
 			Button objButton = currentObject.GetComponent<Button>();
 			if (sharemode.Contains(tmpStr)) {
-				string iconFileStr = "homeshare/home_share_unselect_"+(j-1)+plusStr+"@2x";
+				string iconFileStr = "homeshare/home_share_unselect_"+(channel-1)+iconSuffix+"@2x";
 				Image iconImage = currentObject.GetComponent<Image>();
 				Sprite iconSprite = Resources.Load(iconFileStr, typeof(Sprite)) as Sprite;
 				iconImage.sprite = iconSprite;
 
 				// A used channel is disabled, except 8, which stays tappable so the store page can
 				// be reopened.
-				if (j == 8) {
+				if (channel == 8) {
 					objButton.onClick.AddListener(delegate {
 						shareButtonClick(currentObject);
 					});
@@ -1086,10 +1086,10 @@ public class HomeInit : MonoBehaviour
 			GameObject currentObject = objList[i];
 			string[] tmpArr = currentObject.name.Split (new char[] { '_' });
 			string tmpStr = tmpArr [1];
-			int j = int.Parse(tmpStr);
+			int slot = int.Parse(tmpStr);
 
 			if (timemodevalue.Contains(tmpStr)) {
-				string iconFileStr = "timemode/time_select_"+j+"@2x";
+				string iconFileStr = "timemode/time_select_"+slot+"@2x";
 				Image iconImage = currentObject.GetComponent<Image>();
 				Sprite iconSprite = Resources.Load(iconFileStr, typeof(Sprite)) as Sprite;
 				iconImage.sprite = iconSprite;
@@ -1198,9 +1198,9 @@ public class HomeInit : MonoBehaviour
 		string appmusic = PlayerPrefs.GetString ("appmusic");
 		int appmusic_ka = int.Parse (appmusic);
 
-		string plusStr = "generalimage/soundon@2x";
+		string iconFile = "generalimage/soundon@2x";
 		if (appmusic_ka == 1) {
-			plusStr = "generalimage/soundoff@2x";
+			iconFile = "generalimage/soundoff@2x";
 			//music
 			EkMusicController.Music.MusicOFF();
 			appmusic_ka = 2;
@@ -1211,7 +1211,7 @@ public class HomeInit : MonoBehaviour
 		}
 
 		Image iconImage = bgmusic.GetComponent<Image>();
-		Sprite iconSprite = Resources.Load(plusStr, typeof(Sprite)) as Sprite;
+		Sprite iconSprite = Resources.Load(iconFile, typeof(Sprite)) as Sprite;
 		iconImage.sprite = iconSprite;
 
 		PlayerPrefs.SetString ("appmusic", appmusic_ka.ToString());
@@ -1223,13 +1223,13 @@ public class HomeInit : MonoBehaviour
 
 		int appmusic_ka = int.Parse (appmusic);
 
-		string plusStr = "generalimage/soundon@2x";
+		string iconFile = "generalimage/soundon@2x";
 		if (appmusic_ka == 2) {
-			plusStr = "generalimage/soundoff@2x";
+			iconFile = "generalimage/soundoff@2x";
 		}
 
 		Image iconImage = bgmusic.GetComponent<Image>();
-		Sprite iconSprite = Resources.Load(plusStr, typeof(Sprite)) as Sprite;
+		Sprite iconSprite = Resources.Load(iconFile, typeof(Sprite)) as Sprite;
 		iconImage.sprite = iconSprite;
 	}
 
@@ -1241,19 +1241,19 @@ public class HomeInit : MonoBehaviour
 		//sound
 		EkSoundController.Sound.Click();
 
-		string allStr = "browser/favorite_select@2x";
+		string iconFile = "browser/favorite_select@2x";
 		string goodWords = string.Empty;
 		if (isFavorite) {
-			allStr = "browser/favorite_unselect@2x";
+			iconFile = "browser/favorite_unselect@2x";
 			isFavorite = false;
 			playnewword.SetActive(false);
 		} else {
-			allStr = "browser/favorite_select@2x";
+			iconFile = "browser/favorite_select@2x";
 			isFavorite = true;
 		}
 
 		Image iconImage = allfavorite.GetComponent<Image>();
-		Sprite iconSprite = Resources.Load(allStr, typeof(Sprite)) as Sprite;
+		Sprite iconSprite = Resources.Load(iconFile, typeof(Sprite)) as Sprite;
 		iconImage.sprite = iconSprite;
 
 
@@ -1262,7 +1262,7 @@ public class HomeInit : MonoBehaviour
 				GameObject fObject = newwordList[i];
 				string favoriteStr = fObject.name;
 				Image iconImage1 = fObject.GetComponent<Image>();
-				Sprite iconSprite1 = Resources.Load(allStr, typeof(Sprite)) as Sprite;
+				Sprite iconSprite1 = Resources.Load(iconFile, typeof(Sprite)) as Sprite;
 				iconImage1.sprite = iconSprite1;
 
 				if (isFavorite) {
@@ -1405,7 +1405,7 @@ public class HomeInit : MonoBehaviour
 
 			// At most one ad panel is inserted, after a randomly chosen row, and only when the
 			// probe in isConnected succeeded.
-			int testAdIndex = UnityEngine.Random.Range (0, lessonOrLevelArray.Count);
+			int adRowIndex = UnityEngine.Random.Range (0, lessonOrLevelArray.Count);
 
 			string[] fvArr = favoriteStr.Split(new char[] {'|'});
 
@@ -1437,8 +1437,8 @@ public class HomeInit : MonoBehaviour
 						for(int s=0;s<meaningArray.Length;s++){
 							string meaningItem = meaningArray[s];
 							if(meaningItem.Contains("=#=")){
-								string[] meaningIteArray = meaningItem.Split(new string[] {"=#="}, System.StringSplitOptions.None);
-								meaningItem = meaningIteArray[0];
+								string[] meaningItemArray = meaningItem.Split(new string[] {"=#="}, System.StringSplitOptions.None);
+								meaningItem = meaningItemArray[0];
 							}
 
 							meaningNew = meaningNew + meaningItem + "\n";
@@ -1513,7 +1513,7 @@ public class HomeInit : MonoBehaviour
 				if (Application.internetReachability == NetworkReachability.NotReachable) {
 					//pop network error dialog
 					EkStoreController.storeController.popNetworkAnimation();
-				} else if (EkPrefix.openGoogle && testAdIndex == i) {
+				} else if (EkPrefix.openGoogle && adRowIndex == i) {
 					GameObject tmpContent1 = (GameObject)Instantiate (facebookadpanel);
 					RectTransform content1RectTransform = tmpContent1.GetComponent<RectTransform> ();
 					tmpContent1.transform.SetParent (newwordcontainer.transform, false);
@@ -1571,21 +1571,21 @@ public class HomeInit : MonoBehaviour
 			// The container keeps at least the height saved in Awake; only longer content grows
 			// it, plus 20 units of bottom margin.
 			string[] tmpArr1 = newwordcontainer.name.Split (new char[] { '_' });
-			float tmpOldHeight = float.Parse(tmpArr1 [1]);
-			if (Mathf.Abs(offset) > tmpOldHeight) {
+			float minHeight = float.Parse(tmpArr1 [1]);
+			if (Mathf.Abs(offset) > minHeight) {
 				offset -= 20f;
 				conRectTransform.sizeDelta = new Vector2 (0, Mathf.Abs(offset));
 				conRectTransform.localPosition = new Vector3 (0f, offset / 2f, 0f);
 			} else {
-				offset = -tmpOldHeight;
+				offset = -minHeight;
 				conRectTransform.sizeDelta = new Vector2 (0, Mathf.Abs(offset));
 				conRectTransform.localPosition = new Vector3 (0f, offset / 2f, 0f);
 			}
 		} else {
 			string[] tmpArr1 = newwordcontainer.name.Split (new char[] { '_' });
-			float tmpOldHeight = float.Parse(tmpArr1 [1]);
-			conRectTransform.sizeDelta = new Vector2 (0, Mathf.Abs(tmpOldHeight));
-			conRectTransform.localPosition = new Vector3 (0f, -tmpOldHeight / 2f, 0f);
+			float minHeight = float.Parse(tmpArr1 [1]);
+			conRectTransform.sizeDelta = new Vector2 (0, Mathf.Abs(minHeight));
+			conRectTransform.localPosition = new Vector3 (0f, -minHeight / 2f, 0f);
 		}
 	}
 
@@ -1601,13 +1601,13 @@ public class HomeInit : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Opening a detail first closes the list; waitForStoreFinish then shows the detail once the
+	/// Opening a detail first closes the list; waitForCloseFinish then shows the detail once the
 	/// close animation ends, using detailIndexStr.
 	/// </summary>
 	public void contentButtonClick(GameObject aFavoriteObject, GameObject sender){
 		Debug.Log(sender.name);
-		Text tmp = sender.GetComponentInChildren<Text>();
-		detailIndexStr = tmp.name;
+		Text indexText = sender.GetComponentInChildren<Text>();
+		detailIndexStr = indexText.name;
 
 		currentFavorite = aFavoriteObject;
 
@@ -1634,15 +1634,15 @@ public class HomeInit : MonoBehaviour
 
 		RectTransform conRectTransform = detailcontainer.GetComponent<RectTransform>();
 
-		List<WordData.ZTOEFWORD> copyArray = null;
+		List<WordData.ZTOEFWORD> wordArray = null;
 		if(detailType == DETAIL_TYPE_SEARCH){
-			copyArray = searchResultArray;
+			wordArray = searchResultArray;
 		} else {
-			copyArray = newwordArray;
+			wordArray = newwordArray;
 		}
 
-		if (copyArray != null && index < copyArray.Count) {
-			WordData.ZTOEFWORD eWord = copyArray [index];
+		if (wordArray != null && index < wordArray.Count) {
+			WordData.ZTOEFWORD eWord = wordArray [index];
 
 			string word = EkWordManager.getWord(eWord);
 			string meaning = EkWordManager.getMeaning(eWord);
@@ -1667,8 +1667,8 @@ public class HomeInit : MonoBehaviour
 					for(int s=0;s<meaningArray.Length;s++){
 						string meaningItem = meaningArray[s];
 						if(meaningItem.Contains("=#=")){
-							string[] meaningIteArray = meaningItem.Split(new string[] {"=#="}, System.StringSplitOptions.None);
-							meaningItem = meaningIteArray[0];
+							string[] meaningItemArray = meaningItem.Split(new string[] {"=#="}, System.StringSplitOptions.None);
+							meaningItem = meaningItemArray[0];
 						}
 
 						meaningNew = meaningNew + meaningItem + "\n";
@@ -1698,9 +1698,9 @@ public class HomeInit : MonoBehaviour
 				meaning = meaning + "\n\n<color=#e63e31>[单词记忆]</color>\n" + cigen;
 			}
 
-			string enightmw = EkWordManager.getMeanEn(eWord);
-			if(enightmw.Length > 0){
-				meaning = meaning + "\n\n<color=#e63e31>[英文解释]</color>\n" + enightmw;
+			string meanEn = EkWordManager.getMeanEn(eWord);
+			if(meanEn.Length > 0){
+				meaning = meaning + "\n\n<color=#e63e31>[英文解释]</color>\n" + meanEn;
 			}
 
 			string tonggen = EkWordManager.getTonggen(eWord);
@@ -1714,10 +1714,10 @@ public class HomeInit : MonoBehaviour
 			}
 
 
-			string sampleena = EkWordManager.getSampleEn(eWord);
-			if(sampleena.Length > 0){
+			string sampleEn = EkWordManager.getSampleEn(eWord);
+			if(sampleEn.Length > 0){
 				string sampleCn = EkWordManager.getSampleCn(eWord);
-				meaning = meaning + "\n\n<color=#e63e31>[单词例句]</color>\n" + sampleena + "\n" + sampleCn;
+				meaning = meaning + "\n\n<color=#e63e31>[单词例句]</color>\n" + sampleEn + "\n" + sampleCn;
 			}
 
 			//prompt
@@ -1745,10 +1745,10 @@ public class HomeInit : MonoBehaviour
 			processMP3(mp3, null);
 			detailaudio.name = mp3;
 
-			int thewordid = eWord.ZCORRECTNUMBER;
+			int correctNumber = eWord.ZCORRECTNUMBER;
 			bool isShowPicture = true;
 			// Words whose ZCORRECTNUMBER is 11 are shown without a picture.
-			if (thewordid == 11) {
+			if (correctNumber == 11) {
 				isShowPicture = false;
 			}
 
@@ -1824,13 +1824,13 @@ public class HomeInit : MonoBehaviour
 		}
 
 		string[] tmpArr1 = detailcontainer.name.Split (new char[] { '_' });
-		float tmpOldHeight = float.Parse(tmpArr1 [1]);
-		if (Mathf.Abs(offset) > tmpOldHeight) {
+		float minHeight = float.Parse(tmpArr1 [1]);
+		if (Mathf.Abs(offset) > minHeight) {
 			offset -= 20f;
 			conRectTransform.sizeDelta = new Vector2 (0, Mathf.Abs(offset));
 			conRectTransform.localPosition = new Vector3 (0f, offset / 2f, 0f);
 		} else {
-			offset = -tmpOldHeight;
+			offset = -minHeight;
 			conRectTransform.sizeDelta = new Vector2 (0, Mathf.Abs(offset));
 			conRectTransform.localPosition = new Vector3 (0f, offset / 2f, 0f);
 		}
@@ -1947,7 +1947,7 @@ public class HomeInit : MonoBehaviour
 			float offset = 0;
 
 			RectTransform conRectTransform = container.GetComponent<RectTransform> ();
-			int opoint = 0;
+			int missCount = 0;
 			for (int i = 0; i < EkPrefix.allCurrentData.Count; i++) {
 				WordData.ZTOEFWORD eWord = EkPrefix.allCurrentData [i];
 
@@ -1958,22 +1958,22 @@ public class HomeInit : MonoBehaviour
                     break;
                 }
 
-                if (opoint >= 1000) {
+                if (missCount >= 1000) {
                     break;
                 }
 
-				bool isFind1 = true;
-				bool isFind2 = true;
+				bool wordMatches = true;
+				bool meaningMatches = true;
 
 				if (!word.ToLower().Contains (thesearchword.ToLower())) {
-					isFind1 = false;
+					wordMatches = false;
 				}
 				if (!meaning.ToLower().Contains (thesearchword.ToLower())) {
-					isFind2 = false;
+					meaningMatches = false;
 				}
 
-				if (!isFind1 && !isFind2) {
-					opoint++;
+				if (!wordMatches && !meaningMatches) {
+					missCount++;
 					continue;
 				}
 
@@ -1994,8 +1994,8 @@ public class HomeInit : MonoBehaviour
 						for(int s=0;s<meaningArray.Length;s++){
 							string meaningItem = meaningArray[s];
 							if(meaningItem.Contains("=#=")){
-								string[] meaningIteArray = meaningItem.Split(new string[] {"=#="}, System.StringSplitOptions.None);
-								meaningItem = meaningIteArray[0];
+								string[] meaningItemArray = meaningItem.Split(new string[] {"=#="}, System.StringSplitOptions.None);
+								meaningItem = meaningItemArray[0];
 							}
 
 							meaningNew = meaningNew + meaningItem + "\n";
@@ -2128,13 +2128,13 @@ public class HomeInit : MonoBehaviour
 			}
 
 			string[] tmpArr1 = container.name.Split (new char[] { '_' });
-			float tmpOldHeight = float.Parse(tmpArr1 [1]);
-			if (Mathf.Abs(offset) > tmpOldHeight) {
+			float minHeight = float.Parse(tmpArr1 [1]);
+			if (Mathf.Abs(offset) > minHeight) {
 				offset -= 20f;
 				conRectTransform.sizeDelta = new Vector2 (0, Mathf.Abs(offset));
 				conRectTransform.localPosition = new Vector3 (0f, offset / 2f, 0f);
 			} else {
-				offset = -tmpOldHeight;
+				offset = -minHeight;
 				conRectTransform.sizeDelta = new Vector2 (0, Mathf.Abs(offset));
 				conRectTransform.localPosition = new Vector3 (0f, offset / 2f, 0f);
 			}
@@ -2180,8 +2180,8 @@ public class HomeInit : MonoBehaviour
 		foreach(Transform child in container.transform){  
 			Destroy(child.gameObject);  
 		}
-		InputField tmpText = searchText.GetComponent<InputField>();
-		string searchStr = tmpText.text;
+		InputField searchInput = searchText.GetComponent<InputField>();
+		string searchStr = searchInput.text;
 		Debug.Log("search:"+searchStr);
 		if (searchStr.Trim ().Length > 0) {
 			searchWord (searchStr);
@@ -2215,9 +2215,9 @@ public class HomeInit : MonoBehaviour
 				return;
 			}
 
-			string pathStr = string.Empty;
-				pathStr = "_ios";
-			string uniFileStr = "homeshare/home_share_unselect_"+(tmpCode-1)+pathStr+"@2x";
+			string iconSuffix = string.Empty;
+				iconSuffix = "_ios";
+			string uniFileStr = "homeshare/home_share_unselect_"+(tmpCode-1)+iconSuffix+"@2x";
 			sharemode += tmpStr;
 
 			Button objButton = currentShareObject.GetComponent<Button>();
@@ -2249,9 +2249,9 @@ public class HomeInit : MonoBehaviour
 
 		string timesmode = PlayerPrefs.GetString ("timemode");
 
-		string plusStr = "timemode/time_select_"+tmpCode+"@2x";
+		string iconFile = "timemode/time_select_"+tmpCode+"@2x";
 		if (timesmode.Contains (tmpStr)) {
-			plusStr = "timemode/time_unselect_"+tmpCode+"@2x";
+			iconFile = "timemode/time_unselect_"+tmpCode+"@2x";
 
 			string abc = tmpStr;
 			timesmode = timesmode.Replace (abc, string.Empty);
@@ -2260,7 +2260,7 @@ public class HomeInit : MonoBehaviour
 		}
 
 		Image iconImage = sender.GetComponent<Image>();
-		Sprite iconSprite = Resources.Load(plusStr, typeof(Sprite)) as Sprite;
+		Sprite iconSprite = Resources.Load(iconFile, typeof(Sprite)) as Sprite;
 		iconImage.sprite = iconSprite;
 
 		PlayerPrefs.SetString ("timemode", timesmode);
@@ -2279,7 +2279,7 @@ public class HomeInit : MonoBehaviour
 		anim.enabled = true;
 		anim.Play();
 
-		StartCoroutine(waitForStoreFinish(anim, sender));
+		StartCoroutine(waitForCloseFinish(anim, sender));
 
 		if(sender.name.Contains("timemode")){
 			buildNotification();
@@ -2290,7 +2290,7 @@ public class HomeInit : MonoBehaviour
 	/// Waits for the close animation; a pending detail opens afterwards, otherwise the favourite
 	/// button list is dropped so processFavorite skips its count update.
 	/// </summary>
-	IEnumerator waitForStoreFinish(Animation anim, GameObject closeObject){
+	IEnumerator waitForCloseFinish(Animation anim, GameObject closeObject){
 		while(anim.isPlaying){
 			yield return null;
 		}
@@ -2316,12 +2316,12 @@ public class HomeInit : MonoBehaviour
 
 		string favoriteOK = PlayerPrefs.GetString ("favoritewords");
 
-		string plusStr = "browser/favorite_unselect@2x";
+		string iconFile = "browser/favorite_unselect@2x";
 		if (favoriteOK.Contains (favoritename)) {
-			plusStr = "browser/favorite_select@2x";
+			iconFile = "browser/favorite_select@2x";
 		}
 		Image iconImage = sender.GetComponent<Image>();
-		Sprite iconSprite = Resources.Load(plusStr, typeof(Sprite)) as Sprite;
+		Sprite iconSprite = Resources.Load(iconFile, typeof(Sprite)) as Sprite;
 		iconImage.sprite = iconSprite;
 	}
 
@@ -2335,10 +2335,10 @@ public class HomeInit : MonoBehaviour
 
 		string favoriteOK = PlayerPrefs.GetString ("favoritewords");
 
-		string plusStr = "browser/favorite_unselect@2x";
+		string iconFile = "browser/favorite_unselect@2x";
 		if (!favoriteOK.Contains (favoritename)) {
 			favoriteOK = favoriteOK + "|" + favoritename;
-			plusStr = "browser/favorite_select@2x";
+			iconFile = "browser/favorite_select@2x";
 		} else {
 			string fav = "|" + favoritename;
 			favoriteOK = favoriteOK.Replace (fav, string.Empty);
@@ -2347,7 +2347,7 @@ public class HomeInit : MonoBehaviour
 
 
 		Image iconImage = favoriteObject.GetComponent<Image>();
-		Sprite iconSprite = Resources.Load(plusStr, typeof(Sprite)) as Sprite;
+		Sprite iconSprite = Resources.Load(iconFile, typeof(Sprite)) as Sprite;
 		iconImage.sprite = iconSprite;
 
 		PlayerPrefs.SetString ("favoritewords", favoriteOK);
@@ -2656,14 +2656,14 @@ public class HomeInit : MonoBehaviour
 	public void processRate(){
 
 		//first install for rate.
-		string istr = PlayerPrefs.GetString ("firstinstall");
+		string firstInstall = PlayerPrefs.GetString ("firstinstall");
 		int rateDay = 3;
-		if(istr.Length > 0){
+		if(firstInstall.Length > 0){
 			rateDay = 15;
 		}
 
-		string nrstr = PlayerPrefs.GetString ("nextrate");
-		string[] arrTmp = nrstr.Split (new char[] { '_' });
+		string nextRate = PlayerPrefs.GetString ("nextrate");
+		string[] arrTmp = nextRate.Split (new char[] { '_' });
 
 		int rateYear = int.Parse(arrTmp[0]);
 		int rateMonth = int.Parse(arrTmp[1]);
@@ -2673,9 +2673,9 @@ public class HomeInit : MonoBehaviour
 
 		System.DateTime now = System.DateTime.Now;
 
-		System.TimeSpan ddd = now.Subtract (time1);
+		System.TimeSpan elapsed = now.Subtract (time1);
 
-		int diffDate = Mathf.Abs(ddd.Days);
+		int diffDate = Mathf.Abs(elapsed.Days);
 		if (diffDate > rateDay) {
 
 			fade.SetActive(true);
@@ -3288,9 +3288,9 @@ public class HomeInit : MonoBehaviour
 
 		string messageStr = messagehead + " \n-> " + messagetail;
 
-		string HOUR_MINUTES_SECONDS = EkPrefix.REMINDER_TIMES[index];
+		string slotTime = EkPrefix.REMINDER_TIMES[index];
 
-		string[] timeStr1 = HOUR_MINUTES_SECONDS.Split (new char[] {':'});
+		string[] timeStr1 = slotTime.Split (new char[] {':'});
 
 		string hStr = timeStr1[0];
 		string mStr = timeStr1[1];
@@ -3300,9 +3300,9 @@ public class HomeInit : MonoBehaviour
 		int month = DateTime.Now.Month;
 		int day = DateTime.Now.Day;
 
-		int hStr1 = int.Parse(hStr); int mStr1 = int.Parse(mStr);
+		int hour = int.Parse(hStr); int minute = int.Parse(mStr);
 
-		System.DateTime newDate = new System.DateTime(year, month, day, hStr1, mStr1, 0);
+		System.DateTime newDate = new System.DateTime(year, month, day, hour, minute, 0);
 
 
 		processAndroidNotification(messageStr, newDate, index);
@@ -3317,26 +3317,26 @@ public class HomeInit : MonoBehaviour
 		if (logindex2 == 1) {
 			float now = Time.realtimeSinceStartup;
 			EkPrefix.allCurrentData = EkSqliteController.sqliteController.InitSqliteAllData(EkPrefix.currentSqliteName);
-			float now2 = Time.realtimeSinceStartup - now;
-			textb.text = "  allCurrentData:"+now2 + "count:"+EkPrefix.allCurrentData.Count;
+			float elapsed = Time.realtimeSinceStartup - now;
+			textb.text = "  allCurrentData:"+elapsed + "count:"+EkPrefix.allCurrentData.Count;
 			logindex2 = 2;
 		} else if (logindex2 == 2) {
 			float now = Time.realtimeSinceStartup;
 			EkPrefix.allAlphabetData = EkSqliteController.sqliteController.InitSqliteAlphabet("toefwords2.sqlite");
-			float now2 = Time.realtimeSinceStartup - now;
-            textb.text = "  allAlphabetData:"+now2 + "count:"+EkPrefix.allAlphabetData.Count;
+			float elapsed = Time.realtimeSinceStartup - now;
+            textb.text = "  allAlphabetData:"+elapsed + "count:"+EkPrefix.allAlphabetData.Count;
 			logindex2 = 3;
 		} else if (logindex2 == 3) {
 			float now = Time.realtimeSinceStartup;
 			EkPrefix.allWordsData = EkSqliteController.sqliteController.InitSqliteAllData(EkPrefix.currentSqliteName);
-			float now2 = Time.realtimeSinceStartup - now;
-            textb.text = "  allWordsData:"+now2 + "count:"+EkPrefix.allWordsData.Count;
+			float elapsed = Time.realtimeSinceStartup - now;
+            textb.text = "  allWordsData:"+elapsed + "count:"+EkPrefix.allWordsData.Count;
 			logindex2 = 4;
 		} else if (logindex2 == 4) {
 			float now = Time.realtimeSinceStartup;
 			EkPrefix.allSentencesData = EkSqliteController.sqliteController.InitSqliteAllData(EkPrefix.currentSqliteName);
-			float now2 = Time.realtimeSinceStartup - now;
-            textb.text = "  allSentencesData:"+now2 + "count:"+EkPrefix.allSentencesData.Count;
+			float elapsed = Time.realtimeSinceStartup - now;
+            textb.text = "  allSentencesData:"+elapsed + "count:"+EkPrefix.allSentencesData.Count;
 			logindex2 = 1;
 		}
 
@@ -3368,10 +3368,10 @@ public class HomeInit : MonoBehaviour
 			ptime, stime, Application.productName, 
 			messageStr, new Color32(0xff, 0x44, 0x44, 255), true, true, true, "app_icon");
 
-		System.DateTime month1 = System.DateTime.Now;
-		string mstr1 = month1.Year+""+string.Format("{0:00}", month1.Month) + "" + string.Format("{0:00}", month1.Day);
+		System.DateTime now = System.DateTime.Now;
+		string today = now.Year+""+string.Format("{0:00}", now.Month) + "" + string.Format("{0:00}", now.Day);
 		// Records today as "yyyyMMdd" to mark that reminders were scheduled.
-		PlayerPrefs.SetString("todayNotification", mstr1);
+		PlayerPrefs.SetString("todayNotification", today);
 	}
 
     public void adShowBaiduBanner(){
