@@ -210,7 +210,7 @@ public class HomeInit : MonoBehaviour
 
 	public void showBalloon(bool isOK = false){
 		EkPrefix.isBalloon = isOK;
-		GameObject tmp = (GameObject)Instantiate(balloon);
+		GameObject tmp = Instantiate(balloon);
 		tmp.transform.SetParent(parentCanvas.transform, false);
 	}
 
@@ -508,7 +508,7 @@ public class HomeInit : MonoBehaviour
 	/// and 50 have separate minus sprites.
 	/// </summary>
 	public void popDiamondAnimation(bool plus, int coin){
-		GameObject diamond = (GameObject)Instantiate (popDiamond);
+		GameObject diamond = Instantiate (popDiamond);
 
 		Image iconimage = diamond.GetComponent<Image>();
 		string iconfile = "diamonds/pop_p1@2x";
@@ -1464,7 +1464,7 @@ public class HomeInit : MonoBehaviour
 
 				newwordArray.Add (eWord);
 
-				GameObject tmpTitle = (GameObject)Instantiate (searchtitle);
+				GameObject tmpTitle = Instantiate (searchtitle);
 				RectTransform titleRectTransform = tmpTitle.GetComponent<RectTransform> ();
 				tmpTitle.transform.SetParent (newwordcontainer.transform, false);
 				Text tmpTitleText = tmpTitle.GetComponentInChildren<Text> ();
@@ -1484,7 +1484,7 @@ public class HomeInit : MonoBehaviour
 
 
 
-				GameObject tmpContent = (GameObject)Instantiate (searchcontent);
+				GameObject tmpContent = Instantiate (searchcontent);
 				RectTransform contentRectTransform = tmpContent.GetComponent<RectTransform> ();
 				tmpContent.transform.SetParent (newwordcontainer.transform, false);
 				Text tmpContentText = tmpContent.GetComponentInChildren<Text> ();
@@ -1514,7 +1514,7 @@ public class HomeInit : MonoBehaviour
 					//pop network error dialog
 					EkStoreController.storeController.popNetworkAnimation();
 				} else if (EkPrefix.openGoogle && adRowIndex == i) {
-					GameObject tmpContent1 = (GameObject)Instantiate (facebookadpanel);
+					GameObject tmpContent1 = Instantiate (facebookadpanel);
 					RectTransform content1RectTransform = tmpContent1.GetComponent<RectTransform> ();
 					tmpContent1.transform.SetParent (newwordcontainer.transform, false);
 
@@ -1753,7 +1753,7 @@ public class HomeInit : MonoBehaviour
 			}
 
 			if (image.Length > 0 && isShowPicture) {
-				GameObject imageI = (GameObject)Instantiate (detailimageItem);
+				GameObject imageI = Instantiate (detailimageItem);
 				RectTransform imageRectTransform = imageI.GetComponent<RectTransform> ();
 				imageI.transform.SetParent (detailcontainer.transform, false);
 
@@ -1776,7 +1776,7 @@ public class HomeInit : MonoBehaviour
 
 
 			//title
-			GameObject titleI = (GameObject)Instantiate (detailtext);
+			GameObject titleI = Instantiate (detailtext);
 			RectTransform titleRectTransform = titleI.GetComponent<RectTransform> ();
 			titleI.transform.SetParent (detailcontainer.transform, false);
 			Text tText = titleI.GetComponent<Text> ();
@@ -1795,7 +1795,7 @@ public class HomeInit : MonoBehaviour
 
 
 
-			GameObject contentI = (GameObject)Instantiate (detailtext);
+			GameObject contentI = Instantiate (detailtext);
 			RectTransform contentRectTransform = contentI.GetComponent<RectTransform> ();
 			contentI.transform.SetParent (detailcontainer.transform, false);
 			Text cText = contentI.GetComponent<Text> ();
@@ -2031,7 +2031,7 @@ public class HomeInit : MonoBehaviour
 
 					word = word + "   第"+eWord.ZUNIT+"关";
 
-					GameObject tmpTitle = (GameObject)Instantiate (searchtitle);
+					GameObject tmpTitle = Instantiate (searchtitle);
 					RectTransform titleRectTransform = tmpTitle.GetComponent<RectTransform> ();
 					tmpTitle.transform.SetParent (container.transform, false);
 					Text tmpTitleText = tmpTitle.GetComponentInChildren<Text> ();
@@ -2049,7 +2049,7 @@ public class HomeInit : MonoBehaviour
 
 
 
-					GameObject tmpContent = (GameObject)Instantiate (searchcontent);
+					GameObject tmpContent = Instantiate (searchcontent);
 					RectTransform contentRectTransform = tmpContent.GetComponent<RectTransform> ();
 					tmpContent.transform.SetParent (container.transform, false);
 					Text tmpContentText = tmpContent.GetComponentInChildren<Text> ();
@@ -2113,7 +2113,7 @@ public class HomeInit : MonoBehaviour
 				//pop network error dialog
 				EkStoreController.storeController.popNetworkAnimation();
 			} else if (EkPrefix.openGoogle) {
-				GameObject tmpContent1 = (GameObject)Instantiate (facebookadpanel);
+				GameObject tmpContent1 = Instantiate (facebookadpanel);
 				RectTransform content1RectTransform = tmpContent1.GetComponent<RectTransform> ();
 				tmpContent1.transform.SetParent (container.transform, false);
 
@@ -2890,7 +2890,7 @@ public class HomeInit : MonoBehaviour
 	/// open popups cover it.
 	/// </summary>
 	public void popFruit(){
-		GameObject fruit1 = (GameObject)Instantiate (fruit);
+		GameObject fruit1 = Instantiate (fruit);
 		RectTransform fruit1RectTransform = fruit1.GetComponent<RectTransform> ();
 
 
@@ -2974,7 +2974,7 @@ public class HomeInit : MonoBehaviour
 	/// gone after a tap.
 	/// </summary>
 	public void IceCrash(GameObject parentobject, Vector2 pos){
-		GameObject icecrash1 = (GameObject)Instantiate (icecrash);
+		GameObject icecrash1 = Instantiate (icecrash);
 		RectTransform icecrash1RectTransform = icecrash1.GetComponent<RectTransform> ();
 		icecrash1RectTransform.localScale = new Vector3(1.5f, 1.5f, 0f);
 		icecrash1RectTransform.anchorMin = new Vector2 (0.5f, 0f);
