@@ -204,7 +204,6 @@ public class HomeInit : MonoBehaviour
 	//test
 	public void showLog(){
 		Text logText = logtext.GetComponent<Text>();
-		string showStr =  PlayerPrefs.GetString("interstitialadsuccess");
 		logText.text = "aaa" + Screen.height ;
 	}
 
@@ -581,7 +580,6 @@ public class HomeInit : MonoBehaviour
 		Sprite iconsprite = Resources.Load(iconfile, typeof(Sprite)) as Sprite;
 		iconimage.sprite = iconsprite;
 
-		RectTransform iconrect = diamond.GetComponent<RectTransform>();
 		diamond.transform.SetParent (parentCanvas.transform, false);
 
 		Animation iconanim = diamond.GetComponent<Animation>();
@@ -1288,7 +1286,6 @@ public class HomeInit : MonoBehaviour
 
 		string favoriteStr = PlayerPrefs.GetString("favoritewords");
 
-		string favoriteNames = string.Empty;
 		List<WordData.ZTOEFWORD> lessonOrLevelArray = new List<WordData.ZTOEFWORD>();
 		if (favoriteStr.Length > 0) {
 			string[] faArr = favoriteStr.Split(new char[] {'|'});
@@ -1312,8 +1309,7 @@ public class HomeInit : MonoBehaviour
             EkPrefix.currentLessonOrLevelArray = lessonOrLevelArray;
             EkPrefix.currentMenuPage = EkPrefix.BROWSER_PAGE;
             EkPrefix.parentLevel = EkPrefix.BROWSER_PAGE;
-            string starttempLevel = "E" + EkPrefix.BROWSER_PAGE + "01";
-            EkPrefix.currentLevel = starttempLevel;
+            EkPrefix.currentLevel = "E" + EkPrefix.BROWSER_PAGE + "01";
 
             EkPrefix.startBackIndex = -1;
             SceneManager.LoadScene("StartScene");
@@ -1361,7 +1357,6 @@ public class HomeInit : MonoBehaviour
 
 		string favoriteStr = PlayerPrefs.GetString("favoritewords");
 
-		string favoriteNames = string.Empty;
 		List<WordData.ZTOEFWORD> lessonOrLevelArray = null;
 		List<WordData.ZTOEFWORD> newwordarray = new List<WordData.ZTOEFWORD> ();
 		favoriteOKList = new List<string> ();
@@ -1407,7 +1402,6 @@ public class HomeInit : MonoBehaviour
 			// probe in isConnected succeeded.
 			int adRowIndex = UnityEngine.Random.Range (0, lessonOrLevelArray.Count);
 
-			string[] fvArr = favoriteStr.Split(new char[] {'|'});
 
 			for (int i = 0; i < lessonOrLevelArray.Count; i++) {
 				WordData.ZTOEFWORD eWord = lessonOrLevelArray [i];
@@ -1498,16 +1492,15 @@ public class HomeInit : MonoBehaviour
 
 				// Adds 60 units of padding beyond the text's preferred height.
 				float contentHeight = tmpContentText.preferredHeight + 60f;
-				float contentHeight2 = contentHeight;
 
-				offset -= contentHeight2 / 2f;
+				offset -= contentHeight / 2f;
 				Vector3 contentPosition = new Vector3 (0f, offset, 0f);
-				contentRectTransform.sizeDelta = new Vector2 (conRectTransform.rect.width, contentHeight2);
+				contentRectTransform.sizeDelta = new Vector2 (conRectTransform.rect.width, contentHeight);
 				tmpContent.transform.localPosition = contentPosition;
 				contentRectTransform.anchorMin = new Vector2 (0.5f, 1f);
 				contentRectTransform.anchorMax = new Vector2 (0.5f, 1f);
 
-				offset -= contentHeight2 / 2f;
+				offset -= contentHeight / 2f;
 				offset -= 10;
 
 				if (Application.internetReachability == NetworkReachability.NotReachable) {
@@ -1529,7 +1522,6 @@ public class HomeInit : MonoBehaviour
 					offset -= 10;
 				}
 
-				int dpWord = lessonOrLevelArray [i].ZWORDID;
 				string fastr = favoriteOKList[i];
 				GameObject favoriteObject = tmpTitle.transform.GetChild(1).transform.gameObject;
 				favoriteObject.name = fastr;
@@ -1739,8 +1731,6 @@ public class HomeInit : MonoBehaviour
 			detailfavorite.name = faStr;
 			checkFavorite(detailfavorite);
 
-			string meaningStr = meaning;
-			string wordStr = word;
 			//capture
 			processMP3(mp3, null);
 			detailaudio.name = mp3;
@@ -1766,9 +1756,8 @@ public class HomeInit : MonoBehaviour
 
 				offset -= imageheight / 2f + 20f;
 
-				string imageStr = image;
 
-				processPicture(imageStr, imageI);
+				processPicture(image, imageI);
 			} else {
 				// Without a picture the text still starts 100 units down.
 				offset -= 100;
@@ -1780,7 +1769,7 @@ public class HomeInit : MonoBehaviour
 			RectTransform titleRectTransform = titleI.GetComponent<RectTransform> ();
 			titleI.transform.SetParent (detailcontainer.transform, false);
 			Text tText = titleI.GetComponent<Text> ();
-			tText.text = wordStr;
+			tText.text = word;
 			tText.color = new Color(56f/255f,184f/255f,50f/255f);
 			float titleheight = tText.preferredHeight;
 
@@ -1803,8 +1792,8 @@ public class HomeInit : MonoBehaviour
 			cText.supportRichText = true;
 			cText.lineSpacing = 1.1f;
 
-			if (meaningStr.Length > 0) {
-				cText.text = meaningStr;
+			if (meaning.Length > 0) {
+				cText.text = meaning;
 			} else {
 				// Two spaces keep the text's preferredHeight above zero so the layout stays
 				// consistent.
@@ -2062,16 +2051,15 @@ public class HomeInit : MonoBehaviour
 					tmpContentText.name = index.ToString();
 
 					float contentHeight = tmpContentText.preferredHeight + 60f;
-					float contentHeight2 = contentHeight;
 
-					offset -= contentHeight2 / 2f;
+					offset -= contentHeight / 2f;
 					Vector3 contentPosition = new Vector3 (0f, offset, 0f);
-					contentRectTransform.sizeDelta = new Vector2 (conRectTransform.rect.width, contentHeight2);
+					contentRectTransform.sizeDelta = new Vector2 (conRectTransform.rect.width, contentHeight);
 					tmpContent.transform.localPosition = contentPosition;
 					contentRectTransform.anchorMin = new Vector2 (0.5f, 1f);
 					contentRectTransform.anchorMax = new Vector2 (0.5f, 1f);
 
-					offset -= contentHeight2 / 2f;
+					offset -= contentHeight / 2f;
 
 					GameObject favoriteObject = tmpTitle.transform.GetChild(1).transform.gameObject;
 					favoriteObject.name = faStr;
@@ -2215,12 +2203,10 @@ public class HomeInit : MonoBehaviour
 				return;
 			}
 
-			string iconSuffix = string.Empty;
-				iconSuffix = "_ios";
+			string iconSuffix = "_ios";
 			string uniFileStr = "homeshare/home_share_unselect_"+(tmpCode-1)+iconSuffix+"@2x";
 			sharemode += tmpStr;
 
-			Button objButton = currentShareObject.GetComponent<Button>();
 
 			Image iconImage = currentShareObject.GetComponent<Image>();
 			Sprite iconSprite = Resources.Load(uniFileStr, typeof(Sprite)) as Sprite;
@@ -2253,8 +2239,7 @@ public class HomeInit : MonoBehaviour
 		if (timesmode.Contains (tmpStr)) {
 			iconFile = "timemode/time_unselect_"+tmpCode+"@2x";
 
-			string abc = tmpStr;
-			timesmode = timesmode.Replace (abc, string.Empty);
+			timesmode = timesmode.Replace (tmpStr, string.Empty);
 		} else {
 			timesmode += tmpStr;
 		}
@@ -2475,7 +2460,6 @@ public class HomeInit : MonoBehaviour
 		File.WriteAllBytes(Application.persistentDataPath + "/" + EkPrefix.getUrlHash(fileUrl) + mp3Type, audioData);
 
 		if (audioObject != null) {
-			string localPath1 = "downloadfile/" + EkPrefix.getUrlHash(fileUrl);
 			AudioClip audioClip = www.GetAudioClip();
 			AudioSource audioSource = audioObject.GetComponent<AudioSource>();
 			audioSource.PlayOneShot(audioClip);
@@ -2498,7 +2482,6 @@ public class HomeInit : MonoBehaviour
 		yield return www;
 
 		if (audioObject != null) {
-			string localPath1 = "downloadfile/" + EkPrefix.getUrlHash(fileUrl);
 			AudioClip audioClip = www.GetAudioClip();
 			AudioSource audioSource = audioObject.GetComponent<AudioSource>();
 			audioSource.PlayOneShot(audioClip);
@@ -2891,7 +2874,6 @@ public class HomeInit : MonoBehaviour
 	/// </summary>
 	public void popFruit(){
 		GameObject fruit1 = Instantiate (fruit);
-		RectTransform fruit1RectTransform = fruit1.GetComponent<RectTransform> ();
 
 
 		int posi = fade.transform.GetSiblingIndex ();
@@ -3036,7 +3018,7 @@ public class HomeInit : MonoBehaviour
 		string screenShotPath = Application.persistentDataPath + "/" + ScreenshotName; 
 
 		if(!File.Exists(screenShotPath)) {
-			Application.CaptureScreenshot("screenshot.png");
+			Application.CaptureScreenshot(ScreenshotName);
 		}
 	}
 
@@ -3066,7 +3048,6 @@ public class HomeInit : MonoBehaviour
 			yield return new WaitForSeconds(0.05f);
 		}
 
-		string imagePath = screenShotPath;
 
 
 		//share network
@@ -3078,7 +3059,7 @@ public class HomeInit : MonoBehaviour
 			urlStr = "百度手机助手: http://shouji.baidu.com/software/22001583.html \n 应用宝: http://sj.qq.com/myapp/detail.htm?apkName=com.belnonor.yueci.english.xiaoxue\n 苹果版下载:https://itunes.apple.com/us/app/id1070814062\n ";
 		}
 		content = content + "\n" + urlStr;
-		EkShareController.processShare(title, imagePath, urlStr, content, 300);
+		EkShareController.processShare(title, screenShotPath, urlStr, content, 300);
 
 	}
 
