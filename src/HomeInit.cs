@@ -286,8 +286,7 @@ public class HomeInit : MonoBehaviour
                 fade.GetComponent<CanvasGroup>().blocksRaycasts = true;
 
                 Animation anim = lawBox.GetComponent<Animation>();
-                AnimationClip param = lawBox.GetComponent<Animation>().GetClip("Poptop");
-                anim.clip = param;
+                anim.clip = lawBox.GetComponent<Animation>().GetClip("Poptop");
                 anim.enabled = true;
                 anim.Play();
                 lawBox.SetActive(true);
@@ -318,8 +317,7 @@ public class HomeInit : MonoBehaviour
         fade.GetComponent<CanvasGroup>().blocksRaycasts = true;
 
         Animation anim = lawBox.GetComponent<Animation>();
-        AnimationClip param = lawBox.GetComponent<Animation>().GetClip("Poptop");
-        anim.clip = param;
+        anim.clip = lawBox.GetComponent<Animation>().GetClip("Poptop");
         anim.enabled = true;
         anim.Play();
         lawBox.SetActive(true);
@@ -336,8 +334,7 @@ public class HomeInit : MonoBehaviour
             fade.GetComponent<CanvasGroup>().blocksRaycasts = true;
 
             Animation anim = lawBox.GetComponent<Animation>();
-            AnimationClip param = lawBox.GetComponent<Animation>().GetClip("Poptop");
-            anim.clip = param;
+            anim.clip = lawBox.GetComponent<Animation>().GetClip("Poptop");
             anim.enabled = true;
             anim.Play();
             lawBox.SetActive(true);
@@ -373,8 +370,7 @@ public class HomeInit : MonoBehaviour
 		fade.GetComponent<CanvasGroup>().blocksRaycasts = true;
 
 		Animation anim = vidoeBox.GetComponent<Animation>();
-		AnimationClip param = vidoeBox.GetComponent<Animation>().GetClip("Poptop");
-		anim.clip = param;
+		anim.clip = vidoeBox.GetComponent<Animation>().GetClip("Poptop");
 		anim.enabled = true;
 		anim.Play();
 		vidoeBox.SetActive(true);
@@ -632,8 +628,7 @@ public class HomeInit : MonoBehaviour
 		fade.GetComponent<CanvasGroup>().blocksRaycasts = true;
 
 		Animation anim = helpbox.GetComponent<Animation>();
-		AnimationClip param = helpbox.GetComponent<Animation>().GetClip("Poptop");
-		anim.clip = param;
+		anim.clip = helpbox.GetComponent<Animation>().GetClip("Poptop");
 		anim.enabled = true;
 		anim.Play();
 		helpbox.SetActive(true);
@@ -648,8 +643,7 @@ public class HomeInit : MonoBehaviour
         if (wordPanel != null) {
 
             Animation anim = wordPanel.panelObject.GetComponent<Animation>();
-            AnimationClip param = wordPanel.panelObject.GetComponent<Animation>().GetClip("Popup");
-            anim.clip = param;
+            anim.clip = wordPanel.panelObject.GetComponent<Animation>().GetClip("Popup");
             anim.enabled = true;
             anim.Play();
             wordPanel.panelObject.SetActive(true);
@@ -780,8 +774,7 @@ public class HomeInit : MonoBehaviour
         if (sentencePanel != null) {
 
             Animation anim = sentencePanel.panelObject.GetComponent<Animation>();
-            AnimationClip param = sentencePanel.panelObject.GetComponent<Animation>().GetClip("Popup");
-            anim.clip = param;
+            anim.clip = sentencePanel.panelObject.GetComponent<Animation>().GetClip("Popup");
             anim.enabled = true;
             anim.Play();
             sentencePanel.panelObject.SetActive(true);
@@ -915,8 +908,7 @@ public class HomeInit : MonoBehaviour
         fade.GetComponent<CanvasGroup>().blocksRaycasts = true;
 
         Animation anim = learnMenu.GetComponent<Animation>();
-        AnimationClip param = learnMenu.GetComponent<Animation>().GetClip("Popout");
-        anim.clip = param;
+        anim.clip = learnMenu.GetComponent<Animation>().GetClip("Popout");
         anim.enabled = true;
         anim.Play();
 
@@ -930,8 +922,7 @@ public class HomeInit : MonoBehaviour
         fade.GetComponent<CanvasGroup>().blocksRaycasts = true;
 
         Animation anim = learnMenu.GetComponent<Animation>();
-        AnimationClip param = learnMenu.GetComponent<Animation>().GetClip("Popout");
-        anim.clip = param;
+        anim.clip = learnMenu.GetComponent<Animation>().GetClip("Popout");
         anim.enabled = true;
         anim.Play();
 
@@ -945,8 +936,7 @@ public class HomeInit : MonoBehaviour
         fade.GetComponent<CanvasGroup>().blocksRaycasts = true;
 
         Animation anim = learnMenu.GetComponent<Animation>();
-        AnimationClip param = learnMenu.GetComponent<Animation>().GetClip("Popup");
-        anim.clip = param;
+        anim.clip = learnMenu.GetComponent<Animation>().GetClip("Popup");
         anim.enabled = true;
         anim.Play();
         learnMenu.SetActive (true);
@@ -957,8 +947,7 @@ public class HomeInit : MonoBehaviour
         EkSoundController.Sound.Click();
 
         Animation anim = learnMenu.GetComponent<Animation>();
-        AnimationClip param = learnMenu.GetComponent<Animation>().GetClip("Popout");
-        anim.clip = param;
+        anim.clip = learnMenu.GetComponent<Animation>().GetClip("Popout");
         anim.enabled = true;
         anim.Play();
 
@@ -1111,8 +1100,7 @@ public class HomeInit : MonoBehaviour
 		fade.GetComponent<CanvasGroup>().blocksRaycasts = true;
 
 		Animation anim = sharebox.GetComponent<Animation>();
-		AnimationClip param = sharebox.GetComponent<Animation>().GetClip("Poptop");
-		anim.clip = param;
+		anim.clip = sharebox.GetComponent<Animation>().GetClip("Poptop");
 		anim.enabled = true;
 		anim.Play();
 		sharebox.SetActive(true);
@@ -1137,8 +1125,7 @@ public class HomeInit : MonoBehaviour
 		fade.GetComponent<CanvasGroup>().blocksRaycasts = true;
 
 		Animation anim = searchbox.GetComponent<Animation>();
-		AnimationClip param = searchbox.GetComponent<Animation>().GetClip("Poptop");
-		anim.clip = param;
+		anim.clip = searchbox.GetComponent<Animation>().GetClip("Poptop");
 		anim.enabled = true;
 		anim.Play();
 		searchbox.SetActive(true);
@@ -1155,8 +1142,7 @@ public class HomeInit : MonoBehaviour
 		fade.GetComponent<CanvasGroup>().blocksRaycasts = true;
 
 		Animation anim = newwordbox.GetComponent<Animation>();
-		AnimationClip param = newwordbox.GetComponent<Animation>().GetClip("Poptop");
-		anim.clip = param;
+		anim.clip = newwordbox.GetComponent<Animation>().GetClip("Poptop");
 		anim.enabled = true;
 		anim.Play();
 		newwordbox.SetActive(true);
@@ -1179,8 +1165,7 @@ public class HomeInit : MonoBehaviour
 		fade.GetComponent<CanvasGroup>().blocksRaycasts = true;
 
 		Animation anim = timemodebox.GetComponent<Animation>();
-		AnimationClip param = timemodebox.GetComponent<Animation>().GetClip("Poptop");
-		anim.clip = param;
+		anim.clip = timemodebox.GetComponent<Animation>().GetClip("Poptop");
 		anim.enabled = true;
 		anim.Play();
 		timemodebox.SetActive(true);
@@ -1832,8 +1817,7 @@ public class HomeInit : MonoBehaviour
 		fade.GetComponent<CanvasGroup>().blocksRaycasts = true;
 
 		Animation anim = detailbox.GetComponent<Animation>();
-		AnimationClip param = detailbox.GetComponent<Animation>().GetClip("Popupdetail");
-		anim.clip = param;
+		anim.clip = detailbox.GetComponent<Animation>().GetClip("Popupdetail");
 		anim.enabled = true;
 		anim.Play();
 		detailbox.SetActive(true);
@@ -1858,8 +1842,7 @@ public class HomeInit : MonoBehaviour
 		EkSoundController.Sound.Click();
 
 		Animation anim = detailbox.GetComponent<Animation>();
-		AnimationClip param = detailbox.GetComponent<Animation>().GetClip("Popout");
-		anim.clip = param;
+		anim.clip = detailbox.GetComponent<Animation>().GetClip("Popout");
 		anim.enabled = true;
 		anim.Play();
 
@@ -2259,8 +2242,7 @@ public class HomeInit : MonoBehaviour
 		EkSoundController.Sound.Click();
 
 		Animation anim = sender.GetComponent<Animation>();
-		AnimationClip param = sender.GetComponent<Animation>().GetClip("Poptopout");
-		anim.clip = param;
+		anim.clip = sender.GetComponent<Animation>().GetClip("Poptopout");
 		anim.enabled = true;
 		anim.Play();
 
