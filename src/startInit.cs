@@ -304,16 +304,16 @@ public class startInit : MonoBehaviour {
 			Debug.Log(string.Format("Failed to load image:{0}, {1}", url, www.error));
 			yield break;
 		}
-		Texture2D image2 = www.texture;
-		byte[] pngData = image2.EncodeToPNG();
+		Texture2D texture = www.texture;
+		byte[] pngData = texture.EncodeToPNG();
 		File.WriteAllBytes (Application.persistentDataPath + "/" + EkPrefix.getUrlHash(url), pngData);
 		if (picObject != null) {
 			Rect rect = new Rect (0, 0, www.texture.width, www.texture.height); 
 			Vector2 pivot = new Vector2 (0.5f, 0.5f); 
-			Sprite people = Sprite.Create (www.texture, rect, pivot); 
-			Image image3=picObject.GetComponent<Image> ();
-			image3.sprite=people;
-			image3.enabled=true;
+			Sprite sprite = Sprite.Create (www.texture, rect, pivot); 
+			Image image=picObject.GetComponent<Image> ();
+			image.sprite=sprite;
+			image.enabled=true;
 		}
 	}
 	private IEnumerator LoadLocalImage(string url,GameObject picObject) {
@@ -323,9 +323,9 @@ public class startInit : MonoBehaviour {
 		if (picObject != null) {
 			Rect rect = new Rect (0, 0, www.texture.width, www.texture.height); 
 			Vector2 pivot = new Vector2 (0.5f, 0.5f); 
-			Sprite people = Sprite.Create (www.texture, rect, pivot); 
+			Sprite sprite = Sprite.Create (www.texture, rect, pivot); 
 			Image image=picObject.GetComponent<Image> ();
-			image.sprite=people;
+			image.sprite=sprite;
 			image.enabled=true;
 		}
 		if (www.texture == null && picObject != null) {
@@ -347,8 +347,8 @@ public class startInit : MonoBehaviour {
 		if (!mp3Str.Contains (".")) {
 			return;
 		}
-		string[] btnComponts = mp3Str.Split (new char[]{ '.' });
-		string mp3Type = "." + btnComponts [1];
+		string[] nameParts = mp3Str.Split (new char[]{ '.' });
+		string mp3Type = "." + nameParts [1];
 		string urlString = "http://media.wordgame.example/" + mp3Str;
 		if (!File.Exists (Application.persistentDataPath + "/" + EkPrefix.getUrlHash(urlString) + mp3Type)) {
 			StartCoroutine (LoadWebMP3File (mp3Str,audioObject,isplay));
@@ -360,8 +360,8 @@ public class startInit : MonoBehaviour {
 		if (Application.internetReachability == NetworkReachability.NotReachable) {
 			yield break;
 		}
-		string[] btnComponts = mp3Str.Split (new char[]{ '.' });
-		string mp3Type = "." + btnComponts [1];
+		string[] nameParts = mp3Str.Split (new char[]{ '.' });
+		string mp3Type = "." + nameParts [1];
 		string url = "http://media.wordgame.example/" + mp3Str;
 		WWW www = new WWW(url);
 		float timer = 0.0f; 
@@ -395,8 +395,8 @@ public class startInit : MonoBehaviour {
 		}
 	}
 	private IEnumerator LoadLocalMP3(string mp3Str,GameObject audioObject,bool isplay) {
-		string[] btnComponts = mp3Str.Split (new char[]{ '.' });
-		string mp3Type = "." + btnComponts [1];
+		string[] nameParts = mp3Str.Split (new char[]{ '.' });
+		string mp3Type = "." + nameParts [1];
 		string url = "http://media.wordgame.example/" + mp3Str;
 		string filePath = "file:///" + Application.persistentDataPath + "/" + EkPrefix.getUrlHash(url)+mp3Type;
 		WWW www = new WWW (filePath);
@@ -436,12 +436,12 @@ public class startInit : MonoBehaviour {
 		string rightMean=processIMeaningOK(ameaning);
 		string tomean = rightMean;
 		string prompt = anewWord + "||" + rightMean;
-		string aWordsArray = randomImage(aWord,anewWord,aType,aimage,3);
+		string options = randomImage(aWord,anewWord,aType,aimage,3);
 		// Answer record layout shared by every builder: seven fields joined by "|==|". In order
 		// they are: question, options, correct answer, audio, tip or meaning, prompt
 		// ("word||meaning", optionally followed by "##sentence||meaning"), and the favorite key
 		// "db=$=id=$=word".
-		string arightAnswer=anewWord+"|==|"+aWordsArray+"|==|"+aimage+"|==|"+amp3+"|==|"+tomean+"|==|"+prompt+"|==|"+aFavorite;
+		string arightAnswer=anewWord+"|==|"+options+"|==|"+aimage+"|==|"+amp3+"|==|"+tomean+"|==|"+prompt+"|==|"+aFavorite;
 		EkPrefix.wordDictionary.Add(theIndex, arightAnswer);
 	}
 	public void processGuessPictureWord(string aWord,string anewWord,int aType,string amp3,string aimage,string ameaning,string anewMeaning,string acompact,string aFavorite,int theIndex)
@@ -449,8 +449,8 @@ public class startInit : MonoBehaviour {
 		string rightMean=processIMeaningOK(ameaning);
 		string tomean = rightMean;
 		string prompt = anewWord + "||" + rightMean;
-		string aWordsArray = randomWordOrMean(aWord,anewWord,aType,aimage,amp3,ameaning,anewMeaning,3,1,acompact,0);
-		string arightAnswer=aimage+"|==|"+aWordsArray+"|==|"+anewWord+"|==|"+amp3+"|==|"+tomean+"|==|"+prompt+"|==|"+aFavorite;
+		string options = randomWordOrMean(aWord,anewWord,aType,aimage,amp3,ameaning,anewMeaning,3,1,acompact,0);
+		string arightAnswer=aimage+"|==|"+options+"|==|"+anewWord+"|==|"+amp3+"|==|"+tomean+"|==|"+prompt+"|==|"+aFavorite;
 		EkPrefix.wordDictionary.Add(theIndex, arightAnswer);
 	}
 	public void processGuessMean(string aWord,string anewWord,int aType,string amp3,string aimage,string ameaning,string anewMeaning,string acompact,string aFavorite,int theIndex)
@@ -590,11 +590,11 @@ public class startInit : MonoBehaviour {
 		string prompt = anewWord + "||" + rightMean;
 		string atmp = randomSpell (aWord,anewWord,aType, aimage,ameaning,anewMeaning);
 		string[] spellArray = atmp.Split (new string[]{ "#*#" }, StringSplitOptions.None);
-		string alphebat = string.Empty;
+		string letters = string.Empty;
 		if (spellArray.Length == 3) {
-			alphebat = spellArray[1];
+			letters = spellArray[1];
 		}
-		string arightAnswer = aimage + "|==|" + atmp + "|==|" + alphebat + "|==|" + amp3 + "|==|" + tomean + "|==|" + prompt + "|==|" + aFavorite;
+		string arightAnswer = aimage + "|==|" + atmp + "|==|" + letters + "|==|" + amp3 + "|==|" + tomean + "|==|" + prompt + "|==|" + aFavorite;
 		EkPrefix.wordDictionary.Add (theIndex, arightAnswer);
 	}
 	public void processGuessMeanSpell(string aWord,string anewWord,int aType,string amp3,string aimage,string ameaning,string anewMeaning,string acompact,string aFavorite,int theIndex)
@@ -604,9 +604,9 @@ public class startInit : MonoBehaviour {
 		string wordStr = anewWord;
 		string atmp = randomSpell (aWord,anewWord,aType, aimage,ameaning,anewMeaning);
 		string[] spellArray = atmp.Split (new string[]{ "#*#" }, StringSplitOptions.None);
-		string alphebat = string.Empty;
+		string letters = string.Empty;
 		if (spellArray.Length == 3) {
-			alphebat = spellArray[1];
+			letters = spellArray[1];
 		}
 		int tmp = UnityEngine.Random.Range(0, 3);
 		string s = wordStr.Substring (0, 1);
@@ -625,7 +625,7 @@ public class startInit : MonoBehaviour {
 				tipStr = "最后一个字母:"+s;
 			}
 		}
-		string arightAnswer = anewMeaning + "|==|" + atmp + "|==|" + alphebat + "|==|" + amp3  + "|==|" + tipStr +"|==|"+ prompt + "|==|" + aFavorite;
+		string arightAnswer = anewMeaning + "|==|" + atmp + "|==|" + letters + "|==|" + amp3  + "|==|" + tipStr +"|==|"+ prompt + "|==|" + aFavorite;
 		EkPrefix.wordDictionary.Add (theIndex, arightAnswer);
 	}
 	public void processGuessListenSpell(string aWord,string anewWord,int aType,string amp3,string aimage,string ameaning,string anewMeaning,string acompact,string aFavorite,int theIndex)
@@ -635,9 +635,9 @@ public class startInit : MonoBehaviour {
 		string wordStr = anewWord;
 		string atmp = randomSpell (aWord,anewWord,aType, aimage,ameaning,anewMeaning);
 		string[] spellArray = atmp.Split (new string[]{ "#*#" }, StringSplitOptions.None);
-		string alphebat = string.Empty;
+		string letters = string.Empty;
 		if (spellArray.Length == 3) {
-			alphebat = spellArray[1];
+			letters = spellArray[1];
 		}
 		int tmp = UnityEngine.Random.Range(0, 4);
 		string s = wordStr.Substring (0, 1);
@@ -658,7 +658,7 @@ public class startInit : MonoBehaviour {
 		}else {
 			tipStr = anewMeaning;
 		}
-		string arightAnswer = amp3 + "|==|" + atmp + "|==|" + alphebat + "|==|" + amp3 + "|==|" + tipStr +"|==|"+ prompt + "|==|" + aFavorite;
+		string arightAnswer = amp3 + "|==|" + atmp + "|==|" + letters + "|==|" + amp3 + "|==|" + tipStr +"|==|"+ prompt + "|==|" + aFavorite;
 		EkPrefix.wordDictionary.Add (theIndex, arightAnswer);
 	}
 	/// <summary>
@@ -745,9 +745,9 @@ public class startInit : MonoBehaviour {
 		}
 		string atmp = randomSpell (aWord,anewWord,aType, aimage,ameaning,anewMeaning);
 		string[] spellArray = atmp.Split (new string[]{ "#*#" }, StringSplitOptions.None);
-		string alphebat = string.Empty;
+		string letters = string.Empty;
 		if (spellArray.Length == 3) {
-			alphebat = spellArray[1];
+			letters = spellArray[1];
 		}
 		string wordStr = anewWord;
 		int tmp = UnityEngine.Random.Range (0, 4);
@@ -774,7 +774,7 @@ public class startInit : MonoBehaviour {
 			sentence=anewMeaning;
 			tipStr=anewWord;
 		}
-		string arightAnswer = sentence + "|==|" + atmp + "|==|" + alphebat + "|==|" + amp3 + "|==|" + tipStr +"|==|"+ prompt + "|==|" + aFavorite;
+		string arightAnswer = sentence + "|==|" + atmp + "|==|" + letters + "|==|" + amp3 + "|==|" + tipStr +"|==|"+ prompt + "|==|" + aFavorite;
 		EkPrefix.wordDictionary.Add (theIndex, arightAnswer);
 	}
 
@@ -1134,11 +1134,11 @@ public class startInit : MonoBehaviour {
 	{
 		string newMeaning = processRemoveFangKuohao (ameaning);
 		if (newMeaning.Contains (";")) {
-			string[] amp3Array = newMeaning.Split (new char[]{ ';' });
-			if (amp3Array.Length > 1) {
-				int tmp = UnityEngine.Random.Range (0, amp3Array.Length);
-				string a = amp3Array [tmp];
-				string b = amp3Array [0];
+			string[] alternatives = newMeaning.Split (new char[]{ ';' });
+			if (alternatives.Length > 1) {
+				int tmp = UnityEngine.Random.Range (0, alternatives.Length);
+				string a = alternatives [tmp];
+				string b = alternatives [0];
 				string c=string.Empty;
 				string d = b;
 				d=d.Replace("...",string.Empty);
@@ -1429,19 +1429,19 @@ public class startInit : MonoBehaviour {
 		string newword = aword;
 		string newwordPrev = string.Empty;
 		string newwordLast = string.Empty;
-		bool contaisKuo1 = newword.Contains("[");
-		if (contaisKuo1) {
+		bool containsKuo1 = newword.Contains("[");
+		if (containsKuo1) {
 			int startIndex1=newword.IndexOf("[");
 			newwordPrev = newword.Substring (0, startIndex1);
-			bool contaisKuo2 = newword.Contains("]");
-			if(contaisKuo2)
+			bool containsKuo2 = newword.Contains("]");
+			if(containsKuo2)
 			{
 				int endIndex1 = newword.IndexOf ("]")+1;
 				newwordLast = newword.Substring (endIndex1);
 			}
 			newword = newwordPrev + newwordLast;
-			bool isGo = newword.Contains ("[");
-			if(isGo)
+			bool hasMore = newword.Contains ("[");
+			if(hasMore)
 			{
 				return processRemoveFangKuohao(newword);
 			}
@@ -1457,19 +1457,19 @@ public class startInit : MonoBehaviour {
 		string newword = aword;
 		string newwordPrev = string.Empty;
 		string newwordLast = string.Empty;
-		bool contaisKuo1 = newword.Contains("(");
-		if (contaisKuo1) {
+		bool containsKuo1 = newword.Contains("(");
+		if (containsKuo1) {
 			int startIndex1=newword.IndexOf("(");
 			newwordPrev = newword.Substring (0, startIndex1);
-			bool contaisKuo2 = newword.Contains(")");
-			if(contaisKuo2)
+			bool containsKuo2 = newword.Contains(")");
+			if(containsKuo2)
 			{
 				int endIndex1 = newword.IndexOf (")")+1;
 				newwordLast = newword.Substring (endIndex1);
 			}
 			newword = newwordPrev + newwordLast;
-			bool isGo = newword.Contains ("(");
-			if(isGo)
+			bool hasMore = newword.Contains ("(");
+			if(hasMore)
 			{
 				return processRemoveKuohao(newword);
 			}
@@ -1487,8 +1487,8 @@ public class startInit : MonoBehaviour {
 	{
 		string arightAnswer = string.Empty;
 		int JIAOCHA = EkPrefix.currentLessonOrLevelArray.Count * 2;
-		string tmpStr = processRemoveKuohao (anewword);
-		tmpStr = tmpStr.ToLower ();
+		string targetWord = processRemoveKuohao (anewword);
+		targetWord = targetWord.ToLower ();
 		List<string> strArray = new List<string> ();
 		if (allSentenceData.Count > 0) {
 			for (int i = 0; i < JIAOCHA; i++) {
@@ -1516,19 +1516,19 @@ public class startInit : MonoBehaviour {
 					string[] ameaningArray = ameaning.Split (new string[]{ "=#=" }, StringSplitOptions.None);
 					ameaning=ameaningArray[0];
 				}
-				string aword1 = aword;
+				string cleanedSentence = aword;
 				for (int j = 0; j < EkPrefix.SENTENCE_WORD_LETTER.Length; j++) {
 					string s = EkPrefix.SENTENCE_WORD_LETTER [j];
-					aword1 = aword1.Replace (s, string.Empty);
+					cleanedSentence = cleanedSentence.Replace (s, string.Empty);
 				}
-				string[] amp3Array = aword1.Split (new char[]{ ' ' });
+				string[] tokens = cleanedSentence.Split (new char[]{ ' ' });
 				bool isWord = false;
 				string realWord = string.Empty;
-				for (int z = 0; z < amp3Array.Length; z++) {
-					string s = amp3Array [z];
+				for (int z = 0; z < tokens.Length; z++) {
+					string s = tokens [z];
 					s= s.ToLower ();
-					if (s.CompareTo (tmpStr) == 0) {
-						realWord=amp3Array[z];
+					if (s.CompareTo (targetWord) == 0) {
+						realWord=tokens[z];
 						isWord = true;
 						break;
 					}
@@ -1550,20 +1550,20 @@ public class startInit : MonoBehaviour {
 				string aword = EkWordManager.getWord (t);
 				string asampleen = EkWordManager.getSampleEn (t);
 				string asamplecn = EkWordManager.getSampleCn (t);
-				string aword1 = asampleen;
-				if (aword1.Length > 0) {
+				string cleanedSentence = asampleen;
+				if (cleanedSentence.Length > 0) {
 					for (int j = 0; j < EkPrefix.SENTENCE_WORD_LETTER.Length; j++) {
 						string s = EkPrefix.SENTENCE_WORD_LETTER [j];
-						aword1 = aword1.Replace (s, string.Empty);
+						cleanedSentence = cleanedSentence.Replace (s, string.Empty);
 					}
-					string[] amp3Array = aword1.Split (new char[]{ ' ' });
+					string[] tokens = cleanedSentence.Split (new char[]{ ' ' });
 					bool isWord = false;
 					string realWord = string.Empty;
-					for (int z = 0; z < amp3Array.Length; z++) {
-						string s = amp3Array [z];
+					for (int z = 0; z < tokens.Length; z++) {
+						string s = tokens [z];
 						s= s.ToLower ();
-						if (s.CompareTo (tmpStr) == 0) {
-							realWord = amp3Array [z];
+						if (s.CompareTo (targetWord) == 0) {
+							realWord = tokens [z];
 							isWord = true;
 							break;
 						}
@@ -1752,14 +1752,14 @@ public class startInit : MonoBehaviour {
 				}
 				if(isWord)
 				{
-					bool isAdd=retStr.Contains(aword);
-					if(!isAdd)
+					bool isDuplicate=retStr.Contains(aword);
+					if(!isDuplicate)
 					{
 						strArray.Add(aword);
 					}
 				}else{
-					bool isAdd=retStr.Contains(amean);
-					if(!isAdd)
+					bool isDuplicate=retStr.Contains(amean);
+					if(!isDuplicate)
 					{
 						strArray.Add(amean);
 					}
@@ -1835,8 +1835,8 @@ public class startInit : MonoBehaviour {
 			foreach (string word in rightArray) {
 				strList.Remove (word);
 			}
-			string yes=right.Replace("##",string.Empty);
-			sentence=sentence.Replace(yes,string.Empty);
+			string matched=right.Replace("##",string.Empty);
+			sentence=sentence.Replace(matched,string.Empty);
 		}
 		if (sentence.Length > 0) {
 			if (strList.Count > 0) {
@@ -1844,7 +1844,7 @@ public class startInit : MonoBehaviour {
 				for (int i = 0; i < strList.Count; i++) {
 					string v = strList [i];
 					char[] vc = v.ToCharArray ();
-					bool isMath = true;
+					bool isMatch = true;
 					string s = sentence;
 					for (int j = 0; j < vc.Length; j++) {
 						char vs = vc [j];
@@ -1857,11 +1857,11 @@ public class startInit : MonoBehaviour {
 							}
 							s = s.Substring (1);
 						} else {
-							isMath = false;
+							isMatch = false;
 							break;
 						}
 					}
-					if (isMath) {
+					if (isMatch) {
 						if (result.Length > 0) {
 							if (result.Length < v.Length) {
 								result = v;
@@ -1872,13 +1872,13 @@ public class startInit : MonoBehaviour {
 					}
 				}
 				if (result.Length > 0) {
-					string temp = correctStr;
-					if (temp.Length > 0) {
-						temp = temp + "##" + result;
+					string nextCorrect = correctStr;
+					if (nextCorrect.Length > 0) {
+						nextCorrect = nextCorrect + "##" + result;
 					} else {
-						temp = result;
+						nextCorrect = result;
 					}
-					return sortWord (rightStr, sentenceStr, temp);
+					return sortWord (rightStr, sentenceStr, nextCorrect);
 				}
 			}
 		} else {
@@ -2066,15 +2066,15 @@ public class startInit : MonoBehaviour {
 				}
 				if (aSelectType == 1 || aSelectType == 3) {
 					string haizi = nwordStr;
-					bool isAdd = false;
+					bool isDuplicate = false;
 					for (int j = 0; j < strArray.Count; j++) {
 						string d = strArray [j];
 						if (d.CompareTo (haizi) == 0) {
-							isAdd = true;
+							isDuplicate = true;
 							break;
 						}
 					}
-					if (isAdd) {
+					if (isDuplicate) {
 						continue;
 					}
 					// tipType and tipContent are fields set by the caller's tip step just before
@@ -2085,7 +2085,7 @@ public class startInit : MonoBehaviour {
 						if (tipType == 4) {
 							ss=haizi.Substring(haizi.Length - 1);
 						}
-						bool isAddd=false;
+						bool added=false;
 						if (rm > 0) {
 							if (ss.CompareTo (tipContent) == 0) {
 								rm--;
@@ -2095,7 +2095,7 @@ public class startInit : MonoBehaviour {
 								if (aSelectType == 3) {
 									strArray.Add (mp3Str);
 								}
-								isAddd = true;
+								added = true;
 							}
 						} else {
 							if (ss.CompareTo (tipContent) != 0) {
@@ -2105,12 +2105,12 @@ public class startInit : MonoBehaviour {
 								if (aSelectType == 3) {
 									strArray.Add (mp3Str);
 								}
-								isAddd=true;
+								added=true;
 							}
 						}
 						// In the last 20 attempts any unused word is accepted, so the quota rules
 						// give way rather than leave the list short.
-						if(i>JIAOCHA-20 && !isAddd)
+						if(i>JIAOCHA-20 && !added)
 						{
 							if (aSelectType == 1) {
 								strArray.Add (haizi);
@@ -2120,10 +2120,10 @@ public class startInit : MonoBehaviour {
 							}
 						}
 					} else if (tipType == 3) {
-						bool isSss=haizi.Contains(tipContent);
-						bool isAddd=false;
+						bool hasTip=haizi.Contains(tipContent);
+						bool added=false;
 						if (rm > 0) {
-							if (isSss) {
+							if (hasTip) {
 								rm--;
 								if (aSelectType == 1) {
 									strArray.Add (haizi);
@@ -2131,20 +2131,20 @@ public class startInit : MonoBehaviour {
 								if (aSelectType == 3) {
 									strArray.Add (mp3Str);
 								}
-								isAddd = true;
+								added = true;
 							}
 						} else {
-							if (!isSss) {
+							if (!hasTip) {
 								if (aSelectType == 1) {
 									strArray.Add (haizi);
 								}
 								if (aSelectType == 3) {
 									strArray.Add (mp3Str);
 								}
-								isAddd=true;
+								added=true;
 							}
 						}
-						if(i>JIAOCHA-20 && !isAddd)
+						if(i>JIAOCHA-20 && !added)
 						{
 							if (aSelectType == 1) {
 								strArray.Add (haizi);
@@ -2154,27 +2154,27 @@ public class startInit : MonoBehaviour {
 							}
 						}
 					}else if (tipType == 5) {
-						bool theIsWord=haizi.Contains(" ");
-						int isLength=1;
-						if(theIsWord)
+						bool hasSpace=haizi.Contains(" ");
+						int wordCount=1;
+						if(hasSpace)
 						{
 							string[] theArray=haizi.Split(new char[]{' '});
-							isLength=theArray.Length;
+							wordCount=theArray.Length;
 						}
-						bool isAddd=false;
+						bool added=false;
 						if (rm > 0) {
-							if (isLength==theCount) {
+							if (wordCount==theCount) {
 								rm--;
 								strArray.Add (haizi);
-								isAddd = true;
+								added = true;
 							}
 						} else {
-							if (isLength!=theCount) {
+							if (wordCount!=theCount) {
 								strArray.Add (haizi);
-								isAddd=true;
+								added=true;
 							}
 						}
-						if(i>JIAOCHA-20 && !isAddd)
+						if(i>JIAOCHA-20 && !added)
 						{
 							strArray.Add (haizi);
 						}
@@ -2187,17 +2187,17 @@ public class startInit : MonoBehaviour {
 						}
 					}
 				} else {
-					bool isSelected = nm1.CompareTo(anewMeaning) == 0;
+					bool isDuplicate = nm1.CompareTo(anewMeaning) == 0;
 					for (int j = 0; j < strArray.Count; j++) {
 						string d = strArray [j];
 						// A candidate meaning is skipped if it repeats a listed one or equals the
 						// correct meaning.
 						if (d.CompareTo (nm1) == 0 || nm1.CompareTo(anewMeaning) == 0) {
-							isSelected = true;
+							isDuplicate = true;
 							break;
 						}
 					}
-					if (isSelected) {
+					if (isDuplicate) {
 						continue;
 					}
 					strArray.Add (nm1);
@@ -2600,7 +2600,7 @@ public class startInit : MonoBehaviour {
 			}
 			int theIndex = a.ZWORDID;
 			string theFavorite = EkPrefix.currentSqliteName + "=$=" + theIndex + "=$=" + aword;
-			int aMode = getAlpahbetMode (aword, amp3Str, imageStr,ameaning, isSimple, theMode);
+			int aMode = getAlphabetGameMode (aword, amp3Str, imageStr,ameaning, isSimple, theMode);
 			EkPrefix.compareDictionary.Add (i, aMode);
 			switch (aMode) {
 			case 302:
@@ -2997,7 +2997,7 @@ public class startInit : MonoBehaviour {
 	/// image, and 304 also without a meaning. In mixed play the unsupported modes are removed
 	/// before a random pick.
 	/// </summary>
-	public int getAlpahbetMode(string aWord,string aMp3,string aImage,string aMeaning,bool aisSimple,int theMode)
+	public int getAlphabetGameMode(string aWord,string aMp3,string aImage,string aMeaning,bool aisSimple,int theMode)
 	{
 		int aMode=307;
 		if (aisSimple) {
@@ -3346,37 +3346,37 @@ public class startInit : MonoBehaviour {
 	public void setBrowserList()
 	{
 		if (EkPrefix.currentLessonOrLevelArray.Count > 0) {
-			List<WordData.ZTOEFWORD> temp = new List<WordData.ZTOEFWORD> ();
-			Dictionary<WordData.ZTOEFWORD,int> testDic = new Dictionary<WordData.ZTOEFWORD, int> ();
+			List<WordData.ZTOEFWORD> shownWords = new List<WordData.ZTOEFWORD> ();
+			Dictionary<WordData.ZTOEFWORD,int> wrongCountByWord = new Dictionary<WordData.ZTOEFWORD, int> ();
 			for (int i = 0; i < EkPrefix.currentLessonOrLevelArray.Count; i++) {
 				WordData.ZTOEFWORD a = EkPrefix.currentLessonOrLevelArray [i];
 				string aword = EkWordManager.getWord (a);
 				bool isNiandong = false;
-				int isMaster = 0;
+				int wrongCount = 0;
 				if (playerWordDic != null && playerWordDic.ContainsKey (aword)) {
-					object number;
-					playerWordDic.TryGetValue (aword, out number);
-					string numberStr = number.ToString ();
-					string[] numberStr1 = numberStr.Split (new char[]{ '|' });
-					isMaster = int.Parse (numberStr1[1]);
-					int state=int.Parse(numberStr1[2]);
+					object entry;
+					playerWordDic.TryGetValue (aword, out entry);
+					string entryStr = entry.ToString ();
+					string[] entryFields = entryStr.Split (new char[]{ '|' });
+					wrongCount = int.Parse (entryFields[1]);
+					int state=int.Parse(entryFields[2]);
 					if (state == 1) {
 						isNiandong = true;
 					}
 				}
 				if (!isNiandong) {
-					testDic.Add (a, isMaster);
-					temp.Add (a);
+					wrongCountByWord.Add (a, wrongCount);
+					shownWords.Add (a);
 				}
 			}
-			List<KeyValuePair<WordData.ZTOEFWORD,int>> arr5 =testDic.ToList() ;
-			arr5.Sort ((x, y) =>
+			List<KeyValuePair<WordData.ZTOEFWORD,int>> byWrongCount =wrongCountByWord.ToList() ;
+			byWrongCount.Sort ((x, y) =>
 				{
 					return y.Value.CompareTo(x.Value);
 				});
-			browserList = arr5.Select(kvp => kvp.Key).ToList();
+			browserList = byWrongCount.Select(kvp => kvp.Key).ToList();
 			if (EkPrefix.currentMenuPage == EkPrefix.ALPHABET_PAGE) {
-				browserList=temp;
+				browserList=shownWords;
 			}
 			Debug.Log("aaa");
 		}
@@ -3499,12 +3499,12 @@ public class startInit : MonoBehaviour {
 		if (starArray.Count > 0) {
 			for (int i = 0; i < starArray.Count; i++) {
 				GameObject imageObject = starArray [i];
-				string imgeurl = "startimage/star_no" + "@2x";
+				string imageUrl = "startimage/star_no" + "@2x";
 				if (cc > 0) {
-					imgeurl = "startimage/star_ok" + "@2x";
+					imageUrl = "startimage/star_ok" + "@2x";
 				}
 				Image image = imageObject.GetComponent<Image> ();
-				Sprite sprite = Resources.Load (imgeurl, typeof(Sprite)) as Sprite;
+				Sprite sprite = Resources.Load (imageUrl, typeof(Sprite)) as Sprite;
 				image.sprite = sprite;
 				cc--;
 			}
@@ -3534,12 +3534,12 @@ public class startInit : MonoBehaviour {
 			int i = EkPrefix.currentMode - 301;
 			lastStr = getAlphabetMode (i);
 		}
-		RectTransform starConRect=startCurrentTitle_1.GetComponent<RectTransform>();
-		RectTransform starConRect2=startCurrentTitle_2.GetComponent<RectTransform>();
-		starConRect.anchorMin = new Vector2(0.5f, 0.5f);
-		starConRect.anchorMax = new Vector2(0.5f, 0.5f);
-		starConRect2.anchorMin = new Vector2(0.5f, 0.5f);
-		starConRect2.anchorMax = new Vector2(0.5f, 0.5f);
+		RectTransform titleRect1=startCurrentTitle_1.GetComponent<RectTransform>();
+		RectTransform titleRect2=startCurrentTitle_2.GetComponent<RectTransform>();
+		titleRect1.anchorMin = new Vector2(0.5f, 0.5f);
+		titleRect1.anchorMax = new Vector2(0.5f, 0.5f);
+		titleRect2.anchorMin = new Vector2(0.5f, 0.5f);
+		titleRect2.anchorMax = new Vector2(0.5f, 0.5f);
 		refreshCurrentTitle (firstStr, lastStr);
 	}
 
@@ -3549,31 +3549,31 @@ public class startInit : MonoBehaviour {
 	/// </summary>
 	public void refreshCurrentTitle(string prevStr,string lastStr)
 	{
-		RectTransform starConRect=currentTitleBox.GetComponent<RectTransform>();
-		float sswidth=starConRect.rect.width;
-		RectTransform starText=startCurrentTitle_1.GetComponent<RectTransform>();
+		RectTransform boxRect=currentTitleBox.GetComponent<RectTransform>();
+		float boxWidth=boxRect.rect.width;
+		RectTransform firstRect=startCurrentTitle_1.GetComponent<RectTransform>();
 		Text text1=startCurrentTitle_1.GetComponent<Text>();
 		text1.text=prevStr;
-		RectTransform starText2=startCurrentTitle_2.GetComponent<RectTransform>();
+		RectTransform secondRect=startCurrentTitle_2.GetComponent<RectTransform>();
 		Text text2=startCurrentTitle_2.GetComponent<Text>();
 		text2.text=lastStr;
-		float stwidth=text1.preferredWidth;
-		float stwidth2=text2.preferredWidth;
-		float xx = 0;
-		float bbb = (sswidth - stwidth * 0.9f - stwidth2 * 0.9f) / 2;
-		if (bbb < 0) {
-			bbb = 0;
+		float firstWidth=text1.preferredWidth;
+		float secondWidth=text2.preferredWidth;
+		float x = 0;
+		float margin = (boxWidth - firstWidth * 0.9f - secondWidth * 0.9f) / 2;
+		if (margin < 0) {
+			margin = 0;
 		}
-		xx = bbb + stwidth / 2 * 0.9f;
-		starText.localPosition=new Vector3(xx,0,0);
-		xx=xx + stwidth / 2 * 0.9f + stwidth2 / 2 * 0.9f;
-		starText2.localPosition=new Vector3(xx,0,0);
+		x = margin + firstWidth / 2 * 0.9f;
+		firstRect.localPosition=new Vector3(x,0,0);
+		x=x + firstWidth / 2 * 0.9f + secondWidth / 2 * 0.9f;
+		secondRect.localPosition=new Vector3(x,0,0);
 		
-		starText.anchorMin = new Vector2(0.0f, 0.5f);
-		starText.anchorMax = new Vector2(0.0f, 0.5f);
+		firstRect.anchorMin = new Vector2(0.0f, 0.5f);
+		firstRect.anchorMax = new Vector2(0.0f, 0.5f);
 		
-		starText2.anchorMin = new Vector2(0.0f, 0.5f);
-		starText2.anchorMax = new Vector2(0.0f, 0.5f);
+		secondRect.anchorMin = new Vector2(0.0f, 0.5f);
+		secondRect.anchorMax = new Vector2(0.0f, 0.5f);
 	}
 
 	public string getWordMode(int index)
@@ -3722,12 +3722,12 @@ public class startInit : MonoBehaviour {
 				}
 			}
 		}
-		string imgeurl = "generalimage/start_score_first@2x";
-		GameObject imgeObject = Instantiate (highscorefirst) as GameObject;
-		RectTransform conRect=imgeObject.GetComponent<RectTransform>();
-		imgeObject.transform.SetParent(highscorebox.transform, false);
-		Image image = imgeObject.GetComponent<Image> ();
-		Sprite sprite = Resources.Load (imgeurl, typeof(Sprite)) as Sprite;
+		string imageUrl = "generalimage/start_score_first@2x";
+		GameObject labelObject = Instantiate (highscorefirst) as GameObject;
+		RectTransform conRect=labelObject.GetComponent<RectTransform>();
+		labelObject.transform.SetParent(highscorebox.transform, false);
+		Image image = labelObject.GetComponent<Image> ();
+		Sprite sprite = Resources.Load (imageUrl, typeof(Sprite)) as Sprite;
 		image.sprite = sprite;
 		image.SetNativeSize();
 		if (!isComplete) {
@@ -3747,10 +3747,10 @@ public class startInit : MonoBehaviour {
 				{
 					s=getScoreImage(10);
 				}
-				GameObject imgeObject1 = Instantiate (highscoreItem) as GameObject;
-				RectTransform conRect1=imgeObject1.GetComponent<RectTransform>();
-				imgeObject1.transform.SetParent(highscorebox.transform, false);
-				Image image1 = imgeObject1.GetComponent<Image> ();
+				GameObject digitObject = Instantiate (highscoreItem) as GameObject;
+				RectTransform conRect1=digitObject.GetComponent<RectTransform>();
+				digitObject.transform.SetParent(highscorebox.transform, false);
+				Image image1 = digitObject.GetComponent<Image> ();
 				Sprite sprite1 = Resources.Load (s, typeof(Sprite)) as Sprite;
 				image1.sprite = sprite1;
 				if(!isComplete)
@@ -3862,18 +3862,18 @@ public class startInit : MonoBehaviour {
 	//orientation
 	public void initCurrentMode()
 	{
-		string word="-1";
-		word=PlayerPrefs.GetString("gamewordmodel");
+		string modeStr="-1";
+		modeStr=PlayerPrefs.GetString("gamewordmodel");
 		if (EkPrefix.currentMenuPage == EkPrefix.PAGE101) {
-			word = PlayerPrefs.GetString ("gamewordmodel");
+			modeStr = PlayerPrefs.GetString ("gamewordmodel");
 		}
 		if (EkPrefix.currentMenuPage == EkPrefix.PAGE201) {
-			word = PlayerPrefs.GetString ("gamesentencemodel");
+			modeStr = PlayerPrefs.GetString ("gamesentencemodel");
 		}
 		if (EkPrefix.currentMenuPage == EkPrefix.ALPHABET_PAGE) {
-			word = PlayerPrefs.GetString ("gamealphabetmodel");
+			modeStr = PlayerPrefs.GetString ("gamealphabetmodel");
 		}
-		EkPrefix.currentMode=int.Parse(word);
+		EkPrefix.currentMode=int.Parse(modeStr);
 	}
 	public void changeModeOrPurchase()
 	{
@@ -3937,8 +3937,8 @@ public class startInit : MonoBehaviour {
 	}
 	public void popDiamondAnimation(bool plus,int coin)
 	{
-		GameObject popPre = Instantiate (popDiamond) as GameObject;
-		Image image=popPre.GetComponent<Image>();
+		GameObject pop = Instantiate (popDiamond) as GameObject;
+		Image image=pop.GetComponent<Image>();
 		string imagestr="diamonds/pop_p1@2x";
 		switch(coin)
 		{
@@ -3999,12 +3999,12 @@ public class startInit : MonoBehaviour {
 		}
 		Sprite sprite=Resources.Load(imagestr,typeof(Sprite)) as Sprite;
 		image.sprite=sprite;
-		RectTransform re=popPre.GetComponent<RectTransform>();
-		popPre.transform.SetParent(parentCanvas.transform, false);
-		Animation anim=popPre.GetComponent<Animation>();
+		RectTransform re=pop.GetComponent<RectTransform>();
+		pop.transform.SetParent(parentCanvas.transform, false);
+		Animation anim=pop.GetComponent<Animation>();
 		anim.enabled=true;
 		anim.Play ();
-		Destroy (popPre,2.5f);
+		Destroy (pop,2.5f);
 	}
 	public void saveGold(bool isPlus,int gold)
 	{
@@ -4345,9 +4345,9 @@ public class startInit : MonoBehaviour {
 		yield return new WaitForSeconds (0.3f);
 		if (EkPrefix.currentLessonOrLevelArray.Count > 0) {
 			if (EkPrefix.currentMenuPage == EkPrefix.ALPHABET_PAGE) {
-				spownAlphabet ();
+				spawnAlphabet ();
 			} else {
-				spownWord ();
+				spawnWord ();
 			}
 		}
 
@@ -4358,7 +4358,7 @@ public class startInit : MonoBehaviour {
 	}
 
 	//step1
-	public void spownAlphabet()
+	public void spawnAlphabet()
 	{
 		if (EkPrefix.currentMode == EkPrefix.CURRENT_MODE_301) {
 			guessAlphabetRemove ();
@@ -4368,7 +4368,7 @@ public class startInit : MonoBehaviour {
 			guessAlphabetComplex (true, EkPrefix.currentMode);
 		}
 	}
-	public void spownWord()
+	public void spawnWord()
 	{
 		if (EkPrefix.currentMode == EkPrefix.CURRENT_MODE_101) {
 			processGuessRemove ();
@@ -4521,21 +4521,21 @@ public class startInit : MonoBehaviour {
 		GameObject imageObject = firstObject.transform.GetChild (0).gameObject;
 		string aurl = imageObject.name;
 		processMP3 (aurl, imageObject, true);
-		GameObject imageObject1 = firstObject.transform.GetChild (1).gameObject;
-		string[] nameStr = imageObject1.name.Split (new char[]{ '|' });
+		GameObject meanObject = firstObject.transform.GetChild (1).gameObject;
+		string[] nameStr = meanObject.name.Split (new char[]{ '|' });
 		string wordStr = nameStr [0];
-		string rightAnswerStr = string.Empty;
-		bool isSaver = false;
+		string entryStr = string.Empty;
+		bool hasEntry = false;
 		if (playerWordDic != null && playerWordDic.Count > 0 && playerWordDic.ContainsKey (wordStr)) {
-			isSaver = true;
-			object number;
-			playerWordDic.TryGetValue (wordStr, out number);
-			rightAnswerStr = number.ToString ();
+			hasEntry = true;
+			object entry;
+			playerWordDic.TryGetValue (wordStr, out entry);
+			entryStr = entry.ToString ();
 		}
 		rightAnswer = "0";
 		wrongAnswer = "0";
-		if (isSaver) {
-			string[] strArray = rightAnswerStr.Split (new char[]{ '|' });
+		if (hasEntry) {
+			string[] strArray = entryStr.Split (new char[]{ '|' });
 			rightAnswer = strArray [0];
 			wrongAnswer = strArray [1];
 		}
@@ -4584,11 +4584,11 @@ public class startInit : MonoBehaviour {
 		if (playerWordDic == null) {
 			playerWordDic = new Dictionary<string, object> ();
 		}
-		string wordStr2 = rightAnswer + "|" + wrongAnswer + "|1";
+		string entry = rightAnswer + "|" + wrongAnswer + "|1";
 		if (!playerWordDic.ContainsKey (wordStr)) {
-			playerWordDic.Add (wordStr, wordStr2);
+			playerWordDic.Add (wordStr, entry);
 		} else {
-			playerWordDic [wordStr] = wordStr2;
+			playerWordDic [wordStr] = entry;
 		}
 
 		int theIndex = -1;
@@ -4711,16 +4711,16 @@ public class startInit : MonoBehaviour {
 	//MeanObject
 	public void wordmeanButtonClick(GameObject sender)
 	{
-		string[] ava = sender.name.Split (new char[]{ '|' });
-		GameObject imageObject1 = sender.transform.GetChild(0).gameObject;
-		Text bbb=imageObject1.GetComponent<Text>();
-		if(bbb.text.CompareTo(ava[0])==0)
+		string[] fields = sender.name.Split (new char[]{ '|' });
+		GameObject labelObject = sender.transform.GetChild(0).gameObject;
+		Text label=labelObject.GetComponent<Text>();
+		if(label.text.CompareTo(fields[0])==0)
 		{
-			bbb.text=ava[1];
+			label.text=fields[1];
 		}else{
-			bbb.text=ava[0];
+			label.text=fields[0];
 		}
-		string mp3=ava[2];
+		string mp3=fields[2];
 		processMP3 (mp3,sender,true);
 	}
 
