@@ -140,7 +140,7 @@ public class startInit : MonoBehaviour {
         }
     }
     public void popFruitRight() {
-        GameObject tmp = Instantiate(fruitright) as GameObject;
+        GameObject tmp = Instantiate(fruitright);
         RectTransform wordRe = tmp.GetComponent<RectTransform>();
         // Inserting at fade's sibling index places the fruit just under the fade overlay, so open
         // popups still cover it.
@@ -169,7 +169,7 @@ public class startInit : MonoBehaviour {
         Destroy(tmp, 28);
     }
     public void popFruitLeft() {
-        GameObject tmp = Instantiate(fruitleft) as GameObject;
+        GameObject tmp = Instantiate(fruitleft);
         RectTransform wordRe = tmp.GetComponent<RectTransform>();
         int index = fade.transform.GetSiblingIndex();
         tmp.transform.SetParent(parentCanvas.transform, false);
@@ -249,7 +249,7 @@ public class startInit : MonoBehaviour {
 	public void IceCrash(GameObject parentobject,Vector2 pos) {
 		GameObject imageObject = parentobject.transform.GetChild(0).gameObject;
 		RectTransform hitRe = imageObject.GetComponent<RectTransform>();
-		GameObject tmp = Instantiate(icecrash) as GameObject;
+		GameObject tmp = Instantiate(icecrash);
 		RectTransform wordRe = tmp.GetComponent<RectTransform>();
         wordRe.localScale = new Vector3(1.5f, 1.5f, 0.0f);
 		wordRe.anchorMin = hitRe.anchorMin;
@@ -3310,7 +3310,7 @@ public class startInit : MonoBehaviour {
 	public void showBalloon(bool isOK = false)
 	{
 		EkPrefix.isBalloon = isOK;
-		GameObject tmp = Instantiate (balloon) as GameObject;
+		GameObject tmp = Instantiate (balloon);
 		tmp.transform.SetParent(parentCanvas.transform, false);
 	}
 	/// <summary>
@@ -3723,7 +3723,7 @@ public class startInit : MonoBehaviour {
 			}
 		}
 		string imageUrl = "generalimage/start_score_first@2x";
-		GameObject labelObject = Instantiate (highscorefirst) as GameObject;
+		GameObject labelObject = Instantiate (highscorefirst);
 		RectTransform conRect=labelObject.GetComponent<RectTransform>();
 		labelObject.transform.SetParent(highscorebox.transform, false);
 		Image image = labelObject.GetComponent<Image> ();
@@ -3747,7 +3747,7 @@ public class startInit : MonoBehaviour {
 				{
 					s=getScoreImage(10);
 				}
-				GameObject digitObject = Instantiate (highscoreItem) as GameObject;
+				GameObject digitObject = Instantiate (highscoreItem);
 				RectTransform conRect1=digitObject.GetComponent<RectTransform>();
 				digitObject.transform.SetParent(highscorebox.transform, false);
 				Image image1 = digitObject.GetComponent<Image> ();
@@ -3937,7 +3937,7 @@ public class startInit : MonoBehaviour {
 	}
 	public void popDiamondAnimation(bool plus,int coin)
 	{
-		GameObject pop = Instantiate (popDiamond) as GameObject;
+		GameObject pop = Instantiate (popDiamond);
 		Image image=pop.GetComponent<Image>();
 		string imagestr="diamonds/pop_p1@2x";
 		switch(coin)
@@ -4511,7 +4511,7 @@ public class startInit : MonoBehaviour {
 	{
 		if (firstObject == null) {
 			refreshTitle2 ();
-			GameObject child = Instantiate (paneltext) as GameObject;	
+			GameObject child = Instantiate (paneltext);	
 			child.transform.SetParent(panelBox.transform, false);
 			return;
 		}
@@ -4660,7 +4660,7 @@ public class startInit : MonoBehaviour {
 		string mean = EkWordManager.getMeaning (t);
 		string mp3 = EkWordManager.getMP3 (t);
 		string image = EkWordManager.getImage (t);
-		GameObject tmp = Instantiate (wordPanel) as GameObject;
+		GameObject tmp = Instantiate (wordPanel);
 		if (EkPrefix.currentMenuPage == EkPrefix.ALPHABET_PAGE) {
 			string snd = SqliteInit.descrypt (t.ZSOUND);
 			if (snd.Length > 0) {
