@@ -141,7 +141,6 @@ public class startInit : MonoBehaviour {
     }
     public void popFruitRight() {
         GameObject tmp = Instantiate(fruitright);
-        RectTransform wordRe = tmp.GetComponent<RectTransform>();
         // Inserting at fade's sibling index places the fruit just under the fade overlay, so open
         // popups still cover it.
         int index = fade.transform.GetSiblingIndex();
@@ -170,7 +169,6 @@ public class startInit : MonoBehaviour {
     }
     public void popFruitLeft() {
         GameObject tmp = Instantiate(fruitleft);
-        RectTransform wordRe = tmp.GetComponent<RectTransform>();
         int index = fade.transform.GetSiblingIndex();
         tmp.transform.SetParent(parentCanvas.transform, false);
         tmp.transform.SetSiblingIndex(index);
@@ -434,32 +432,29 @@ public class startInit : MonoBehaviour {
 	public void processGuessPicture(string aWord,string anewWord,int aType,string amp3,string aimage,string ameaning,string anewMeaning,string aFavorite,int theIndex)
 	{
 		string rightMean=processIMeaningOK(ameaning);
-		string tomean = rightMean;
 		string prompt = anewWord + "||" + rightMean;
 		string options = randomImage(aWord,anewWord,aType,aimage,3);
 		// Answer record layout shared by every builder: seven fields joined by "|==|". In order
 		// they are: question, options, correct answer, audio, tip or meaning, prompt
 		// ("word||meaning", optionally followed by "##sentence||meaning"), and the favorite key
 		// "db=$=id=$=word".
-		string arightAnswer=anewWord+"|==|"+options+"|==|"+aimage+"|==|"+amp3+"|==|"+tomean+"|==|"+prompt+"|==|"+aFavorite;
+		string arightAnswer=anewWord+"|==|"+options+"|==|"+aimage+"|==|"+amp3+"|==|"+rightMean+"|==|"+prompt+"|==|"+aFavorite;
 		EkPrefix.wordDictionary.Add(theIndex, arightAnswer);
 	}
 	public void processGuessPictureWord(string aWord,string anewWord,int aType,string amp3,string aimage,string ameaning,string anewMeaning,string acompact,string aFavorite,int theIndex)
 	{
 		string rightMean=processIMeaningOK(ameaning);
-		string tomean = rightMean;
 		string prompt = anewWord + "||" + rightMean;
 		string options = randomWordOrMean(aWord,anewWord,aType,aimage,amp3,ameaning,anewMeaning,3,1,acompact,0);
-		string arightAnswer=aimage+"|==|"+options+"|==|"+anewWord+"|==|"+amp3+"|==|"+tomean+"|==|"+prompt+"|==|"+aFavorite;
+		string arightAnswer=aimage+"|==|"+options+"|==|"+anewWord+"|==|"+amp3+"|==|"+rightMean+"|==|"+prompt+"|==|"+aFavorite;
 		EkPrefix.wordDictionary.Add(theIndex, arightAnswer);
 	}
 	public void processGuessMean(string aWord,string anewWord,int aType,string amp3,string aimage,string ameaning,string anewMeaning,string acompact,string aFavorite,int theIndex)
 	{
 		string rightMean=processIMeaningOK(ameaning);
-		string tomean = rightMean;
 		string prompt = anewWord + "||" + rightMean;
         string atmp = randomWordOrMean(aWord,anewWord,aType,aimage,amp3,ameaning,anewMeaning,3,2,acompact,0);
-		string arightAnswer=anewWord+"|==|"+atmp+"|==|"+anewMeaning+"|==|"+amp3+"|==|"+tomean+"|==|"+prompt+"|==|"+aFavorite;
+		string arightAnswer=anewWord+"|==|"+atmp+"|==|"+anewMeaning+"|==|"+amp3+"|==|"+rightMean+"|==|"+prompt+"|==|"+aFavorite;
 		EkPrefix.wordDictionary.Add(theIndex, arightAnswer);
 	}
 	public void processGuessMeanWord(string aWord,string anewWord,int aType,string amp3,string aimage,string ameaning,string anewMeaning,string acompact,string aFavorite,int theIndex)
@@ -586,7 +581,6 @@ public class startInit : MonoBehaviour {
 	public void processGuessPicSpell(string aWord,string anewWord,int aType,string amp3,string aimage,string ameaning,string anewMeaning,string aFavorite,int theIndex)
 	{
 		string rightMean=processIMeaningOK(ameaning);
-		string tomean = rightMean;
 		string prompt = anewWord + "||" + rightMean;
 		string atmp = randomSpell (aWord,anewWord,aType, aimage,ameaning,anewMeaning);
 		string[] spellArray = atmp.Split (new string[]{ "#*#" }, StringSplitOptions.None);
@@ -594,7 +588,7 @@ public class startInit : MonoBehaviour {
 		if (spellArray.Length == 3) {
 			letters = spellArray[1];
 		}
-		string arightAnswer = aimage + "|==|" + atmp + "|==|" + letters + "|==|" + amp3 + "|==|" + tomean + "|==|" + prompt + "|==|" + aFavorite;
+		string arightAnswer = aimage + "|==|" + atmp + "|==|" + letters + "|==|" + amp3 + "|==|" + rightMean + "|==|" + prompt + "|==|" + aFavorite;
 		EkPrefix.wordDictionary.Add (theIndex, arightAnswer);
 	}
 	public void processGuessMeanSpell(string aWord,string anewWord,int aType,string amp3,string aimage,string ameaning,string anewMeaning,string acompact,string aFavorite,int theIndex)
@@ -991,7 +985,6 @@ public class startInit : MonoBehaviour {
 		// The progress bar enters at 0.5 and each question adds 0.5/Count, ending at 1.0. With 40
 		// questions each one adds 0.0125.
 		pertime = 0.5f / currentList.Count;
-		int tmpCount = 0;
 		// Every question is keyed by its position i in currentList, not by word id.
 		// compareDictionary maps i to the mode code and wordDictionary maps i to the answer
 		// record, so both dictionaries must stay index-aligned. A mode with no case below still
@@ -1192,7 +1185,6 @@ public class startInit : MonoBehaviour {
 	{
 		string newMeaning = string.Empty;
 		string newSeperate = string.Empty;
-		string retStr = string.Empty;
 		int randomIndex = 0;
 		if (theMeaning.Length > 0) {
 			string[] theMeaningArray=null;
@@ -1238,8 +1230,7 @@ public class startInit : MonoBehaviour {
 				newSeperate=theMeanArray[0];
 			}
 		}
-		retStr = newMeaning + "*" + newSeperate;
-		return retStr;
+		return newMeaning + "*" + newSeperate;
 	}
 	/// <summary>
 	/// Joins every meaning variant for display: "|" becomes a space, and "++" variants are joined
@@ -1248,8 +1239,6 @@ public class startInit : MonoBehaviour {
 	public string processIMeaningOK(string theMeaning)
 	{
 		string newMeaning = string.Empty;
-		string newSeperate = string.Empty;
-		string retStr = string.Empty;
 		string resultString = theMeaning;
 		if (theMeaning.Length > 0) {
 			string[] theMeaningArray=null;
@@ -1259,8 +1248,7 @@ public class startInit : MonoBehaviour {
 				theMeaningArray = theMeaning.Split (new string[]{ "++" }, StringSplitOptions.None);
 				if (theMeaningArray != null && theMeaningArray.Length > 0) {
 					for (int i = 0; i < theMeaningArray.Length; i++) {
-						string str = theMeaningArray [i];
-						newMeaning = str;
+						newMeaning = theMeaningArray [i];
 						if (newMeaning.Contains ("=#=")) {
 							string[] theMeanArray = newMeaning.Split (new string[]{ "=#=" }, StringSplitOptions.None);
 							newMeaning = theMeanArray [0];
@@ -1280,8 +1268,7 @@ public class startInit : MonoBehaviour {
 	{
 		List<int> array = new List<int> ();
 		for (int i = 0; i < theArray.Length; i++) {
-			int t = theArray [i];
-			array.Add (t);
+			array.Add (theArray [i]);
 		}
 		return array;
 	}
@@ -1715,8 +1702,6 @@ public class startInit : MonoBehaviour {
 				WordData.ZTOEFWORD t=allWordData[aRandom];
 				string aword=EkWordManager.getWord(t);
 				string ameaning=EkWordManager.getMeaning(t);
-				string amp3 = EkWordManager.getMP3 (t);
-				string imp3 = EkWordManager.getImage (t);
 				string tmpMean = getNewMeaningAndSeperate (ameaning, string.Empty);
 				string[] tmpMeanArr = tmpMean.Split (new char[]{ '*' });
 				string amean = tmpMeanArr [0];
@@ -1937,7 +1922,6 @@ public class startInit : MonoBehaviour {
 	public string randomSpell(string aWord,string anewWord,int aType,string aImage,string ameaning,string anewMeaning)
 	{
 		string theWord = processRemoveKuohao (anewWord);
-		string rightAnswer = string.Empty;
 
 		char[] tmpArray = theWord.ToCharArray ();
 		List<string> tmpStrArray = new List<string> ();
@@ -2007,9 +1991,8 @@ public class startInit : MonoBehaviour {
 				}
 			}
 		}
-		rightAnswer = fuzz1 + "#*#" + fuzz2 + "#*#" + fuzz3;
 
-		return rightAnswer;
+		return fuzz1 + "#*#" + fuzz2 + "#*#" + fuzz3;
 	}
 	/// <summary>
 	/// Builds the choice list for one question as options joined by "#==#", in shuffled order with
@@ -2057,7 +2040,6 @@ public class startInit : MonoBehaviour {
 				string newMean = getNewMeaningAndSeperate (meanStr, string.Empty);
 				string[] meanArray = newMean.Split (new char[]{ '*' });
 				string nm1 = meanArray [0];
-				string nwordStr = awordStr;
 				int rWordInt = r.ZCORRECTNUMBER;
 				if (rWordInt == 10) {
 					if (nm1.Contains ("[")||nm1.Length>15) {
@@ -2065,7 +2047,7 @@ public class startInit : MonoBehaviour {
 					}
 				}
 				if (aSelectType == 1 || aSelectType == 3) {
-					string haizi = nwordStr;
+					string haizi = awordStr;
 					bool isDuplicate = false;
 					for (int j = 0; j < strArray.Count; j++) {
 						string d = strArray [j];
@@ -2420,7 +2402,6 @@ public class startInit : MonoBehaviour {
 				string anewMean = getNewMeaningAndSeperate (aMean,aSeperate);
 				string[] mArray = anewMean.Split (new char[]{ '*' });
 				string newMean = mArray [0];
-				string tomean = mArray [1];
 				string tmpWordStr=awordStr;
 				if (atype == 10) {
 					if (newMean.Contains ("[")||newMean.Length>15) {
@@ -2477,7 +2458,6 @@ public class startInit : MonoBehaviour {
 					string anewMean = getNewMeaningAndSeperate (aMean,aSeperate);
 					string[] mArray = anewMean.Split (new char[]{ '*' });
 					string newMean = mArray [0];
-					string tomean = mArray [1];
 					string tmpWordStr=awordStr;
 					string prompt = EkWordManager.getPrompt (r);
 					string compact = EkWordManager.getCompact (r);
@@ -3050,8 +3030,6 @@ public class startInit : MonoBehaviour {
 	/// </summary>
 	public void guessAlphabetRemove()
 	{
-		GameObject tmpUI=GameObject.FindGameObjectWithTag("UI");
-		float uiSW=Mathf.Abs(tmpUI.GetComponent<RectTransform>().sizeDelta.y);
 		int rowCount=3;
 		createRandomList(1,true);
 		for(int i=0;i<currentList.Count;i++)
@@ -3104,8 +3082,7 @@ public class startInit : MonoBehaviour {
 			keys.Sort(SortByInt);
 			for(int i=0;i<keys.Count;i++)
 			{
-				int a=keys[i];
-				EkPrefix.compareDictionary.Add(i,a);
+				EkPrefix.compareDictionary.Add(i,keys[i]);
 			}
 		}
 	}
@@ -3118,7 +3095,6 @@ public class startInit : MonoBehaviour {
 		int high=(index+rowCount)>currentList.Count-1?currentList.Count-1:index+rowCount;
 		int real = UnityEngine.Random.Range (low, high);
 		Debug.Log ("rowCount:" + rowCount + "low:" + low + "high:"+high + "random:"+real);
-		int count = 0;
 		bool isOK = true;
 		List<string> s = null;
 		if(EkPrefix.removeWordDictionary.ContainsKey(real))
@@ -3148,8 +3124,6 @@ public class startInit : MonoBehaviour {
 
 	public void processGuessRemove()
 	{
-		GameObject tmpUI=GameObject.FindGameObjectWithTag("UI");
-		float uiSW=Mathf.Abs(tmpUI.GetComponent<RectTransform>().sizeDelta.y);
 		int rowCount=3;
 		createRandomList (2, true);
 		pertime = 0.5f / currentList.Count;
@@ -3197,8 +3171,7 @@ public class startInit : MonoBehaviour {
 			keys.Sort(SortByInt);
 			for(int i=0;i<keys.Count;i++)
 			{
-				int a=keys[i];
-				EkPrefix.compareDictionary.Add(i,a);
+				EkPrefix.compareDictionary.Add(i,keys[i]);
 			}
 		}
 		Debug.Log ("remove5 :");
@@ -3296,8 +3269,7 @@ public class startInit : MonoBehaviour {
 			thelist = EkPrefix.currentLessonOrLevelArray;
 		}
 		for (int i = 0; i < thelist.Count; i++) {
-			WordData.ZTOEFWORD a = thelist [i];
-			currentList.Add (a);
+			currentList.Add (thelist [i]);
 		}
 		count--;
 		if (count == 0) {
@@ -3763,13 +3735,11 @@ public class startInit : MonoBehaviour {
 				{
 					xx -= sw * (conRect1.rect.width-6) / 2 + conRect.rect.width / 2;
 					xx += conRect.rect.width / 2;
-					Vector3 bb = new Vector3 (xx, 0, 0);
-					conRect.localPosition=bb;
+					conRect.localPosition=new Vector3 (xx, 0, 0);
 					xx += conRect.rect.width / 2;
 				}
 				xx += conRect1.rect.width / 2-3;
-				Vector3 aa1 = new Vector3 (xx, -3, 0);
-				conRect1.localPosition=aa1;
+				conRect1.localPosition=new Vector3 (xx, -3, 0);
 				xx += conRect1.rect.width / 2-3;
 			}
 		}
@@ -3999,7 +3969,6 @@ public class startInit : MonoBehaviour {
 		}
 		Sprite sprite=Resources.Load(imagestr,typeof(Sprite)) as Sprite;
 		image.sprite=sprite;
-		RectTransform re=pop.GetComponent<RectTransform>();
 		pop.transform.SetParent(parentCanvas.transform, false);
 		Animation anim=pop.GetComponent<Animation>();
 		anim.enabled=true;
