@@ -3379,14 +3379,13 @@ public class startInit : MonoBehaviour {
 	/// </summary>
 	public List<String> randomList(List<string> theList)
 	{
-		List<String> a=theList;
-		for (int i = 0; i < a.Count; i++) {
-			String temp = a [i];
-			int randomIndex = UnityEngine.Random.Range (0, a.Count);
-			a [i] = a [randomIndex];
-			a [randomIndex] = temp;
+		for (int i = 0; i < theList.Count; i++) {
+			String temp = theList [i];
+			int randomIndex = UnityEngine.Random.Range (0, theList.Count);
+			theList [i] = theList [randomIndex];
+			theList [randomIndex] = temp;
 		}
-		return a;
+		return theList;
 	}
 
 	/// <summary>
