@@ -140,19 +140,19 @@ public class startInit : MonoBehaviour {
         }
     }
     public void popFruitRight() {
-        GameObject tmp = Instantiate(fruitright);
+        GameObject fruit = Instantiate(fruitright);
         // Inserting at fade's sibling index places the fruit just under the fade overlay, so open
         // popups still cover it.
         int index = fade.transform.GetSiblingIndex();
-        tmp.transform.SetParent(parentCanvas.transform, false);
-        tmp.transform.SetSiblingIndex(index);
+        fruit.transform.SetParent(parentCanvas.transform, false);
+        fruit.transform.SetSiblingIndex(index);
 
-        GameObject imageObject = tmp.transform.GetChild(0).gameObject;
+        GameObject imageObject = fruit.transform.GetChild(0).gameObject;
         Image imageSprite = imageObject.GetComponent<Image>();
         Button imageButton = imageObject.GetComponent<Button>();
         imageButton.onClick.AddListener(() =>
         {
-            fruitButtonClick(tmp);
+            fruitButtonClick(fruit);
         });
         // Range(0, 30) gives 0 to 29, formatted "00" to "29" for the fruit sprite path.
         int imageIndex = UnityEngine.Random.Range(0, 30);
@@ -165,20 +165,20 @@ public class startInit : MonoBehaviour {
         objectRectTransform.anchorMin = new Vector2(0.5f, 1f);
         objectRectTransform.anchorMax = new Vector2(0.5f, 1f);
 
-        Destroy(tmp, 28);
+        Destroy(fruit, 28);
     }
     public void popFruitLeft() {
-        GameObject tmp = Instantiate(fruitleft);
+        GameObject fruit = Instantiate(fruitleft);
         int index = fade.transform.GetSiblingIndex();
-        tmp.transform.SetParent(parentCanvas.transform, false);
-        tmp.transform.SetSiblingIndex(index);
+        fruit.transform.SetParent(parentCanvas.transform, false);
+        fruit.transform.SetSiblingIndex(index);
 
-        GameObject imageObject = tmp.transform.GetChild(0).gameObject;
+        GameObject imageObject = fruit.transform.GetChild(0).gameObject;
         Image imageSprite = imageObject.GetComponent<Image>();
         Button imageButton = imageObject.GetComponent<Button>();
         imageButton.onClick.AddListener(() =>
         {
-            fruitButtonClick(tmp);
+            fruitButtonClick(fruit);
         });
         int imageIndex = UnityEngine.Random.Range(0, 30);
         string imageurl = "fruit/" + string.Format("{0:00}", imageIndex);
@@ -190,7 +190,7 @@ public class startInit : MonoBehaviour {
         objectRectTransform.anchorMin = new Vector2(0.5f, 0);
         objectRectTransform.anchorMax = new Vector2(0.5f, 0);
 
-        Destroy(tmp, 28);
+        Destroy(fruit, 28);
     }
     public void fruitButtonClick(GameObject sender) {
         EkSoundController.Sound.Boom();
@@ -247,14 +247,14 @@ public class startInit : MonoBehaviour {
 	public void IceCrash(GameObject parentobject,Vector2 pos) {
 		GameObject imageObject = parentobject.transform.GetChild(0).gameObject;
 		RectTransform hitRe = imageObject.GetComponent<RectTransform>();
-		GameObject tmp = Instantiate(icecrash);
-		RectTransform wordRe = tmp.GetComponent<RectTransform>();
-        wordRe.localScale = new Vector3(1.5f, 1.5f, 0.0f);
-		wordRe.anchorMin = hitRe.anchorMin;
-		wordRe.anchorMax = hitRe.anchorMax;
-		tmp.transform.SetParent(parentobject.transform, false);
-		wordRe.anchoredPosition = pos;
-		Destroy (tmp,1);
+		GameObject crash = Instantiate(icecrash);
+		RectTransform crashRect = crash.GetComponent<RectTransform>();
+        crashRect.localScale = new Vector3(1.5f, 1.5f, 0.0f);
+		crashRect.anchorMin = hitRe.anchorMin;
+		crashRect.anchorMax = hitRe.anchorMax;
+		crash.transform.SetParent(parentobject.transform, false);
+		crashRect.anchoredPosition = pos;
+		Destroy (crash,1);
 		Destroy (parentobject,1);
 		Resources.UnloadUnusedAssets ();
 		System.GC.Collect ();
@@ -3302,11 +3302,11 @@ public class startInit : MonoBehaviour {
 		if (EkPrefix.currentMenuPage != EkPrefix.WORD_PAGE) {
 			return;
 		}
-		int ss = EkPrefix.parentLevel;
-		string[] ss1 = EkBookTitleView.getLessons (EkPrefix.currentSqliteName);
-		string lastStr = ss1 [ss];//sentence_toefl_029_词组句型转换02_以直解式整合法掌握词组分类转换03
-		string aa = lastStr.Split (new char[] { '_' }) [2];
-		titleText.text = enCategory + "\n（" + aa+"）";
+		int lessonIndex = EkPrefix.parentLevel;
+		string[] lessons = EkBookTitleView.getLessons (EkPrefix.currentSqliteName);
+		string lastStr = lessons [lessonIndex];//sentence_toefl_029_词组句型转换02_以直解式整合法掌握词组分类转换03
+		string lessonTitle = lastStr.Split (new char[] { '_' }) [2];
+		titleText.text = enCategory + "\n（" + lessonTitle+"）";
 	}
 
 	public void resetPad()
@@ -3746,43 +3746,43 @@ public class startInit : MonoBehaviour {
 
 	public string getScoreImage(int index)
 	{
-		string prompt = "start_score/start_score_0@2x";
+		string imagePath = "start_score/start_score_0@2x";
 		switch (index) {
 		case 0:
-			prompt="start_score/start_score_0@2x";
+			imagePath="start_score/start_score_0@2x";
 			break;
 		case 1:
-			prompt="start_score/start_score_1@2x";
+			imagePath="start_score/start_score_1@2x";
 			break;
 		case 2:
-			prompt="start_score/start_score_2@2x";
+			imagePath="start_score/start_score_2@2x";
 			break;
 		case 3:
-			prompt="start_score/start_score_3@2x";
+			imagePath="start_score/start_score_3@2x";
 			break;
 		case 4:
-			prompt="start_score/start_score_4@2x";
+			imagePath="start_score/start_score_4@2x";
 			break;
 		case 5:
-			prompt="start_score/start_score_5@2x";
+			imagePath="start_score/start_score_5@2x";
 			break;
 		case 6:
-			prompt="start_score/start_score_6@2x";
+			imagePath="start_score/start_score_6@2x";
 			break;
 		case 7:
-			prompt="start_score/start_score_7@2x";
+			imagePath="start_score/start_score_7@2x";
 			break;
 		case 8:
-			prompt="start_score/start_score_8@2x";
+			imagePath="start_score/start_score_8@2x";
 			break;
 		case 9:
-			prompt="start_score/start_score_9@2x";
+			imagePath="start_score/start_score_9@2x";
 			break;
 		case 10:
-			prompt="generalimage/start_score_no@2x";
+			imagePath="generalimage/start_score_no@2x";
 			break;
 		}
-		return prompt;
+		return imagePath;
 	}
 
 	public void getLevel()
@@ -4624,11 +4624,11 @@ public class startInit : MonoBehaviour {
 			return null;
 		}
 		WordData.ZTOEFWORD t=browserList[index];
-		string p=EkWordManager.getWord(t);
+		string word=EkWordManager.getWord(t);
 		string mean = EkWordManager.getMeaning (t);
 		string mp3 = EkWordManager.getMP3 (t);
 		string image = EkWordManager.getImage (t);
-		GameObject tmp = Instantiate (wordPanel);
+		GameObject panel = Instantiate (wordPanel);
 		if (EkPrefix.currentMenuPage == EkPrefix.ALPHABET_PAGE) {
 			string snd = SqliteInit.descrypt (t.ZSOUND);
 			if (snd.Length > 0) {
@@ -4637,21 +4637,21 @@ public class startInit : MonoBehaviour {
 			}
 			mean = SqliteInit.descrypt (t.ZWORDSSAMPLEEN);
 			mean=processFilterMean(mean);
-			p=processFilterMean(p);
+			word=processFilterMean(word);
 			if(mean.Length<=0)
 			{
-				mean=p;
+				mean=word;
 			}
 		}
-		GameObject imageObject = tmp.transform.FindChild("wordimage").gameObject;
+		GameObject imageObject = panel.transform.FindChild("wordimage").gameObject;
 		imageObject.tag="wordimage";
-		GameObject imageMean = tmp.transform.FindChild ("wordmean").gameObject;
-		GameObject gg = imageObject.transform.GetChild (0).gameObject;
-		Text con = gg.GetComponent<Text>();
-		con.text = mean;
-		GameObject gg2 = imageMean.transform.GetChild (0).gameObject;
-		Text con2 = gg2.GetComponent<Text>();
-		con2.text = p;
+		GameObject imageMean = panel.transform.FindChild ("wordmean").gameObject;
+		GameObject imageLabel = imageObject.transform.GetChild (0).gameObject;
+		Text imageText = imageLabel.GetComponent<Text>();
+		imageText.text = mean;
+		GameObject meanLabel = imageMean.transform.GetChild (0).gameObject;
+		Text meanText = meanLabel.GetComponent<Text>();
+		meanText.text = word;
 		Button button = imageObject.GetComponent<Button> ();
 		// Setting a component's name renames its GameObject. imageButtonClick and
 		// wordmeanButtonClick read their data back from these names.
@@ -4661,14 +4661,14 @@ public class startInit : MonoBehaviour {
 				imageButtonClick(imageObject);
 			});
 		Button button1 = imageMean.GetComponent<Button> ();
-		button1.name =  p+"|"+mean+"|"+mp3;
+		button1.name =  word+"|"+mean+"|"+mp3;
 		button1.onClick.AddListener(()=>
 			{
 				wordmeanButtonClick(imageMean);
 			});
 		processPicture (image, imageObject);
 		processMP3 (mp3,imageObject,isplay);
-		return tmp;
+		return panel;
 	}
 	//MP3Object
 	public void imageButtonClick(GameObject sender)
