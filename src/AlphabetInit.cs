@@ -166,7 +166,7 @@ public class AlphabetInit : MonoBehaviour
 
 		for (int i = 0; i < count; i++) {
 			GameObject bgPanel = Instantiate(item);
-			RectTransform scrollPerRect = bgPanel.GetComponent<RectTransform>();
+			RectTransform bgPanelRect = bgPanel.GetComponent<RectTransform>();
 			bgPanel.transform.SetParent(container.transform, false);
 			////bg image
 			string imagePath =  mainImagePath +"en_alphabet_bg_"+(i+1);
@@ -177,10 +177,10 @@ public class AlphabetInit : MonoBehaviour
 
 			// The panel keeps its sprite's aspect ratio while stretched to container width. For
 			// example, a 640x400 sprite in a 750-wide container becomes 750x468.75.
-			float width1 = scrollPerRect.rect.width;
+			float width1 = bgPanelRect.rect.width;
 			float contratioBili = container.GetComponent<RectTransform>().rect.width / width1 ;
 			
-			float height1 = scrollPerRect.rect.height * contratioBili;
+			float height1 = bgPanelRect.rect.height * contratioBili;
 			
 			// moveY advances half a height before placing and half after, so each panel's centre
 			// lies half its height below the previous panel's bottom.
@@ -188,9 +188,9 @@ public class AlphabetInit : MonoBehaviour
 			float posX = 0;
 			Vector3 localPosition = new Vector3(posX, moveY,0);
 			bgPanel.transform.localPosition = localPosition;
-			scrollPerRect.sizeDelta = new Vector2(container.GetComponent<RectTransform>().rect.width, height1);
-			scrollPerRect.anchorMin = new Vector2(0.5f,1); 
-			scrollPerRect.anchorMax = new Vector2(0.5f,1); 
+			bgPanelRect.sizeDelta = new Vector2(container.GetComponent<RectTransform>().rect.width, height1);
+			bgPanelRect.anchorMin = new Vector2(0.5f,1); 
+			bgPanelRect.anchorMax = new Vector2(0.5f,1); 
 
 			if (i == 0) {
 				// Six buttons per row, and the 35 covers five 7-unit gaps. A 755-wide container
@@ -205,13 +205,13 @@ public class AlphabetInit : MonoBehaviour
 						posY -= (buttonSize+5);
 					}
 					GameObject soundButton = Instantiate(buttonItem);
-					RectTransform fullScrollPerRect = soundButton.GetComponent<RectTransform>();
+					RectTransform soundButtonRect = soundButton.GetComponent<RectTransform>();
 					soundButton.transform.SetParent(bgPanel.transform, false);
 					soundButton.transform.localPosition = new Vector3(posPlusX,posY,0);
 	
-					fullScrollPerRect.sizeDelta = new Vector2(buttonSize,buttonSize);
-					fullScrollPerRect.anchorMin = new Vector2(0,1); 
-					fullScrollPerRect.anchorMax = new Vector2(0,1); 
+					soundButtonRect.sizeDelta = new Vector2(buttonSize,buttonSize);
+					soundButtonRect.anchorMin = new Vector2(0,1); 
+					soundButtonRect.anchorMax = new Vector2(0,1); 
 					
 					////Add Listener				
 					posPlusX+=(buttonSize+7);
@@ -223,8 +223,8 @@ public class AlphabetInit : MonoBehaviour
 					if (mp3Str1.Length > 0) {
 						mp3List.Add (mp3Str1);
 					}
-					Button testBtn = soundButton.GetComponent<Button> ();
-					testBtn.onClick.AddListener(delegate() {
+					Button button = soundButton.GetComponent<Button> ();
+					button.onClick.AddListener(delegate() {
 						this.alphabetClick(soundButton);
 					});
 					
@@ -244,13 +244,13 @@ public class AlphabetInit : MonoBehaviour
 						posY -= (buttonSize +4);
 					}
 					GameObject soundButton = Instantiate(buttonItem);
-					RectTransform fullScrollPerRect = soundButton.GetComponent<RectTransform>();
+					RectTransform soundButtonRect = soundButton.GetComponent<RectTransform>();
 					soundButton.transform.SetParent(bgPanel.transform, false);
 					soundButton.transform.localPosition = new Vector3(posPlusX,posY,0);
 					
-					fullScrollPerRect.sizeDelta = new Vector2(buttonSize,buttonSize);
-					fullScrollPerRect.anchorMin = new Vector2(0,1); 
-					fullScrollPerRect.anchorMax = new Vector2(0,1); 
+					soundButtonRect.sizeDelta = new Vector2(buttonSize,buttonSize);
+					soundButtonRect.anchorMin = new Vector2(0,1); 
+					soundButtonRect.anchorMax = new Vector2(0,1); 
 					
 					////Add Listener				
 					posPlusX+=(buttonSize+4);
@@ -260,8 +260,8 @@ public class AlphabetInit : MonoBehaviour
 					if (mp3Str1.Length > 0) {
 						mp3List.Add (mp3Str1);
 					}
-					Button testBtn = soundButton.GetComponent<Button> ();
-					testBtn.onClick.AddListener(delegate() {
+					Button button = soundButton.GetComponent<Button> ();
+					button.onClick.AddListener(delegate() {
 						this.alphabetClick(soundButton);
 					});
 

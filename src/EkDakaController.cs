@@ -107,25 +107,25 @@ public class EkDakaController : MonoBehaviour
         int todayGold = 20;
 
         string dakaLog = PlayerPrefs.GetString("dakalog");
-        string moringStr = PlayerPrefs.GetString("dakalist");
+        string morningStr = PlayerPrefs.GetString("dakalist");
 
-        Dictionary<string, string> moringDict = new Dictionary<string, string>();
+        Dictionary<string, string> morningDict = new Dictionary<string, string>();
         bool yetMorning = false;
 
-        string moringSaveStr = string.Empty;
+        string morningSaveStr = string.Empty;
         // A saved layout is reused only while it contains today's date with its year. The saved
         // list always holds a full Monday-to-Sunday week, so the layout stays fixed for the week
         // and is reshuffled on the next Monday.
-        if (moringStr.Length > 0 && moringStr.Contains(currentTime.Year + currentDateStr))
+        if (morningStr.Length > 0 && morningStr.Contains(currentTime.Year + currentDateStr))
         {
             yetMorning = true;
-            string[] morninglist = moringStr.Split('|');
+            string[] morninglist = morningStr.Split('|');
             foreach (string item in morninglist)
             {
                 if (item.Contains("="))
                 {
                     string[] pair = item.Split('=');
-                    moringDict.Add(pair[0], pair[1]);
+                    morningDict.Add(pair[0], pair[1]);
                 }
             }
         }
@@ -134,7 +134,7 @@ public class EkDakaController : MonoBehaviour
         // show locked. It is today's slot (Monday = 1).
         int index =  currentDayIndex;
 
-        bool yetMoringCount = false;
+        bool yetMorningCount = false;
         int countNum = 0;
         for (int i = 0; i < 7; i++) {
 
@@ -148,7 +148,7 @@ public class EkDakaController : MonoBehaviour
             {
                 // The saved list must hold every date of the current week; a missing date throws
                 // KeyNotFoundException.
-                imageName = moringDict[yearDateStr];
+                imageName = morningDict[yearDateStr];
             }
             else {
                 // The draw is without replacement. The list has exactly seven names for seven
@@ -158,12 +158,12 @@ public class EkDakaController : MonoBehaviour
 
                 imageList.Remove(imageName);
 
-                if (moringSaveStr.Length > 0)
+                if (morningSaveStr.Length > 0)
                 {
-                    moringSaveStr = moringSaveStr + "|" + yearDateStr + "=" + imageName;
+                    morningSaveStr = morningSaveStr + "|" + yearDateStr + "=" + imageName;
                 }
                 else {
-                    moringSaveStr = yearDateStr + "=" + imageName;
+                    morningSaveStr = yearDateStr + "=" + imageName;
                 }
             }
 
@@ -242,12 +242,12 @@ public class EkDakaController : MonoBehaviour
             // then does the bonus slot below unlock.
             if (i == 6 && countNum == 7)
             {
-                yetMoringCount = true;
+                yetMorningCount = true;
             }
         }
 
-        if (moringSaveStr.Length > 0) {
-            PlayerPrefs.SetString("dakalist", moringSaveStr);
+        if (morningSaveStr.Length > 0) {
+            PlayerPrefs.SetString("dakalist", morningSaveStr);
         }
 
         // gift item 8
@@ -271,7 +271,7 @@ public class EkDakaController : MonoBehaviour
             Text coinText8 = coin8.GetComponent<Text>();
             coinText8.text = "99";
 
-            if (index == 7  && yetMoringCount)
+            if (index == 7  && yetMorningCount)
             {
                 string unlockSuper = PlayerPrefs.GetString("dakaquanqinjiang");
                 string dakaBtnImagePath = "dakaimage/" + "daka_unlock";
@@ -746,13 +746,13 @@ public class EkDakaController : MonoBehaviour
         {
             // Expects the four-field slot string: [1] is the date, [2] the gem count. Removing the
             // brackets turns "(3月5日)" into "3月5日".
-            string[] shareStrAray = EkPrefix.currentDakaStr.Split('|');
+            string[] shareStrArray = EkPrefix.currentDakaStr.Split('|');
 
-            string time = shareStrAray[1];
+            string time = shareStrArray[1];
             time = time.Replace("(", string.Empty);
             time = time.Replace(")", string.Empty);
 
-            string gold = shareStrAray[2];
+            string gold = shareStrArray[2];
 
             string bookname = PlayerPrefs.GetString("lessonbookname");
             string booklessonname = EkPrefix.currentLearnCategory + " " + bookname;
@@ -797,12 +797,12 @@ public class EkDakaController : MonoBehaviour
 
             string dakalog = PlayerPrefs.GetString("dakalog");
 
-            string[] parasArry = EkPrefix.currentDakaStr.Split('|');
+            string[] parasArray = EkPrefix.currentDakaStr.Split('|');
 
-            dakalog = dakalog + "," + DateTime.Now.Year + parasArry[1];
+            dakalog = dakalog + "," + DateTime.Now.Year + parasArray[1];
             PlayerPrefs.SetString("dakalog", dakalog);
 
-            int gold = int.Parse(parasArry[2]);
+            int gold = int.Parse(parasArray[2]);
             saveGold(true, gold);
 
             EkPrefix.isYetDaka = true;

@@ -3054,46 +3054,46 @@ public class HomeInit : MonoBehaviour
 		string[] tmpArr = currentShareObject.name.Split (new char[] { '_' });
 		string tmpStr = tmpArr [1];
 		int tmpCode = int.Parse(tmpStr);
-		bool isShareSeccess = false;
+		bool isShareSuccess = false;
 		switch(tmpCode){
 		case 1:
 			if (appName.ToLower().Contains ("facebook")) {
-				isShareSeccess = true;
+				isShareSuccess = true;
 			}
 			break;
 		case 2:
 			if (appName.ToLower().Contains ("twitter")) {
-				isShareSeccess = true;
+				isShareSuccess = true;
 			}
 			break;
 		case 3:
 			if (appName.ToLower().Contains ("google")) {
-				isShareSeccess = true;
+				isShareSuccess = true;
 			}
 			break;
 		case 4:
 			if (appName.ToLower().Contains ("pinterest")) {
-				isShareSeccess = true;
+				isShareSuccess = true;
 			}
 			break;
 		case 5:
 			if (appName.ToLower().Contains ("weixin") || appName.ToLower().Contains ("tencent")) {
-				isShareSeccess = true;
+				isShareSuccess = true;
 			}
 			break;
 		case 6:
 			if (appName.ToLower().Contains ("weibo")) {
-				isShareSeccess = true;
+				isShareSuccess = true;
 			}
 			break;
 		case 7:
 			if (appName.ToLower().Contains ("linkedin")) {
-				isShareSeccess = true;
+				isShareSuccess = true;
 			}
 			break;
 		}
 
-		if (isShareSeccess) {
+		if (isShareSuccess) {
 			string sharemode = PlayerPrefs.GetString ("sharemode");
 			string pathStr = string.Empty;
 			if (tmpCode == 8) {

@@ -602,14 +602,14 @@ public class browserInit : MonoBehaviour
             // The title prefab's children are read by position: child 1 is the favourite button
             // and child 2 is the hide toggle, whose first child holds its label. Reordering the
             // prefab breaks this.
-            GameObject childObject = tmpTitle.transform.GetChild(1).gameObject;
+            GameObject favoriteObject = tmpTitle.transform.GetChild(1).gameObject;
 			GameObject yincangObject = tmpTitle.transform.GetChild(2).gameObject;
 			
 			GameObject yincangChildObject = yincangObject.transform.GetChild(0).gameObject;
 			
 			if(EkPrefix.currentMenuPage == EkPrefix.ALPHABET_PAGE){
 				yincangObject.SetActive(false);
-				childObject.SetActive(false);
+				favoriteObject.SetActive(false);
 			}else{
 				
 				// playerWordDic values have the form "a|b|hidden", and the third field is 1 when
@@ -633,16 +633,16 @@ public class browserInit : MonoBehaviour
 				// The lambda captures this iteration's object, so each button toggles its own row.
 				yincangTextBtn.onClick.AddListener(()=> {this.yincangButtonClick(yincangObject);});
 				
-				childObject.name = tmpFavoriteStr;
+				favoriteObject.name = tmpFavoriteStr;
 	
-				Button tmpFavoriteObj = childObject.GetComponent<Button>();
-				tmpFavoriteObj.onClick.AddListener(
+				Button favoriteButton = favoriteObject.GetComponent<Button>();
+				favoriteButton.onClick.AddListener(
 					() =>
 					{
-						this.favoriteButtonClick(childObject);
+						this.favoriteButtonClick(favoriteObject);
 					});
 				
-				this.checkFavorite(childObject);
+				this.checkFavorite(favoriteObject);
 			}			
 				
 			if(mp3Str.Length > 0){
@@ -665,7 +665,7 @@ public class browserInit : MonoBehaviour
             contentButton.onClick.AddListener(
                 () =>
                 {
-                    this.contentButtonClick(childObject,tmpContent);
+                    this.contentButtonClick(favoriteObject,tmpContent);
                 });
 
 
