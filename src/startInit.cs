@@ -453,8 +453,8 @@ public class startInit : MonoBehaviour {
 	{
 		string rightMean=processIMeaningOK(ameaning);
 		string prompt = anewWord + "||" + rightMean;
-        string atmp = randomWordOrMean(aWord,anewWord,aType,aimage,amp3,ameaning,anewMeaning,3,2,acompact,0);
-		string arightAnswer=anewWord+"|==|"+atmp+"|==|"+anewMeaning+"|==|"+amp3+"|==|"+rightMean+"|==|"+prompt+"|==|"+aFavorite;
+        string options = randomWordOrMean(aWord,anewWord,aType,aimage,amp3,ameaning,anewMeaning,3,2,acompact,0);
+		string arightAnswer=anewWord+"|==|"+options+"|==|"+anewMeaning+"|==|"+amp3+"|==|"+rightMean+"|==|"+prompt+"|==|"+aFavorite;
 		EkPrefix.wordDictionary.Add(theIndex, arightAnswer);
 	}
 	public void processGuessMeanWord(string aWord,string anewWord,int aType,string amp3,string aimage,string ameaning,string anewMeaning,string acompact,string aFavorite,int theIndex)
@@ -492,8 +492,8 @@ public class startInit : MonoBehaviour {
 			tipContent = s;
 			tipStr = "最后一个字母:"+s;
 		}
-		string atmp = randomWordOrMean (aWord,anewWord,aType, aimage,amp3,ameaning,anewMeaning, 3, 1,acompact,0);
-		string arightAnswer = anewMeaning + "|==|" + atmp + "|==|" + anewWord + "|==|" + amp3 + "|==|" + tipStr + "|==|" + prompt+ "|==|" + aFavorite;
+		string options = randomWordOrMean (aWord,anewWord,aType, aimage,amp3,ameaning,anewMeaning, 3, 1,acompact,0);
+		string arightAnswer = anewMeaning + "|==|" + options + "|==|" + anewWord + "|==|" + amp3 + "|==|" + tipStr + "|==|" + prompt+ "|==|" + aFavorite;
 		EkPrefix.wordDictionary.Add (theIndex, arightAnswer);
 	}
 	public void processGuessListenWord(string aWord,string anewWord,int aType,string amp3,string aimage,string ameaning,string anewMeaning,string acompact,string aFavorite,int theIndex)
@@ -525,8 +525,8 @@ public class startInit : MonoBehaviour {
 			tipContent = s;
 			tipStr = "最后一个字母:"+s;
 		}
-		string atmp = randomWordOrMean (aWord,anewWord,aType, aimage,amp3,ameaning,anewMeaning, 3, 1,acompact,0);
-		string arightAnswer = amp3 + "|==|" + atmp + "|==|" + anewWord + "|==|" + amp3 + "|==|" + anewMeaning + "|==|" + prompt+ "|==|" + aFavorite;
+		string options = randomWordOrMean (aWord,anewWord,aType, aimage,amp3,ameaning,anewMeaning, 3, 1,acompact,0);
+		string arightAnswer = amp3 + "|==|" + options + "|==|" + anewWord + "|==|" + amp3 + "|==|" + anewMeaning + "|==|" + prompt+ "|==|" + aFavorite;
 		EkPrefix.wordDictionary.Add (theIndex, arightAnswer);
 	}
 	public void processGuessWordListen(string aWord,string anewWord,int aType,string amp3,string aimage,string ameaning,string anewMeaning,string acompact,string aFavorite,int theIndex)
@@ -558,37 +558,37 @@ public class startInit : MonoBehaviour {
 			tipContent = s;
 			tipStr = "最后一个字母:"+s;
 		}
-		string atmp = randomWordOrMean (aWord,anewWord,aType, aimage,amp3,ameaning,anewMeaning, 3, 3,acompact,0);
-		string arightAnswer = anewWord + "|==|" + atmp + "|==|" + amp3 + "|==|" + amp3 + "|==|" + anewMeaning + "|==|" + prompt+ "|==|" + aFavorite;
+		string options = randomWordOrMean (aWord,anewWord,aType, aimage,amp3,ameaning,anewMeaning, 3, 3,acompact,0);
+		string arightAnswer = anewWord + "|==|" + options + "|==|" + amp3 + "|==|" + amp3 + "|==|" + anewMeaning + "|==|" + prompt+ "|==|" + aFavorite;
 		EkPrefix.wordDictionary.Add (theIndex, arightAnswer);
 	}
 	public void processGuessListenMean(string aWord,string anewWord,int aType,string amp3,string aimage,string ameaning,string anewMeaning,string acompact,string aFavorite,int theIndex)
 	{
 		string rightMean=processIMeaningOK(ameaning);
 		string prompt = anewWord + "||" + rightMean;
-		string atmp = randomWordOrMean (aWord,anewWord,aType, aimage,amp3,ameaning,anewMeaning, 3, 2,acompact,0);
-		string arightAnswer = amp3 + "|==|" + atmp + "|==|" + anewMeaning + "|==|" + amp3 + "|==|" + anewWord + "|==|" + prompt+ "|==|" + aFavorite;
+		string options = randomWordOrMean (aWord,anewWord,aType, aimage,amp3,ameaning,anewMeaning, 3, 2,acompact,0);
+		string arightAnswer = amp3 + "|==|" + options + "|==|" + anewMeaning + "|==|" + amp3 + "|==|" + anewWord + "|==|" + prompt+ "|==|" + aFavorite;
 		EkPrefix.wordDictionary.Add (theIndex, arightAnswer);
 	}
 	public void processGuessMeanListen(string aWord,string anewWord,int aType,string amp3,string aimage,string ameaning,string anewMeaning,string acompact,string aFavorite,int theIndex)
 	{
 		string rightMean=processIMeaningOK(ameaning);
 		string prompt = anewWord + "||" + rightMean;
-		string atmp = randomWordOrMean (aWord,anewWord,aType, aimage,amp3,ameaning,anewMeaning, 3, 3,acompact,0);
-		string arightAnswer = anewMeaning + "|==|" + atmp + "|==|" + amp3 + "|==|" + amp3 + "|==|" + anewWord + "|==|" + prompt + "|==|" + aFavorite;
+		string options = randomWordOrMean (aWord,anewWord,aType, aimage,amp3,ameaning,anewMeaning, 3, 3,acompact,0);
+		string arightAnswer = anewMeaning + "|==|" + options + "|==|" + amp3 + "|==|" + amp3 + "|==|" + anewWord + "|==|" + prompt + "|==|" + aFavorite;
 		EkPrefix.wordDictionary.Add (theIndex, arightAnswer);
 	}
 	public void processGuessPicSpell(string aWord,string anewWord,int aType,string amp3,string aimage,string ameaning,string anewMeaning,string aFavorite,int theIndex)
 	{
 		string rightMean=processIMeaningOK(ameaning);
 		string prompt = anewWord + "||" + rightMean;
-		string atmp = randomSpell (aWord,anewWord,aType, aimage,ameaning,anewMeaning);
-		string[] spellArray = atmp.Split (new string[]{ "#*#" }, StringSplitOptions.None);
+		string options = randomSpell (aWord,anewWord,aType, aimage,ameaning,anewMeaning);
+		string[] spellArray = options.Split (new string[]{ "#*#" }, StringSplitOptions.None);
 		string letters = string.Empty;
 		if (spellArray.Length == 3) {
 			letters = spellArray[1];
 		}
-		string arightAnswer = aimage + "|==|" + atmp + "|==|" + letters + "|==|" + amp3 + "|==|" + rightMean + "|==|" + prompt + "|==|" + aFavorite;
+		string arightAnswer = aimage + "|==|" + options + "|==|" + letters + "|==|" + amp3 + "|==|" + rightMean + "|==|" + prompt + "|==|" + aFavorite;
 		EkPrefix.wordDictionary.Add (theIndex, arightAnswer);
 	}
 	public void processGuessMeanSpell(string aWord,string anewWord,int aType,string amp3,string aimage,string ameaning,string anewMeaning,string acompact,string aFavorite,int theIndex)
@@ -596,8 +596,8 @@ public class startInit : MonoBehaviour {
 		string rightMean=processIMeaningOK(ameaning);
 		string prompt = anewWord + "||" + rightMean;
 		string wordStr = anewWord;
-		string atmp = randomSpell (aWord,anewWord,aType, aimage,ameaning,anewMeaning);
-		string[] spellArray = atmp.Split (new string[]{ "#*#" }, StringSplitOptions.None);
+		string options = randomSpell (aWord,anewWord,aType, aimage,ameaning,anewMeaning);
+		string[] spellArray = options.Split (new string[]{ "#*#" }, StringSplitOptions.None);
 		string letters = string.Empty;
 		if (spellArray.Length == 3) {
 			letters = spellArray[1];
@@ -619,7 +619,7 @@ public class startInit : MonoBehaviour {
 				tipStr = "最后一个字母:"+s;
 			}
 		}
-		string arightAnswer = anewMeaning + "|==|" + atmp + "|==|" + letters + "|==|" + amp3  + "|==|" + tipStr +"|==|"+ prompt + "|==|" + aFavorite;
+		string arightAnswer = anewMeaning + "|==|" + options + "|==|" + letters + "|==|" + amp3  + "|==|" + tipStr +"|==|"+ prompt + "|==|" + aFavorite;
 		EkPrefix.wordDictionary.Add (theIndex, arightAnswer);
 	}
 	public void processGuessListenSpell(string aWord,string anewWord,int aType,string amp3,string aimage,string ameaning,string anewMeaning,string acompact,string aFavorite,int theIndex)
@@ -627,8 +627,8 @@ public class startInit : MonoBehaviour {
 		string rightMean=processIMeaningOK(ameaning);
 		string prompt = anewWord + "||" + rightMean;
 		string wordStr = anewWord;
-		string atmp = randomSpell (aWord,anewWord,aType, aimage,ameaning,anewMeaning);
-		string[] spellArray = atmp.Split (new string[]{ "#*#" }, StringSplitOptions.None);
+		string options = randomSpell (aWord,anewWord,aType, aimage,ameaning,anewMeaning);
+		string[] spellArray = options.Split (new string[]{ "#*#" }, StringSplitOptions.None);
 		string letters = string.Empty;
 		if (spellArray.Length == 3) {
 			letters = spellArray[1];
@@ -652,7 +652,7 @@ public class startInit : MonoBehaviour {
 		}else {
 			tipStr = anewMeaning;
 		}
-		string arightAnswer = amp3 + "|==|" + atmp + "|==|" + letters + "|==|" + amp3 + "|==|" + tipStr +"|==|"+ prompt + "|==|" + aFavorite;
+		string arightAnswer = amp3 + "|==|" + options + "|==|" + letters + "|==|" + amp3 + "|==|" + tipStr +"|==|"+ prompt + "|==|" + aFavorite;
 		EkPrefix.wordDictionary.Add (theIndex, arightAnswer);
 	}
 	/// <summary>
@@ -706,8 +706,8 @@ public class startInit : MonoBehaviour {
 			sentence=anewMeaning;
 			tipStr=anewWord;
 		}
-		string atmp = randomWordOrMean (aWord, anewWord, aType, aimage,amp3,ameaning,anewMeaning, 3, 1,acompact,0);
-		string arightAnswer = sentence + "|==|" + atmp + "|==|" + anewWord + "|==|" + amp3 + "|==|" + tipStr +"|==|"+ prompt + "|==|" + aFavorite;
+		string options = randomWordOrMean (aWord, anewWord, aType, aimage,amp3,ameaning,anewMeaning, 3, 1,acompact,0);
+		string arightAnswer = sentence + "|==|" + options + "|==|" + anewWord + "|==|" + amp3 + "|==|" + tipStr +"|==|"+ prompt + "|==|" + aFavorite;
 		EkPrefix.wordDictionary.Add (theIndex, arightAnswer);
 	}
 	public void processGuessExampleSpell(string aWord,string anewWordStr,int aType,string amp3,string aimage,string ameaning,string anewMeaning,string aFavorite,int theIndex)
@@ -737,8 +737,8 @@ public class startInit : MonoBehaviour {
 				sentence=sentence.Replace(simpleWord,"_____");
 			}
 		}
-		string atmp = randomSpell (aWord,anewWord,aType, aimage,ameaning,anewMeaning);
-		string[] spellArray = atmp.Split (new string[]{ "#*#" }, StringSplitOptions.None);
+		string options = randomSpell (aWord,anewWord,aType, aimage,ameaning,anewMeaning);
+		string[] spellArray = options.Split (new string[]{ "#*#" }, StringSplitOptions.None);
 		string letters = string.Empty;
 		if (spellArray.Length == 3) {
 			letters = spellArray[1];
@@ -768,7 +768,7 @@ public class startInit : MonoBehaviour {
 			sentence=anewMeaning;
 			tipStr=anewWord;
 		}
-		string arightAnswer = sentence + "|==|" + atmp + "|==|" + letters + "|==|" + amp3 + "|==|" + tipStr +"|==|"+ prompt + "|==|" + aFavorite;
+		string arightAnswer = sentence + "|==|" + options + "|==|" + letters + "|==|" + amp3 + "|==|" + tipStr +"|==|"+ prompt + "|==|" + aFavorite;
 		EkPrefix.wordDictionary.Add (theIndex, arightAnswer);
 	}
 
@@ -779,8 +779,8 @@ public class startInit : MonoBehaviour {
 	public void processGuessMeaningSentence(string aWord,string anewWord,int aType,string amp3,string aSeperate,string atoSeperate,string ameaning,string anewMeaning,string aFavorite,int theIndex)
 	{
 		string prompt = anewWord + "||" + anewMeaning;
-		string atmp=randomSentenceWordOrMean(aWord,anewWord,aType,ameaning,anewMeaning,aSeperate,atoSeperate,true);
-		string[] arightArray = atmp.Split (new string[]{ "|=|" }, StringSplitOptions.None);
+		string options=randomSentenceWordOrMean(aWord,anewWord,aType,ameaning,anewMeaning,aSeperate,atoSeperate,true);
+		string[] arightArray = options.Split (new string[]{ "|=|" }, StringSplitOptions.None);
 		string correctString = arightArray [0];
 		correctString = processSortSentenceWord2 (correctString, anewWord, true);
 		int tmp = UnityEngine.Random.Range(0, 3);
@@ -798,14 +798,14 @@ public class startInit : MonoBehaviour {
 				tipStr="包含单词:"+correctArray[a];
 			}
 		}
-		string arightAnswer = anewMeaning + "|==|" + atmp + "|==|" + correctString + "|==|" + amp3 + "|==|" + tipStr +"|==|"+ prompt + "|==|" + aFavorite;
+		string arightAnswer = anewMeaning + "|==|" + options + "|==|" + correctString + "|==|" + amp3 + "|==|" + tipStr +"|==|"+ prompt + "|==|" + aFavorite;
 		EkPrefix.wordDictionary.Add (theIndex, arightAnswer);
 	}
 	public void processGuessSentenceMeaning(string aWord,string anewWord,int aType,string amp3,string aSeperate,string atoSeperate,string ameaning,string anewMeaning,string aFavorite,int theIndex)
 	{
 		string prompt = anewWord + "||" + anewMeaning;
-		string atmp=randomSentenceWordOrMean(aWord,anewWord,aType,ameaning,anewMeaning,aSeperate,atoSeperate,false);
-		string[] arightArray = atmp.Split (new string[]{ "|=|" }, StringSplitOptions.None);
+		string options=randomSentenceWordOrMean(aWord,anewWord,aType,ameaning,anewMeaning,aSeperate,atoSeperate,false);
+		string[] arightArray = options.Split (new string[]{ "|=|" }, StringSplitOptions.None);
 		string correctString = arightArray [0];
 		correctString = processSortSentenceWord2 (correctString, anewMeaning, false);
 		int tmp = UnityEngine.Random.Range(0, 3);
@@ -823,14 +823,14 @@ public class startInit : MonoBehaviour {
 				tipStr="包含单词:"+correctArray[a];
 			}
 		}
-		string arightAnswer = anewWord + "|==|" + atmp + "|==|" + correctString + "|==|" + amp3 + "|==|" + tipStr +"|==|"+ prompt + "|==|" + aFavorite;
+		string arightAnswer = anewWord + "|==|" + options + "|==|" + correctString + "|==|" + amp3 + "|==|" + tipStr +"|==|"+ prompt + "|==|" + aFavorite;
 		EkPrefix.wordDictionary.Add (theIndex, arightAnswer);
 	}
 	public void processGuessListenSentence(string aWord,string anewWord,int aType,string amp3,string aSeperate,string atoSeperate,string ameaning,string anewMeaning,string aFavorite,int theIndex)
 	{
 		string prompt = anewWord + "||" + anewMeaning;
-		string atmp=randomSentenceWordOrMean(aWord,anewWord,aType,ameaning,anewMeaning,aSeperate,atoSeperate,true);
-		string[] arightArray = atmp.Split (new string[]{ "|=|" }, StringSplitOptions.None);
+		string options=randomSentenceWordOrMean(aWord,anewWord,aType,ameaning,anewMeaning,aSeperate,atoSeperate,true);
+		string[] arightArray = options.Split (new string[]{ "|=|" }, StringSplitOptions.None);
 		string correctString = arightArray [0];
 		correctString = processSortSentenceWord2 (correctString, anewWord, true);
 		int tmp = UnityEngine.Random.Range(0, 4);
@@ -850,14 +850,14 @@ public class startInit : MonoBehaviour {
 				tipStr=anewMeaning;
 			}
 		}
-		string arightAnswer = amp3 + "|==|" + atmp + "|==|" + correctString + "|==|" + amp3 + "|==|" + tipStr +"|==|"+ prompt + "|==|" + aFavorite;
+		string arightAnswer = amp3 + "|==|" + options + "|==|" + correctString + "|==|" + amp3 + "|==|" + tipStr +"|==|"+ prompt + "|==|" + aFavorite;
 		EkPrefix.wordDictionary.Add (theIndex, arightAnswer);
 	}
 	public void processGuessSentenceListen(string aWord,string anewWord,int aType,string amp3,string aSeperate,string atoSeperate,string ameaning,string anewMeaning,string aFavorite,int theIndex)
 	{
 		string prompt = anewWord + "||" + anewMeaning;
-		string atmp=randomSentenceWordOrMean(aWord,anewWord,aType,ameaning,anewMeaning,aSeperate,atoSeperate,false);
-		string[] arightArray = atmp.Split (new string[]{ "|=|" }, StringSplitOptions.None);
+		string options=randomSentenceWordOrMean(aWord,anewWord,aType,ameaning,anewMeaning,aSeperate,atoSeperate,false);
+		string[] arightArray = options.Split (new string[]{ "|=|" }, StringSplitOptions.None);
 		string correctString = arightArray [0];
 		int tmp = UnityEngine.Random.Range(0, 4);
 		string tipStr=string.Empty;
@@ -883,8 +883,8 @@ public class startInit : MonoBehaviour {
 	public void processGuessListenMeaning(string aWord,string anewWord,int aType,string amp3,string aSeperate,string atoSeperate,string ameaning,string anewMeaning,string aFavorite,int theIndex)
 	{
 		string prompt = anewWord + "||" + anewMeaning;
-		string atmp=randomSentenceWordOrMean(aWord,anewWord,aType,ameaning,anewMeaning,aSeperate,atoSeperate,false);
-		string[] arightArray = atmp.Split (new string[]{ "|=|" }, StringSplitOptions.None);
+		string options=randomSentenceWordOrMean(aWord,anewWord,aType,ameaning,anewMeaning,aSeperate,atoSeperate,false);
+		string[] arightArray = options.Split (new string[]{ "|=|" }, StringSplitOptions.None);
 		string correctString = arightArray [0];
 		correctString = processSortSentenceWord2 (correctString, anewMeaning, false);
 		int tmp = UnityEngine.Random.Range(0, 4);
@@ -904,14 +904,14 @@ public class startInit : MonoBehaviour {
 				tipStr=anewWord;
 			}
 		}
-		string arightAnswer = amp3 + "|==|" + atmp + "|==|" + correctString + "|==|" + amp3 + "|==|" + tipStr +"|==|"+ prompt + "|==|" + aFavorite;
+		string arightAnswer = amp3 + "|==|" + options + "|==|" + correctString + "|==|" + amp3 + "|==|" + tipStr +"|==|"+ prompt + "|==|" + aFavorite;
 		EkPrefix.wordDictionary.Add (theIndex, arightAnswer);
 	}
 	public void processGuessMeaningListen(string aWord,string anewWord,int aType,string amp3,string aSeperate,string atoSeperate,string ameaning,string anewMeaning,string aFavorite,int theIndex)
 	{
 		string prompt = anewWord + "||" + anewMeaning;
-		string atmp=randomSentenceWordOrMean(aWord,anewWord,aType,ameaning,anewMeaning,aSeperate,atoSeperate,true);
-		string[] arightArray = atmp.Split (new string[]{ "|=|" }, StringSplitOptions.None);
+		string options=randomSentenceWordOrMean(aWord,anewWord,aType,ameaning,anewMeaning,aSeperate,atoSeperate,true);
+		string[] arightArray = options.Split (new string[]{ "|=|" }, StringSplitOptions.None);
 		string correctString = arightArray [0];
 		int tmp = UnityEngine.Random.Range(0, 4);
 		string tipStr=string.Empty;
@@ -947,7 +947,7 @@ public class startInit : MonoBehaviour {
 			prompt=prompt + "##"+aselectword+"||"+aselectwordmeaning;
 		}
 		string wordStr = anewWordStr;
-		string atmp = randomWordOrMean (aselectword,aselectword, 10, string.Empty,amp3,aselectwordmeaning,aselectwordmeaning, 3, 1,string.Empty,0);
+		string options = randomWordOrMean (aselectword,aselectword, 10, string.Empty,amp3,aselectwordmeaning,aselectwordmeaning, 3, 1,string.Empty,0);
 		int tmp = UnityEngine.Random.Range(0, 3);
 		string tipStr = string.Empty;
 		if (tmp == 0) {
@@ -964,7 +964,7 @@ public class startInit : MonoBehaviour {
 		{
 			wordStr=wordStr.Replace(aselectword,"_____");
 		}
-		string arightAnswer = wordStr + "|==|" + atmp + "|==|" + aselectword + "|==|" + amp3 + "|==|" + tipStr +"|==|"+ prompt + "|==|" + aFavorite;
+		string arightAnswer = wordStr + "|==|" + options + "|==|" + aselectword + "|==|" + amp3 + "|==|" + tipStr +"|==|"+ prompt + "|==|" + aFavorite;
 		EkPrefix.wordDictionary.Add (theIndex, arightAnswer);
 	}
 
