@@ -465,14 +465,14 @@ public class startInit : MonoBehaviour {
 		// The tip must be chosen before randomWordOrMean runs, because that call reads tipType and
 		// tipContent to pick matching distractors. Range(0, 3) yields 0, 1 or 2. Branch 1 runs
 		// only for words longer than 2 characters; otherwise the last letter is used.
-		int tmp = UnityEngine.Random.Range(0, 3);
+		int tipKind = UnityEngine.Random.Range(0, 3);
 		string s = wordStr.Substring (0, 1);
 		string tipStr = string.Empty;
-		if (tmp == 0) {
+		if (tipKind == 0) {
 			tipType = 2;
 			tipContent = s;
 			tipStr = "首字母:"+s;
-		} else if (wordStr.Length > 2 && tmp == 1) {
+		} else if (wordStr.Length > 2 && tipKind == 1) {
 			// Range's upper bound is exclusive, so a stays below Length - 3. For length 3 the
 			// range is empty and a is 0. If the character at a is a space, the two-letter window
 			// moves one step right so the tip starts on a letter.
@@ -501,14 +501,14 @@ public class startInit : MonoBehaviour {
 		string rightMean=processIMeaningOK(ameaning);
 		string prompt = anewWord + "||" + rightMean;
 		string wordStr = anewWord;
-		int tmp = UnityEngine.Random.Range(0, 3);
+		int tipKind = UnityEngine.Random.Range(0, 3);
 		string s = wordStr.Substring (0, 1);
 		string tipStr = string.Empty;
-		if (tmp == 0) {
+		if (tipKind == 0) {
 			tipType = 2;
 			tipContent = s;
 			tipStr = "首字母:"+s;
-		} else if (wordStr.Length > 2 && tmp == 1) {
+		} else if (wordStr.Length > 2 && tipKind == 1) {
 			int a = UnityEngine.Random.Range (0, wordStr.Length - 3);
 			string b=wordStr.Substring(a,1);
 			bool isSpace = b.Contains (" ");
@@ -534,14 +534,14 @@ public class startInit : MonoBehaviour {
 		string rightMean=processIMeaningOK(ameaning);
 		string prompt = anewWord + "||" + rightMean;
 		string wordStr = anewWord;
-		int tmp = UnityEngine.Random.Range(0, 3);
+		int tipKind = UnityEngine.Random.Range(0, 3);
 		string s = wordStr.Substring (0, 1);
 		string tipStr = string.Empty;
-		if (tmp == 0) {
+		if (tipKind == 0) {
 			tipType = 2;
 			tipContent = s;
 			tipStr = "首字母:"+s;
-		} else if (wordStr.Length > 2 && tmp == 1) {
+		} else if (wordStr.Length > 2 && tipKind == 1) {
 			int a = UnityEngine.Random.Range (0, wordStr.Length - 3);
 			string b=wordStr.Substring(a,1);
 			bool isSpace = b.Contains (" ");
@@ -602,15 +602,15 @@ public class startInit : MonoBehaviour {
 		if (spellArray.Length == 3) {
 			letters = spellArray[1];
 		}
-		int tmp = UnityEngine.Random.Range(0, 3);
+		int tipKind = UnityEngine.Random.Range(0, 3);
 		string s = wordStr.Substring (0, 1);
 		string tipStr = string.Empty;
-		if (tmp == 0) {
+		if (tipKind == 0) {
 			tipStr = "首字母:"+s;
-		} else if (tmp == 1) {
+		} else if (tipKind == 1) {
 			s = wordStr.Substring (wordStr.Length - 1);
 			tipStr = "最后一个字母:"+s;
-		} else if(tmp == 2) {
+		} else if(tipKind == 2) {
 			if (wordStr.Length > 3) {
 				s = wordStr.Substring (0, 2);
 				tipStr = "前两个字母:"+s;
@@ -633,15 +633,15 @@ public class startInit : MonoBehaviour {
 		if (spellArray.Length == 3) {
 			letters = spellArray[1];
 		}
-		int tmp = UnityEngine.Random.Range(0, 4);
+		int tipKind = UnityEngine.Random.Range(0, 4);
 		string s = wordStr.Substring (0, 1);
 		string tipStr = string.Empty;
-		if (tmp == 0) {
+		if (tipKind == 0) {
 			tipStr = "首字母:"+s;
-		} else if (tmp == 1) {
+		} else if (tipKind == 1) {
 			s = wordStr.Substring (wordStr.Length - 1);
 			tipStr = "最后一个字母:"+s;
-		} else if(tmp == 2) {
+		} else if(tipKind == 2) {
 			if (wordStr.Length > 3) {
 				s = wordStr.Substring (0, 2);
 				tipStr = "前两个字母:"+s;
@@ -689,11 +689,11 @@ public class startInit : MonoBehaviour {
 				sentence=sentence.Replace(simpleWord,"_____");
 			}
 		}
-		int tmp = UnityEngine.Random.Range (0, 2);
+		int tipKind = UnityEngine.Random.Range (0, 2);
 		string tipStr = string.Empty;
-		if (tmp == 0) {
+		if (tipKind == 0) {
 			tipStr = anewMeaning;
-		} else if (tmp == 1) {
+		} else if (tipKind == 1) {
 			if(mean.Length>0)
 			{
 				tipStr = mean;
@@ -744,15 +744,15 @@ public class startInit : MonoBehaviour {
 			letters = spellArray[1];
 		}
 		string wordStr = anewWord;
-		int tmp = UnityEngine.Random.Range (0, 4);
+		int tipKind = UnityEngine.Random.Range (0, 4);
 		string s = wordStr.Substring (0, 1);
 		string tipStr = string.Empty;
-		if (tmp == 0) {
+		if (tipKind == 0) {
 			tipStr = "首字母:"+s;
-		} else if (tmp == 1) {
+		} else if (tipKind == 1) {
 			s = wordStr.Substring (wordStr.Length - 1);
 			tipStr = "最后一个字母:"+s;
-		} else if(tmp == 2) {
+		} else if(tipKind == 2) {
 			if (wordStr.Length > 3) {
 				s = wordStr.Substring (0, 2);
 				tipStr = "前两个字母:"+s;
@@ -783,14 +783,14 @@ public class startInit : MonoBehaviour {
 		string[] arightArray = options.Split (new string[]{ "|=|" }, StringSplitOptions.None);
 		string correctString = arightArray [0];
 		correctString = processSortSentenceWord2 (correctString, anewWord, true);
-		int tmp = UnityEngine.Random.Range(0, 3);
+		int tipKind = UnityEngine.Random.Range(0, 3);
 		string tipStr = string.Empty;
 		if (correctString.Length > 0) {
 			string[] correctArray=correctString.Split(new string[]{"##"}, StringSplitOptions.None);
-			if(tmp==0)
+			if(tipKind==0)
 			{
 				tipStr="第一个单词:"+correctArray[0];
-			}else if(tmp==1)
+			}else if(tipKind==1)
 			{
 				tipStr="最后一个单词:"+correctArray[correctArray.Length-1];
 			}else{
@@ -808,14 +808,14 @@ public class startInit : MonoBehaviour {
 		string[] arightArray = options.Split (new string[]{ "|=|" }, StringSplitOptions.None);
 		string correctString = arightArray [0];
 		correctString = processSortSentenceWord2 (correctString, anewMeaning, false);
-		int tmp = UnityEngine.Random.Range(0, 3);
+		int tipKind = UnityEngine.Random.Range(0, 3);
 		string tipStr=string.Empty;
 		if (correctString.Length > 0) {
 			string[] correctArray=correctString.Split(new string[]{"##"}, StringSplitOptions.None);
-			if(tmp==0)
+			if(tipKind==0)
 			{
 				tipStr="第一个单词:"+correctArray[0];
-			}else if(tmp==1)
+			}else if(tipKind==1)
 			{
 				tipStr="最后一个单词:"+correctArray[correctArray.Length-1];
 			}else{
@@ -833,17 +833,17 @@ public class startInit : MonoBehaviour {
 		string[] arightArray = options.Split (new string[]{ "|=|" }, StringSplitOptions.None);
 		string correctString = arightArray [0];
 		correctString = processSortSentenceWord2 (correctString, anewWord, true);
-		int tmp = UnityEngine.Random.Range(0, 4);
+		int tipKind = UnityEngine.Random.Range(0, 4);
 		string tipStr=string.Empty;
 		if (correctString.Length > 0) {
 			string[] correctArray=correctString.Split(new string[]{"##"}, StringSplitOptions.None);
-			if(tmp==0)
+			if(tipKind==0)
 			{
 				tipStr="第一个单词:"+correctArray[0];
-			}else if(tmp==1)
+			}else if(tipKind==1)
 			{
 				tipStr="最后一个单词:"+correctArray[correctArray.Length-1];
-			}else if(tmp==2){
+			}else if(tipKind==2){
 				int a=UnityEngine.Random.Range (0, correctArray.Length);
 				tipStr="包含单词:"+correctArray[a];
 			}else{
@@ -859,17 +859,17 @@ public class startInit : MonoBehaviour {
 		string options=randomSentenceWordOrMean(aWord,anewWord,aType,ameaning,anewMeaning,aSeperate,atoSeperate,false);
 		string[] arightArray = options.Split (new string[]{ "|=|" }, StringSplitOptions.None);
 		string correctString = arightArray [0];
-		int tmp = UnityEngine.Random.Range(0, 4);
+		int tipKind = UnityEngine.Random.Range(0, 4);
 		string tipStr=string.Empty;
 		if (correctString.Length > 0) {
 			string[] correctArray=correctString.Split(new string[]{"##"}, StringSplitOptions.None);
-			if(tmp==0)
+			if(tipKind==0)
 			{
 				tipStr="第一个单词:"+correctArray[0];
-			}else if(tmp==1)
+			}else if(tipKind==1)
 			{
 				tipStr="最后一个单词:"+correctArray[correctArray.Length-1];
-			}else if(tmp==2){
+			}else if(tipKind==2){
 				int a=UnityEngine.Random.Range (0, correctArray.Length);
 				tipStr="包含单词:"+correctArray[a];
 			}else{
@@ -887,17 +887,17 @@ public class startInit : MonoBehaviour {
 		string[] arightArray = options.Split (new string[]{ "|=|" }, StringSplitOptions.None);
 		string correctString = arightArray [0];
 		correctString = processSortSentenceWord2 (correctString, anewMeaning, false);
-		int tmp = UnityEngine.Random.Range(0, 4);
+		int tipKind = UnityEngine.Random.Range(0, 4);
 		string tipStr=string.Empty;
 		if (correctString.Length > 0) {
 			string[] correctArray=correctString.Split(new string[]{"##"}, StringSplitOptions.None);
-			if(tmp==0)
+			if(tipKind==0)
 			{
 				tipStr="第一个单词:"+correctArray[0];
-			}else if(tmp==1)
+			}else if(tipKind==1)
 			{
 				tipStr="最后一个单词:"+correctArray[correctArray.Length-1];
-			}else if(tmp==2){
+			}else if(tipKind==2){
 				int a=UnityEngine.Random.Range (0, correctArray.Length);
 				tipStr="包含单词:"+correctArray[a];
 			}else{
@@ -913,17 +913,17 @@ public class startInit : MonoBehaviour {
 		string options=randomSentenceWordOrMean(aWord,anewWord,aType,ameaning,anewMeaning,aSeperate,atoSeperate,true);
 		string[] arightArray = options.Split (new string[]{ "|=|" }, StringSplitOptions.None);
 		string correctString = arightArray [0];
-		int tmp = UnityEngine.Random.Range(0, 4);
+		int tipKind = UnityEngine.Random.Range(0, 4);
 		string tipStr=string.Empty;
 		if (correctString.Length > 0) {
 			string[] correctArray=correctString.Split(new string[]{"##"}, StringSplitOptions.None);
-			if(tmp==0)
+			if(tipKind==0)
 			{
 				tipStr="第一个单词:"+correctArray[0];
-			}else if(tmp==1)
+			}else if(tipKind==1)
 			{
 				tipStr="最后一个单词:"+correctArray[correctArray.Length-1];
-			}else if(tmp==2){
+			}else if(tipKind==2){
 				int a=UnityEngine.Random.Range (0, correctArray.Length);
 				tipStr="包含单词:"+correctArray[a];
 			}else{
@@ -948,11 +948,11 @@ public class startInit : MonoBehaviour {
 		}
 		string wordStr = anewWordStr;
 		string options = randomWordOrMean (aselectword,aselectword, 10, string.Empty,amp3,aselectwordmeaning,aselectwordmeaning, 3, 1,string.Empty,0);
-		int tmp = UnityEngine.Random.Range(0, 3);
+		int tipKind = UnityEngine.Random.Range(0, 3);
 		string tipStr = string.Empty;
-		if (tmp == 0) {
+		if (tipKind == 0) {
 			tipStr=anewMeaning;
-		} else if (tmp == 1) {
+		} else if (tipKind == 1) {
 			if(aselectwordmeaning.Length>0)
 			{
 				tipStr=aselectwordmeaning;
@@ -2617,13 +2617,13 @@ public class startInit : MonoBehaviour {
 		if (alettername.Length <= 0) {
 			tmpStr=aWord;	
 		}
-		int tmp=UnityEngine.Random.Range(0,3);
+		int tipKind=UnityEngine.Random.Range(0,3);
 		string tmpA=aWord;
-		if (tmp == 0) {
+		if (tipKind == 0) {
 			if (aphonetic.Length > 0) {
 				tmpA = aphonetic;
 			}
-		} else if (tmp == 1) {
+		} else if (tipKind == 1) {
 			if (alettername.Length > 0) {
 				tmpA = alettername;
 			}
@@ -2638,9 +2638,9 @@ public class startInit : MonoBehaviour {
 		if (alettername.Length <= 0) {
 			tmpStr=aWord;	
 		}
-		int tmp=UnityEngine.Random.Range(0,2);
+		int tipKind=UnityEngine.Random.Range(0,2);
 		string tmpA=aWord;
-		if (tmp == 0 && alettername.Length > 0) {
+		if (tipKind == 0 && alettername.Length > 0) {
 			tmpA = alettername;
 		}
 		string tmpStr4 = randomAlphabetPhonetic(aWord,aphonetic,3);
@@ -2653,13 +2653,13 @@ public class startInit : MonoBehaviour {
 		if (alettername.Length <= 0) {
 			tmpStr=aWord;	
 		}
-		int tmp=UnityEngine.Random.Range(0,3);
+		int tipKind=UnityEngine.Random.Range(0,3);
 		string tmpA=aWord;
-		if (tmp == 0) {
+		if (tipKind == 0) {
 			if (aphonetic.Length > 0) {
 				tmpA = aphonetic;
 			}
-		} else if (tmp == 1) {
+		} else if (tipKind == 1) {
 			if (alettername.Length > 0) {
 				tmpA = alettername;
 			}
@@ -2674,13 +2674,13 @@ public class startInit : MonoBehaviour {
 		if (alettername.Length <= 0) {
 			tmpStr=aWord;	
 		}
-		int tmp=UnityEngine.Random.Range(0,3);
+		int tipKind=UnityEngine.Random.Range(0,3);
 		string tmpA=aWord;
-		if (tmp == 0) {
+		if (tipKind == 0) {
 			if (aphonetic.Length > 0) {
 				tmpA = aphonetic;
 			}
-		} else if (tmp == 1) {
+		} else if (tipKind == 1) {
 			if (alettername.Length > 0) {
 				tmpA = alettername;
 			}
@@ -2695,13 +2695,13 @@ public class startInit : MonoBehaviour {
 		if (alettername.Length <= 0) {
 			tmpStr=aWord;	
 		}
-		int tmp=UnityEngine.Random.Range(0,3);
+		int tipKind=UnityEngine.Random.Range(0,3);
 		string tmpA=aWord;
-		if (tmp == 0) {
+		if (tipKind == 0) {
 			if (aphonetic.Length > 0) {
 				tmpA = aphonetic;
 			}
-		} else if (tmp == 1) {
+		} else if (tipKind == 1) {
 			if (alettername.Length > 0) {
 				tmpA = alettername;
 			}
