@@ -1033,67 +1033,67 @@ public class startInit : MonoBehaviour {
 			}
 			EkPrefix.compareDictionary.Add (i, aMode);
 			switch (aMode) {
-			case 102:
+			case EkPrefix.CURRENT_MODE_102:
 				processGuessLink (aword,a2,anum, amp3, aimage, ameaning,a1,theFavorite, i);
 				break;
-			case 103:
+			case EkPrefix.CURRENT_MODE_103:
 				processGuessPicture (aword,a2,anum, amp3, aimage, ameaning,a1,theFavorite, i);
 				break;
-			case 104:
+			case EkPrefix.CURRENT_MODE_104:
 				processGuessPictureWord (aword,a2,anum, amp3, aimage, ameaning, a1,compact,theFavorite, i);
 				break;
-			case 105:
+			case EkPrefix.CURRENT_MODE_105:
 				processGuessMean (aword,a2,anum, amp3, aimage, ameaning, a1,compact,theFavorite, i);
 				break;
-			case 106:
+			case EkPrefix.CURRENT_MODE_106:
 				processGuessMeanWord (aword,a2,anum,amp3, aimage, ameaning,a1,compact,theFavorite, i);
 				break;
-			case 107:
+			case EkPrefix.CURRENT_MODE_107:
 				processGuessListenWord (aword,a2,anum, amp3,aimage,ameaning,a1,compact,theFavorite, i);
 				break;
-			case 108:
+			case EkPrefix.CURRENT_MODE_108:
 				processGuessWordListen (aword,a2,anum,amp3,aimage, ameaning,a1,compact,theFavorite, i);
 				break;
-			case 109:
+			case EkPrefix.CURRENT_MODE_109:
 				processGuessListenMean (aword,a2,anum, amp3,aimage,ameaning,a1,compact,theFavorite, i);
 				break;
-			case 110:
+			case EkPrefix.CURRENT_MODE_110:
 				processGuessMeanListen (aword,a2,anum, amp3,aimage,ameaning,a1,compact,theFavorite, i);
 				break;
-			case 111:
+			case EkPrefix.CURRENT_MODE_111:
 				processGuessPicSpell (aword,a2,anum,amp3, aimage, ameaning, a1,theFavorite, i);
 				break;
-			case 112:
+			case EkPrefix.CURRENT_MODE_112:
 				processGuessMeanSpell (aword,a2,anum, amp3, aimage, ameaning, a1, compact,theFavorite, i);
 				break;
-			case 113:
+			case EkPrefix.CURRENT_MODE_113:
 				processGuessListenSpell (aword,a2,anum, amp3, aimage, ameaning, a1,compact,theFavorite, i);
 				break;
-			case 115:
+			case EkPrefix.CURRENT_MODE_115:
 				processGuessExampleWord (aword,a2,anum,amp3, aimage, ameaning, a1, compact,theFavorite, i);				
 				break;
-			case 114:
+			case EkPrefix.CURRENT_MODE_114:
 				processGuessExampleSpell (aword,a2,anum, amp3, aimage, ameaning, a1,theFavorite, i);
 				break;
-			case 201:
+			case EkPrefix.CURRENT_MODE_201:
 				processGuessMeaningSentence (aword,a2,anum, amp3,aseperate,b1, ameaning, a1,theFavorite, i);				
 				break;
-			case 202:
+			case EkPrefix.CURRENT_MODE_202:
 				processGuessSentenceMeaning (aword,a2,anum, amp3,aseperate,b1, ameaning, a1,theFavorite, i);
 				break;
-			case 203:
+			case EkPrefix.CURRENT_MODE_203:
 				processGuessListenSentence (aword,a2,anum, amp3,aseperate,b1,ameaning, a1,theFavorite, i);
 				break;
-			case 206:
+			case EkPrefix.CURRENT_MODE_206:
 				processGuessSentenceListen (aword,a2,anum, amp3,aseperate,b1, ameaning, a1,theFavorite, i);
 				break;
-			case 204:
+			case EkPrefix.CURRENT_MODE_204:
 				processGuessListenMeaning (aword,a2,anum, amp3,aseperate,b1, ameaning, a1,theFavorite, i);
 				break;
-			case 207:
+			case EkPrefix.CURRENT_MODE_207:
 				processGuessMeaningListen (aword,a2,anum, amp3,aseperate,b1,ameaning, a1,theFavorite, i);
 				break;
-			case 205:
+			case EkPrefix.CURRENT_MODE_205:
 				processGuessSentenceWord(aword,a2,anum,amp3,aseperate,b1,ameaning,a1,compact,prompt,theFavorite,i);
 				break;
 			default:
@@ -1281,45 +1281,45 @@ public class startInit : MonoBehaviour {
 	{
 		int aMode = theMode;
 		if (atype == 10) {
-			if (theMode == 103 || theMode == 104) {
+			if (theMode == EkPrefix.CURRENT_MODE_103 || theMode == EkPrefix.CURRENT_MODE_104) {
 				if (theImage.Length > 0) {
 					aMode= theMode;
 				} else {
-					aMode = 105;
+					aMode = EkPrefix.CURRENT_MODE_105;
 				}
 			}
-			if (theMode == 111) {
+			if (theMode == EkPrefix.CURRENT_MODE_111) {
 				if (theImage.Length > 0) {
 					aMode= theMode;
 				} else {
-					aMode = 112;
+					aMode = EkPrefix.CURRENT_MODE_112;
 				}
 			}
-			if (theMode == 109 || theMode == 110 || theMode == 108 || theMode == 107) {
+			if (theMode == EkPrefix.CURRENT_MODE_109 || theMode == EkPrefix.CURRENT_MODE_110 || theMode == EkPrefix.CURRENT_MODE_108 || theMode == EkPrefix.CURRENT_MODE_107) {
 				if (theMP3.Length > 0) {
 					aMode= theMode;
 				} else {
-					aMode = 105;
+					aMode = EkPrefix.CURRENT_MODE_105;
 				}
 			}
-			if (theMode == 113) {
+			if (theMode == EkPrefix.CURRENT_MODE_113) {
 				if (theMP3.Length > 0) {
 					aMode= theMode;
 				} else {
-					aMode = 112;
+					aMode = EkPrefix.CURRENT_MODE_112;
 				}
 			}
 
 		} else {
-			if (theMode == 203 || theMode == 204 || theMode==206 || theMode==207) {
+			if (theMode == EkPrefix.CURRENT_MODE_203 || theMode == EkPrefix.CURRENT_MODE_204 || theMode==EkPrefix.CURRENT_MODE_206 || theMode==EkPrefix.CURRENT_MODE_207) {
 				if (theMP3.Length > 0) {
 					aMode= theMode;
 				} else {
-					aMode = 201;
+					aMode = EkPrefix.CURRENT_MODE_201;
 				}
 			}
-			if (theMode == 205 && acompact.Length <= 0) {
-				aMode = 201;
+			if (theMode == EkPrefix.CURRENT_MODE_205 && acompact.Length <= 0) {
+				aMode = EkPrefix.CURRENT_MODE_201;
 			}
 		}
 		return aMode;
@@ -1331,14 +1331,14 @@ public class startInit : MonoBehaviour {
 	/// </summary>
 	public int getmode(string aword,string anewword,int atype,string amp3,string aimage,string acompact,bool prev)
 	{
-		int aMode = 105;
+		int aMode = EkPrefix.CURRENT_MODE_105;
 		if (atype == 10) {
 			// This branch runs only when prev is true; every call shown passes false.
 			if(isFirstPlayLevel () && prev)
 			{
 				if(aimage.Length>0)
 				{
-					aMode=103;
+					aMode=EkPrefix.CURRENT_MODE_103;
 				}
 			}else{
 				if(amp3.Length>0&&aimage.Length>0)
@@ -1347,63 +1347,63 @@ public class startInit : MonoBehaviour {
 					aMode= EkPrefix.ALL_WORD_MODES[random];
 				}else if(amp3.Length>0&&aimage.Length<=0){
 					List<int> aArray=switchArray(EkPrefix.ALL_WORD_MODES);
-					aArray.Remove(103);
-					aArray.Remove(104);
-					aArray.Remove(111);
+					aArray.Remove(EkPrefix.CURRENT_MODE_103);
+					aArray.Remove(EkPrefix.CURRENT_MODE_104);
+					aArray.Remove(EkPrefix.CURRENT_MODE_111);
 					int random=UnityEngine.Random.Range(0,aArray.Count);
 					aMode=aArray[random];
 				}else if(amp3.Length<=0&&aimage.Length>0){
 					List<int> aArray=switchArray(EkPrefix.ALL_WORD_MODES);
-					aArray.Remove(107);
-					aArray.Remove(113);
-					aArray.Remove(108);
-					aArray.Remove(110);
-					aArray.Remove(109);
+					aArray.Remove(EkPrefix.CURRENT_MODE_107);
+					aArray.Remove(EkPrefix.CURRENT_MODE_113);
+					aArray.Remove(EkPrefix.CURRENT_MODE_108);
+					aArray.Remove(EkPrefix.CURRENT_MODE_110);
+					aArray.Remove(EkPrefix.CURRENT_MODE_109);
 					int random=UnityEngine.Random.Range(0,aArray.Count);
 					aMode=aArray[random];
 				}else{
 					List<int> aArray=switchArray(EkPrefix.ALL_WORD_MODES);
-					aArray.Remove(103);
-					aArray.Remove(104);
-					aArray.Remove(111);
-					aArray.Remove(107);
-					aArray.Remove(113);
-					aArray.Remove(108);
-					aArray.Remove(110);
-					aArray.Remove(109);
+					aArray.Remove(EkPrefix.CURRENT_MODE_103);
+					aArray.Remove(EkPrefix.CURRENT_MODE_104);
+					aArray.Remove(EkPrefix.CURRENT_MODE_111);
+					aArray.Remove(EkPrefix.CURRENT_MODE_107);
+					aArray.Remove(EkPrefix.CURRENT_MODE_113);
+					aArray.Remove(EkPrefix.CURRENT_MODE_108);
+					aArray.Remove(EkPrefix.CURRENT_MODE_110);
+					aArray.Remove(EkPrefix.CURRENT_MODE_109);
 					int random=UnityEngine.Random.Range(0,aArray.Count);
 					aMode=aArray[random];
 				}
 				// Example modes need a sentence. The one found here is kept in
 				// currentSentenceString for processGuessExample*, and if none exists the mode
 				// falls back to 105.
-				if(aMode==114||aMode==115)
+				if(aMode==EkPrefix.CURRENT_MODE_114||aMode==EkPrefix.CURRENT_MODE_115)
 				{
 					currentSentenceString=randomSentence(anewword,1);
 					if(currentSentenceString.Length<=0)
 					{
-						aMode=105;
+						aMode=EkPrefix.CURRENT_MODE_105;
 					}
 				}
 			}
 		} else {
-			aMode=201;
+			aMode=EkPrefix.CURRENT_MODE_201;
 			if(amp3.Length>0)
 			{
 				int random=UnityEngine.Random.Range(0,EkPrefix.ALL_SENTENCE_MODES.Length);
 				aMode= EkPrefix.ALL_SENTENCE_MODES[random];
 			}else{
 				List<int> aArray=switchArray(EkPrefix.ALL_SENTENCE_MODES);
-				aArray.Remove(203);
-				aArray.Remove(204);
-				aArray.Remove(206);
-				aArray.Remove(207);
+				aArray.Remove(EkPrefix.CURRENT_MODE_203);
+				aArray.Remove(EkPrefix.CURRENT_MODE_204);
+				aArray.Remove(EkPrefix.CURRENT_MODE_206);
+				aArray.Remove(EkPrefix.CURRENT_MODE_207);
 				int random=UnityEngine.Random.Range(0,aArray.Count);
 				aMode=aArray[random];
 			}
-			if(aMode==205 && acompact.Length<=0)
+			if(aMode==EkPrefix.CURRENT_MODE_205 && acompact.Length<=0)
 			{
-				aMode=201;
+				aMode=EkPrefix.CURRENT_MODE_201;
 			}
 		}
 		return aMode;
@@ -2583,22 +2583,22 @@ public class startInit : MonoBehaviour {
 			int aMode = getAlphabetGameMode (aword, amp3Str, imageStr,ameaning, isSimple, theMode);
 			EkPrefix.compareDictionary.Add (i, aMode);
 			switch (aMode) {
-			case 302:
+			case EkPrefix.CURRENT_MODE_302:
 				processGuessAlphabetLink (aword,amp3Str, imageStr, ameaning, aSample, sampleStr, i);
 				break;
-			case 303:
+			case EkPrefix.CURRENT_MODE_303:
 				processGuessAlphabetPictureListen (aword,amp3Str, imageStr, ameaning, aSample, sampleStr, theFavorite, i);
 				break;
-			case 304:
+			case EkPrefix.CURRENT_MODE_304:
 				processGuessAlphabetPicturePhonetic (aword,amp3Str, imageStr, ameaning, aSample, sampleStr, theFavorite, i);
 				break;
-			case 305:
+			case EkPrefix.CURRENT_MODE_305:
 				processGuessAlphabetListenPicture (aword,amp3Str, imageStr, ameaning, aSample, sampleStr, theFavorite, i);
 				break;
-			case 306:
+			case EkPrefix.CURRENT_MODE_306:
 				processGuessAlphabetLetterListen (aword,amp3Str, imageStr, ameaning, aSample, sampleStr, theFavorite, i);
 				break;
-			case 307:
+			case EkPrefix.CURRENT_MODE_307:
 				processGuessAlphabetListenLetter (aword,amp3Str, imageStr, ameaning, aSample, sampleStr, theFavorite, i);
 				break;
 			default:
@@ -2979,21 +2979,21 @@ public class startInit : MonoBehaviour {
 	/// </summary>
 	public int getAlphabetGameMode(string aWord,string aMp3,string aImage,string aMeaning,bool aisSimple,int theMode)
 	{
-		int aMode=307;
+		int aMode=EkPrefix.CURRENT_MODE_307;
 		if (aisSimple) {
 			aMode=theMode;
-			if (theMode == 305 || theMode == 303 || theMode == 304) {
+			if (theMode == EkPrefix.CURRENT_MODE_305 || theMode == EkPrefix.CURRENT_MODE_303 || theMode == EkPrefix.CURRENT_MODE_304) {
 				if (aImage.Length > 0) {
 					aMode=theMode;
 				} else {
-					aMode=307;
+					aMode=EkPrefix.CURRENT_MODE_307;
 				}
 			}
-			if (theMode == 304) {
+			if (theMode == EkPrefix.CURRENT_MODE_304) {
 				if (aMeaning.Length > 0) {
 					aMode=theMode;
 				} else {
-					aMode=307;
+					aMode=EkPrefix.CURRENT_MODE_307;
 				}
 			}
 		}else if(aImage.Length>0&&aMeaning.Length>0)
@@ -3004,19 +3004,19 @@ public class startInit : MonoBehaviour {
 		else if(aImage.Length<=0&&aMeaning.Length>0)
 		{
 			List<int> aArray=switchArray(EkPrefix.ALL_ALPHABET_MODES);
-			aArray.Remove(305);
-			aArray.Remove(303);
-			aArray.Remove(304);
+			aArray.Remove(EkPrefix.CURRENT_MODE_305);
+			aArray.Remove(EkPrefix.CURRENT_MODE_303);
+			aArray.Remove(EkPrefix.CURRENT_MODE_304);
 			int random=UnityEngine.Random.Range(0,aArray.Count);
 			aMode=aArray[random];
 		}else if(aMeaning.Length <= 0)
 		{
 			List<int> aArray=switchArray(EkPrefix.ALL_ALPHABET_MODES);
-			aArray.Remove(304);
+			aArray.Remove(EkPrefix.CURRENT_MODE_304);
 			if(aImage.Length<=0)
 			{
-				aArray.Remove(305);
-				aArray.Remove(303);
+				aArray.Remove(EkPrefix.CURRENT_MODE_305);
+				aArray.Remove(EkPrefix.CURRENT_MODE_303);
 			}
 			int random=UnityEngine.Random.Range(0,aArray.Count);
 			aMode=aArray[random];
@@ -3496,13 +3496,13 @@ public class startInit : MonoBehaviour {
 			firstStr = "当前课程 : ";
 			lastStr = "生词本";
 		} else if (EkPrefix.currentMenuPage == EkPrefix.PAGE101) {
-			int i = EkPrefix.currentMode - 101;
+			int i = EkPrefix.currentMode - EkPrefix.CURRENT_MODE_101;
 			lastStr = getWordMode(i);
 		} else if (EkPrefix.currentMenuPage == EkPrefix.PAGE201) {
-			int i = EkPrefix.currentMode - 201;
+			int i = EkPrefix.currentMode - EkPrefix.CURRENT_MODE_201;
 			lastStr = getSentenceMode (i);
 		} else if (EkPrefix.currentMenuPage == EkPrefix.ALPHABET_PAGE) {
-			int i = EkPrefix.currentMode - 301;
+			int i = EkPrefix.currentMode - EkPrefix.CURRENT_MODE_301;
 			lastStr = getAlphabetMode (i);
 		}
 		RectTransform titleRect1=startCurrentTitle_1.GetComponent<RectTransform>();
